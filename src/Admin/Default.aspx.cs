@@ -1,0 +1,84 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using RaltaRex.BaseClass.BLL;
+using RaltaRex.BaseClass.Model;
+
+namespace raltarex.Admin
+{
+    public class Default : System.Web.UI.Page
+    {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected System.Web.UI.WebControls.TextBox TextLoginName;
+        protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
+        protected System.Web.UI.WebControls.TextBox TextPWD;
+        protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator2;
+        protected System.Web.UI.WebControls.TextBox TextValidate;
+        protected System.Web.UI.WebControls.Image ImageCheck;
+        protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator3;
+        protected System.Web.UI.WebControls.Label cwts;
+        protected System.Web.UI.WebControls.ImageButton ImageButton1;
+    
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Page.Title = "中游后台管理中心";
+        }
+
+        protected void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
+        {
+            User uerb = new User();
+            MUser member = new MUser();
+
+            member.UserName = TextLoginName.Text.ToString();
+            string pwd = TextPWD.Text.ToString();
+            string validate = TextValidate.Text.ToUpperInvariant();
+
+            string RandomString_a = Convert.ToString(Session["CheckCode"]);
+
+            member = uerb.GetInfoByUserName(member.UserName);
+            if (member != null)
+            {
+                pwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(pwd, "MD5").ToLower().Substring(0, 32);
+                if (member.Pwd.ToString() == pwd)
+                {
+                    if (validate == RandomString_a)
+                    {
+                        Session["enter"] = "Congratulated";
+                        Session["Number"] = member.Number;
+
+                        if (member.Userlevel > 2)
+                        {
+                            Response.Redirect("/AdminInfo/Index.aspx");
+                            Response.End();
+                        }
+                        else
+                        {
+                            cwts.Visible = true;
+                            cwts.Text = "你无权限进行操作，非管理员请关闭本页面！";
+                        }
+                    }
+                    else
+                    {
+                        cwts.Visible = true;
+                        cwts.Text = "验证码错误！请重新输入。";
+                    }
+                }
+                else
+                {
+                    cwts.Visible = true;
+                    cwts.Text = "密码错误！请重新输入。";
+                }
+            }
+            else
+            {
+                cwts.Visible = true;
+                cwts.Text = "用户名不存在！非管理员请关闭本页面！";
+            }       
+          
+        }
+    }
+}

@@ -1,0 +1,174 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using raltarex.PassComment;
+using RaltaRex.BaseClass.BLL;
+using RaltaRex.BaseClass.Model;
+using RaltaRex.BaseClass.PublicCommon;
+
+namespace raltarex.AdminInfo.PassManager
+{
+    public partial class PassInfo_Admin : System.Web.UI.Page
+    {
+        #region// 跳转到后台首页
+        protected void Page_Init(object sender, EventArgs e)
+        {
+            if (Session["enter"] != "Congratulated")
+            {
+                Response.Redirect("/Admin/");
+            }
+        }
+        #endregion
+        #region// 页面初始化
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+            if (Session["Number"] != null)
+            {
+                int Nber = Convert.ToInt32(Session["Number"]);
+                User ui = new User();
+                if (ui.GetInfoByPK(Nber).Userlevel < 2)
+                {
+                    Response.Write(ScriptHelper.GetAlertAndBack("你的权限不够！"));
+                    Response.End();
+                }
+            }
+            if (!IsPostBack)
+            {
+                BingDataInfo();
+            }
+        }
+        #endregion
+
+        #region// 获取传递的ID编号
+        protected virtual int id
+        {
+            get
+            {
+                if (this._id == -1)
+                {
+                    int.TryParse(Request.QueryString["id"], out this._id);
+                }
+                return this._id;
+            }
+            set { this._id = value; }
+        }
+        protected int _id = -1;
+        #endregion
+        #region// 绑定数据
+        public void BingDataInfo()
+        {
+            if (this.id > 0)  //当ID大于0时，则表示修改用户权限和信息，否则表示添加新用户
+            {
+                User u = new User();
+                //根据id获取用户信息
+                MUser m = new MUser();
+                m = u.GetInfo(id);
+                this.rflusername.Text = m.UserName;
+                this.rflusername.Enabled = false;
+                this.Pwd_Frames.Visible = true;
+                this.rflEmail.Text = m.UserEmail;
+
+                MPass_UserInfo mpus = new MPass_UserInfo();
+                Pass_UserInfo pus = new Pass_UserInfo();
+                mpus = pus.GetInfoByPK(Convert.ToInt32(m.Number));
+                this.rflQQ.Text = mpus.QQ;
+                for (int i = 0; i < this.ddlPopedom.Items.Count; i++)
+                {
+                    if (ddlPopedom.Items[i].Value == m.Userlevel.ToString())
+                    {
+                        this.ddlPopedom.Items[i].Selected = true;
+
+                        break;
+                    }
+                }
+            }
+            else
+            {
+                this.btnSubmit.Text = "添加";
+                this.rflusername.ReadOnly = false;
+                rflEmail.Text = "";
+                this.rflQQ.Text = "";
+
+            }
+        }
+        #endregion
+
+        #region// 取消
+        protected void btnCancel_Click(object sender, EventArgs e)
+        {
+
+        }
+        #endregion
+        #region// 提交修改
+        protected void btnSubmit_Click(object sender, EventArgs e)
+        {
+            MUser user = new MUser();         //实例化用户实体类
+            MPass_UserInfo pus = new MPass_UserInfo();
+            User u = new User();              //实例化用户DAL层
+            Pass_UserInfo mpus = new Pass_UserInfo();
+            if (this.id > 0)
+            {
+                user.ID = this.id;      //实例化用户实体类ID编号
+                user.ModifyTime = System.DateTime.Now.ToString();
+                user.Userlevel = Convert.ToInt32(this.ddlPopedom.SelectedValue);
+                user.UserEmail = this.rflEmail.Text.ToString();
+                pus.ID = mpus.GetInfoByPK(Convert.ToInt32(u.GetInfo(id).Number)).ID;
+                pus.ModifyTime = System.DateTime.Now.ToString();
+                pus.QQ = this.rflQQ.Text.ToString();
+
+                if (u.UpdateInfo(user) && mpus.UpdateInfo(pus))     //如果修改成功，则跳转到PassInfo_Get.aspx
+                {
+                    Response.Redirect("PassInfo_Get.aspx");
+                }
+                else
+                {
+                    ltlTip.Text = ScriptHelper.GetAlertAndBack("修改失败");
+                }
+            }
+            else
+            {
+                user.UserName = this.rflusername.Text.ToString();    //获取TXT[NAME]用户名称对实体类赋予数据
+                //身份身份验证密码服务器加密
+                string NewPwd = "000000";
+                NewPwd = FormsAuthentication.HashPasswordForStoringInConfigFile(NewPwd, "MD5").ToLower().Substring(0, 32);
+                user.Pwd = NewPwd; //对实体类赋予数据
+                DigitalAccount da = new DigitalAccount();
+                user.Number = da.CreatelastNumber();
+                user.Userlevel = Convert.ToInt32(this.ddlPopedom.SelectedValue);
+                user.UserEmail = this.rflEmail.Text.ToString();
+                user.Userlevel = 1;
+                user.RealName = "";
+                user.UserId = "0";
+                user.SecondPwd = 0;
+                user.ModifyTime = System.DateTime.Now.ToString();
+                string Tokenstr = "TOKEN_SALT_PLACEHOLDER" + user.UserName.ToString() + user.Number.ToString();
+                user.Token = FormsAuthentication.HashPasswordForStoringInConfigFile(Tokenstr, "MD5").ToLower().Substring(0, 32);
+                pus.Sex = "男";
+                pus.Pass_Number = user.Number;
+                pus.QQ = this.rflQQ.Text.ToString();
+                pus.ModifyTime = System.DateTime.Now.ToString();
+
+                if (u.InsertInfo(user) > 0 && mpus.InsertInfo(pus) > 0)                   //如果添加操作返回大于0，则已插入
+                {
+                    Response.Write(ScriptHelper.GetAlertAndBack("恭喜注册成功！"));
+
+                }
+                else
+                {
+                    Response.Write(ScriptHelper.GetAlertAndBack("注册失败！"));
+                }
+            }
+        }
+        #endregion
+
+        #region// 修改密码
+        protected void btnSubmitPWD_Click(object sender, EventArgs e)
+        {
+        }
+        #endregion
+
+    }
+}

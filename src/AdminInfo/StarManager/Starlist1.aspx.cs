@@ -1,0 +1,163 @@
+#region 引用命名空间
+
+using System;
+using System.Data;
+using System.Web;
+
+#endregion
+namespace raltarex.AdminInfo.StarManager
+{
+    public class Starlist1 : System.Web.UI.Page
+    {
+        #region 页面控件
+        protected System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected System.Web.UI.WebControls.TextBox Tb_SelectText;
+        protected System.Web.UI.WebControls.ImageButton ImageButton1;
+        protected System.Web.UI.WebControls.Repeater rpt;
+        protected AspNetAjaxPager.AjaxPager Pager1;
+        protected System.Web.UI.WebControls.Literal ltlTip;
+        #endregion
+        #region 页面属性定义及变量
+        protected int _Newsid = -1;
+        protected raltarex.PassComment.PublicAcc pa = new raltarex.PassComment.PublicAcc();
+        protected int _recordCount = -1;
+
+        #endregion
+        #region 调用控件事件
+        protected void Page_Init(object sender, EventArgs e)
+        {
+            //判断用户权限
+            if (Session["enter"] != "Congratulated")
+            {
+                Response.Redirect("/Admin/");
+            }
+        }
+        /// <summary>
+        /// 页面ID
+        /// </summary>
+        protected virtual int Newsid
+        {
+            get
+            {
+                if (_Newsid == -1)
+                {
+                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                }
+                return _Newsid;
+            }
+            set { _Newsid = value; }
+        }
+        /// <summary>
+        /// 判断是否置顶
+        /// </summary>
+        protected string ShowHot(int number)
+        {
+            string hot = string.Empty;
+            if (number == 1)
+            {
+                hot = "是";
+            }
+            else if (number == 0)
+            {
+                hot = "否";
+            }
+            return hot;
+        }
+
+        protected string changetodatetime(string datetimestr)
+        {
+            if (datetimestr != string.Empty)
+            {
+                return pa.DateDiff(Convert.ToDateTime(datetimestr));
+            }
+            else
+            {
+                return "未修改";
+            }
+        }
+        /// <summary>
+        /// 用于传出数据的总数
+        /// </summary>
+        protected virtual int recordCount
+        {
+            get { return _recordCount; }
+        }
+        /// <summary>
+        /// 页面载入事件部分
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                if (Newsid > 0)//如果传入ID为真
+                {
+                    Session["accback2"] = HttpContext.Current.Request.Url.AbsolutePath;
+                    delNewsInfo(Newsid);//方法：通过ID删除该条新闻
+                }
+
+                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);//方法：绑定所有的新闻
+            }
+            else
+            {
+                Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(BindForAllNews);
+            }
+        }
+
+        /// <summary>
+        /// 通过ID删除方法
+        /// </summary>
+        protected void delNewsInfo(int id)
+        {
+            RaltaRex.BaseClass.BLL.Star_Main star =  new RaltaRex.BaseClass.BLL.Star_Main();
+            if (star.DeleteInfo(id))//判断是否可以删除
+            {
+                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
+            }
+            else//如果没获取到内容
+            {
+                ltlTip.Text = RaltaRex.BaseClass.PublicCommon.ScriptHelper.GetAlertAndBack("数据不存在！");
+            }
+        }
+
+        /// <summary>
+        /// 通过数据绑定方法
+        /// </summary>
+        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        {
+            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
+            DataTable dt = star.GetPagingInfo(20, PageIndex, field, condetion, orderby, ref _recordCount);//取出分页信息
+            Pager1.RecordCount = star.GetListInfo(1000, condetion, "").Count;
+            rpt.DataSource = dt;//将返回的DaTa表绑定到rpt控件
+            rpt.DataBind();//调用数据绑定方法
+        }
+        public void BindForAllNews(int PageIndex, int PageSize)
+        {
+            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
+            DataTable dt = star.GetPagingInfo(20, PageIndex, "", "Starcolumn=1", "Starorder asc", ref _recordCount);//取出分页信息
+            Pager1.RecordCount = star.GetListInfo(1000, "Starcolumn=1", "Starorder asc").Count;
+            rpt.DataSource = dt;//将返回的DaTa表绑定到rpt控件
+            rpt.DataBind();//调用数据绑定方法
+        }
+
+        #endregion
+
+        #region 搜索
+
+        protected void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
+        {
+            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
+            if (Tb_SelectText.Text.Length > 0)
+            {
+                string tbselect = Tb_SelectText.Text.ToString().Replace("'", "''");
+                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "StarTitle like '%" + tbselect + "%'", "");
+            }
+            else
+            {
+                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Web;
+using RaltaRex.BaseClass.Model;
+using RaltaRex.BaseClass.BLL;
+using System.Web.Security;
+namespace raltarex.AjaxValidate
+{
+    /// <summary>
+    /// ajax 的摘要说明
+    /// </summary>
+    public class AajxDel : IHttpHandler
+    {
+
+        public void ProcessRequest(HttpContext context)
+        {
+            context.Response.ContentType = "text/plain";
+            string types = Convert.ToString(context.Request.Form["leixing"]);
+            int typesid = Convert.ToInt32(context.Request.Form["leixingid"]);
+            if (types != string.Empty)
+            {
+                if (types == "log")
+                {
+                    if (typesid > 0)
+                    {
+                        Log objx = new Log();
+                        if (objx.DeleteInfo(typesid))
+                        { context.Response.Write("acc"); }
+                        else
+                        { context.Response.Write("err"); }
+                    }
+                    else
+                    { context.Response.Write("err"); }
+                }
+                if (types == "friend")
+                {
+                    if (typesid > 0)
+                    {
+                        Main_Friend objx = new Main_Friend();
+                        if (objx.DeleteInfo(typesid))
+                        { context.Response.Write("acc"); }
+                        else
+                        { context.Response.Write("err"); }
+                    }
+                    else
+                    { context.Response.Write("err"); }
+                }
+                if (types == "Msg")
+                {
+
+                    if (typesid > 0)
+                    {
+                        Msg objx = new Msg();
+                        if (objx.DeleteInfo(typesid))
+                        {
+                            context.Response.Write("acc");
+
+                        }
+                        else
+                        { context.Response.Write("err"); }
+
+                    }
+                    else
+                    {
+
+                        context.Response.Write("err");
+                    }
+
+
+                }
+                if (types == "starbbs")
+                {
+
+                    if (typesid > 0)
+                    {
+                        Star_BBS objx = new Star_BBS();
+                        if (objx.DeleteInfo(typesid))
+                        {
+                            context.Response.Write("acc");
+
+                        }
+                        else
+                        { context.Response.Write("err"); }
+
+                    }
+                    else
+                    {
+                        context.Response.Write("err");
+                    }
+                }
+            }
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Web;
+using RaltaRex.BaseClass.BLL;
+using RaltaRex.BaseClass.Model;
+namespace raltarex.AjaxValidate
+{
+    /// <summary>
+    /// AjaxPinglun 的摘要说明
+    /// </summary>
+    public class AjaxPinglun : IHttpHandler
+    {
+
+        public void ProcessRequest(HttpContext context)
+        {
+            context.Response.ContentType = "text/plain";
+            BBSAll pll;
+            MBBSAll mpll = new MBBSAll();
+            User uss = new User();
+            string text = context.Request.Form["Text"].ToString();
+            int usernumber = Convert.ToInt32(context.Request.Form["usernumber"]);
+            int gameid = Convert.ToInt32(context.Request.Form["gameid"]);
+            int type = Convert.ToInt32(context.Request.Form["type"]);
+            if (text != "" && text != null)
+            {
+                #region 评论
+                if (uss.GetInfoByPK(usernumber) != null)
+                {
+                    if (usernumber > 0)
+                    {
+                        if (type == 1)
+                        {
+                            if (text.Length > 5 && text.Length < 400)
+                            {
+                                #region 评论
+                                pll = new BBSAll();
+                                mpll.BBS_ID = gameid;
+                                mpll.BBS_Type = type;
+                                mpll.MyNumber = usernumber;
+                                mpll.BBS_Text = text;
+                                if (pll.InsertInfo(mpll) > 0)
+                                {
+                                    context.Response.Write("acc");
+
+                                }
+                                else
+                                {
+                                    context.Response.Write("err");
+                                }
+                                #endregion
+                            }
+                            else
+                            {
+                                context.Response.Write("max");
+                            }
+                        }
+                        if (type == 2)
+                        {
+                            if (text.Length > 5 && text.Length < 400)
+                            {
+                                #region 评论
+                                pll = new BBSAll();
+                                mpll.BBS_ID = gameid;
+                                mpll.BBS_Type = type;
+                                mpll.MyNumber = usernumber;
+                                mpll.BBS_Text = text;
+                                if (pll.InsertInfo(mpll) > 0)
+                                {
+                                    context.Response.Write("acc");
+                                }
+                                else
+                                {
+                                    context.Response.Write("err");
+                                }
+                                #endregion
+                            }
+                            else
+                            {
+                                context.Response.Write("max");
+                            }
+                        }
+                    }
+                    else
+                    {
+                        context.Response.Write("nologin");
+                    }
+                }
+                else
+                {
+                    context.Response.Write("nologin");
+                }
+                #endregion
+            }
+            else
+            {
+                context.Response.Write("max");
+            }
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using RaltaRex.BaseClass.PublicCommon;
+using RaltaRex.BaseClass.Model;
+using RaltaRex.BaseClass.BLL;
+
+namespace raltarex.Home
+{
+    public partial class Log2 : System.Web.UI.Page
+    {
+        public static int sessionNum;
+        protected int recordCount { get { return _recordCount; } }
+        protected int _recordCount = -1;
+        public raltarex.PassComment.PublicAcc pa = new raltarex.PassComment.PublicAcc();
+        public raltarex.PassComment.AllUserInfos au;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                Page.Title = "我的日志-乐玩游戏平台";
+                UserLoginManager();
+                bindloglistandpage(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+            else
+            {
+                Pager1.OnPageIndexChanged = bindloglistandpage;
+            }
+        }
+
+        public void UserLoginManager()
+        {
+            if (Session["Login"] == "Congratulated")
+            {
+                sessionNum = Convert.ToInt32(Session["UserNumber"]);
+                string key2;
+                string raltarexUser2 = Session["UserName"].ToString();
+                string raltarexpwdmd5md52 = Session["UserNumber"].ToString();
+                key2 = "TOKEN_SALT_PLACEHOLDER" + raltarexUser2 + raltarexpwdmd5md52;
+                key2 = FormsAuthentication.HashPasswordForStoringInConfigFile(key2, "MD5").ToLower().Substring(0, 32);
+                User AllUsers2 = new User();
+                if (AllUsers2.GetInfoByUserName(Session["UserName"].ToString()).Token != key2)
+                {
+                    Session["LastUrl"] = HttpContext.Current.Request.Url.AbsolutePath;
+                    Response.Redirect("/Login/");
+                }
+            }
+            else
+            {
+                Session["LastUrl"] = HttpContext.Current.Request.Url.AbsolutePath;
+                Response.Redirect("/Login/");
+            }
+        }
+
+
+        public void bindloglistandpage(int PageIndex, int PageSize)
+        {
+            Log LogInfo = new Log();
+            DataTable LogDT = LogInfo.GetPagingInfo(6, PageIndex, "", "MyNumber=" + sessionNum, "", ref _recordCount);
+            Pager1.RecordCount = LogInfo.GetListInfo(1000, "MyNumber=" + sessionNum, "").Count;
+            RepeaterLoglist.DataSource = LogDT;
+            RepeaterLoglist.DataBind();
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using raltarex.PassComment;
+using RaltaRex.BaseClass.BLL;
+
+namespace raltarex.Home
+{
+    public partial class MyFriend : System.Web.UI.Page
+    {
+        public static int sessionNum = 0;
+        public string ssss = string.Empty;
+        protected int _recordCount = -1;
+        protected virtual int recordCount { get { return _recordCount; } }
+        public PublicAcc pa = new PublicAcc();
+        public AllUserInfos au;
+        public void UserLoginManager()
+        {
+            if (Session["Login"] == "Congratulated")
+            {
+                sessionNum = Convert.ToInt32(Session["UserNumber"]);
+                string nitg = "TOKEN_SALT_PLACEHOLDER" + Session["UserName"].ToString() + Session["UserNumber"].ToString();
+                nitg = FormsAuthentication.HashPasswordForStoringInConfigFile(nitg, "MD5").ToLower().Substring(0, 32);
+                User User = new User();
+                if (User.GetInfoByUserName(Session["UserName"].ToString()).Token != nitg)
+                {
+                    Session["LastUrl"] = HttpContext.Current.Request.Url.AbsolutePath;
+                    Response.Redirect("/Login/");
+                }
+            }
+            else
+            {
+                Session["LastUrl"] = HttpContext.Current.Request.Url.AbsolutePath;
+                Response.Redirect("/Login/");
+            }
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                Page.Title = "我的好友-飞鹭游戏平台";
+                UserLoginManager();
+                bindloglistandpage(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+            else
+            {
+                    Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(bindloglistandpage);
+            }
+        }
+
+        #region 数据绑定
+        public void bindloglistandpage(int PageIndex, int PageSize)
+        {
+            Main_Friend log = new Main_Friend();
+            DataTable dt = log.GetPagingInfo(6, PageIndex, "", "My_Number=" + sessionNum, "", ref _recordCount);
+            Pager1.RecordCount = log.GetListInfo(1000, "My_Number=" + sessionNum, "").Count;
+            RepeaterForFriendlist.DataSource = dt;
+            RepeaterForFriendlist.DataBind();
+        }
+        #endregion
+
+        #region 绑定名称
+        public string UseTheInfoName(int number)
+        {
+            au = new AllUserInfos(number);
+            return au.GetName();
+        }
+        #endregion
+
+        #region 绑定头像
+        public string UseTheInfoPicUrl(int number)
+        {
+            au = new AllUserInfos(number);
+            return au.GetUserImgUrl();
+        }
+        #endregion
+    }
+}
