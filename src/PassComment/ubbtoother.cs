@@ -1,0 +1,20 @@
+using System.Text.RegularExpressions;
+using System.Web;
+
+namespace raltarex.PassComment
+{
+    /// <summary>
+    /// 把 UBB 编辑器插入的 [font=]、[size=]、[color=] 标签转成 HTML
+    /// </summary>
+    public class ubbtoother
+    {
+        public string UbbToHtml(object text)
+        {
+            string str = HttpUtility.HtmlEncode(System.Convert.ToString(text)).Replace("\n", "<br />");
+            str = Regex.Replace(str, @"\[font=([^\]]+)\]", "<font face=\"$1\">", RegexOptions.IgnoreCase);
+            str = Regex.Replace(str, @"\[size=(\d+)\]", "<font size=\"$1\">", RegexOptions.IgnoreCase);
+            str = Regex.Replace(str, @"\[color=([#\w]+)\]", "<font color=\"$1\">", RegexOptions.IgnoreCase);
+            return Regex.Replace(str, @"\[/(font|size|color)\]", "</font>", RegexOptions.IgnoreCase);
+        }
+    }
+}
