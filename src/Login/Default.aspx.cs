@@ -72,7 +72,7 @@ namespace raltarex.Login
             User ui = new User();
             string UserNameOrUserNumber = this.BT_UserNameOrNumber.Text.ToString();
             string UserPwds = this.BT_PWF.Text.ToString();
-            string strCheck = "^\\d+(\\.\\d)?$ ";
+            string strCheck = "^\\d+(\\.\\d)?$";
             UserPwds = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(UserPwds, "MD5").ToLower().Substring(0, 32);
             if (UserNameOrUserNumber != null)
             {
@@ -125,7 +125,7 @@ namespace raltarex.Login
                     }
                     else
                     {
-                        if (ui.GetInfoByPK(Convert.ToInt32(UserNameOrUserNumber)).UserName != null)
+                        if (ui.GetInfoByPK(Convert.ToInt32(UserNameOrUserNumber)) != null)
                         {
                             if (ui.GetInfoByPK(Convert.ToInt32(UserNameOrUserNumber)).Pwd == UserPwds)
                             {
