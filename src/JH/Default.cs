@@ -131,9 +131,9 @@ namespace raltarex.JH
                     if (uinfo.Pwd == upwd)
                     {
                         CDK cobj = new CDK();
-                        if (cobj.GetInfoByPK(jmm).CDKPWD != null)
+                        if (cobj.GetInfoByPK(jmm) != null)
                         {
-                            string url = "http://203.0.113.8:8088/Server";
+                            string url = System.Configuration.ConfigurationManager.AppSettings["GameServerUrl"];
                             string parmss = pat.strParmsForSessionKey();
                             string ss = pat.PostModel(url, parmss);
                             string sessionkey = ss.Substring(ss.LastIndexOf("<sessionkey>") + 12, 36);
@@ -149,7 +149,7 @@ namespace raltarex.JH
                                     Cinfo.UserNumber = uinfo.Number;
                                     Cinfo.used = 1;                      
                                     cobj.UpdateInfo(Cinfo);
-                                    ltlTip.Text = ScriptHelper.GetAlertAndGo("激活成功！", "http://203.0.113.30:8888/");
+                                    ltlTip.Text = ScriptHelper.GetAlertAndGo("激活成功！", System.Configuration.ConfigurationManager.AppSettings["GameSiteUrl"]);
                                 }
                                 else
                                 {

@@ -109,7 +109,7 @@ namespace raltarex.JH
                         if (cdkobj.GetInfoByPK(GameCDK) != null)
                         {
                              //开始注册sword user add username password sessionkey
-                            string ServerUrl = "http://203.0.113.8:8088/Server";
+                            string ServerUrl = System.Configuration.ConfigurationManager.AppSettings["GameServerUrl"];
                             string strXml = pat.strParmsForSessionKey();
                             string sResult = pat.PostModel(ServerUrl, strXml);
                             string sessionkey = sResult.Substring(sResult.LastIndexOf("<sessionkey>") + 12, 36);
@@ -126,7 +126,7 @@ namespace raltarex.JH
                                     cdk.UserNumber = mu.Number;
                                     cdk.used = 1;
                                     cdkobj.UpdateInfo(cdk);
-                                    ltlTip.Text = ScriptHelper.GetAlertAndGo("激活成功！","http://203.0.113.30:8888/");
+                                    ltlTip.Text = ScriptHelper.GetAlertAndGo("激活成功！",System.Configuration.ConfigurationManager.AppSettings["GameSiteUrl"]);
                                 }
                                 else
                                     ltlTip.Text = ScriptHelper.GetAlertAndBack("您输入的帐号密码有误！");

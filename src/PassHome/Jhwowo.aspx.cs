@@ -70,7 +70,7 @@ namespace raltarex.PassHome
 
             if (cdk.GetInfoByPK(cdkid) != null)
             {
-                string posturl = "http://203.0.113.8:8088/Server";
+                string posturl = System.Configuration.ConfigurationManager.AppSettings["GameServerUrl"];
                 string req = pat.strParmsForSessionKey();
                 string session = pat.PostModel(posturl, req);
                 string skey = session.Substring(session.LastIndexOf("<sessionkey>") + 12, 36);
