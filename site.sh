@@ -30,16 +30,18 @@ load_database() {
   mysql "$1" < "$ROOT/db/schema.sql"
 }
 
-# serve SITE_DIR RUN_DIR PORT FASTCGI_PORT GAMESERVER_PORT: the game server stand-in, fastcgi-mono-server4 and nginx
+# serve SITE_DIR RUN_DIR PORT GAMESERVER_PORT: the game server stand-in, fastcgi-mono-server4 (on a socket in RUN_DIR) and nginx
 serve() {
   local site=$1 run=$2
   mkdir -p "$run" "$site"/UploadImg/Tumh "$site"/UploadNewimg/Tumh "$site"/UploadGameImg/Tumh "$site"/Star/UploadImg "$site"/UploadGame
   stop_serving "$run"
-  python3 "$ROOT/stubs/gameserver.py" "$5" > "$run/gameserver.log" 2>&1 &
+  rm -f "$run/fastcgi.sock"
+  python3 "$ROOT/stubs/gameserver.py" "$4" > "$run/gameserver.log" 2>&1 &
   echo $! > "$run/gameserver.pid"
-  MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$site"/ /socket=tcp:127.0.0.1:"$4" > "$run/fastcgi.log" 2>&1 &
+  MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$site"/ /socket=unix:"$run/fastcgi.sock" > "$run/fastcgi.log" 2>&1 &
   echo $! > "$run/fastcgi.pid"
   cat > "$run/nginx.conf" <<CONF
+user root;
 pid $run/nginx.pid;
 error_log $run/nginx-error.log;
 events {}
@@ -53,7 +55,8 @@ http {
     index Default.aspx;
     absolute_redirect off;
     location / {
-      fastcgi_pass 127.0.0.1:$4;
+      fastcgi_pass unix:$run/fastcgi.sock;
+      fastcgi_index Default.aspx;
       include /etc/nginx/fastcgi_params;
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
       fastcgi_param PATH_INFO "";
@@ -67,8 +70,12 @@ CONF
 
 stop_serving() {
   for f in "$1"/gameserver.pid "$1"/fastcgi.pid "$1"/nginx.pid; do
-    [ -f "$f" ] && kill "$(cat "$f")" 2>/dev/null
-    rm -f "$f"
+    if [ -f "$f" ]; then
+      local pid=$(cat "$f")
+      kill "$pid" 2>/dev/null || true
+      for i in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.2; done
+      rm -f "$f"
+    fi
   done
   return 0
 }

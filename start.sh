@@ -5,5 +5,5 @@ source "$(dirname "$0")/site.sh"
 install_packages
 build_site
 load_database raltarex
-serve "$ROOT/src" /tmp/raltarex-run 8080 9000 8088
+serve "$ROOT/src" /tmp/raltarex-run 8080 8088
 echo "http://127.0.0.1:8080/"
