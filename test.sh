@@ -9,7 +9,7 @@ work=/tmp/raltarex-test
 rm -rf "$work/site" && mkdir -p "$work" && cp -r "$ROOT/src" "$work/site" && rm -rf "$work/site/obj"
 sed -i 's/Database=raltarex;/Database=raltarex_test;/; s|127.0.0.1:8088/Server|127.0.0.1:8089/Server|' "$work/site/web.config"
 serve "$work/site" "$work/run" 8081 8089
-RALTAREX_URL=http://127.0.0.1:8081 dotnet test "$ROOT/tests/Tests.csproj" --logger "console;verbosity=normal" 2>&1 | tee "$work/test.log"
+RALTAREX_URL=http://127.0.0.1:8081 dotnet test "$ROOT/tests/Tests.csproj" $TEST_FILTER --logger "console;verbosity=normal" 2>&1 | tee "$work/test.log"
 stop_serving "$work/run"
 passed=$(grep -oE "Passed: +[0-9]+" "$work/test.log" | grep -oE "[0-9]+" | tail -1)
 failed=$(grep -oE "Failed: +[0-9]+" "$work/test.log" | grep -oE "[0-9]+" | tail -1)

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>User centre and member pages: status, logs, profile, messages, friends, follow, comments.</summary>
+    public class UserCentreTests
+    {
+        static string Ajax(Site site, string handler, Dictionary<string, string> fields)
+        {
+            return site.Post("/AjaxValidate/" + handler, fields);
+        }
+
+        static int NewLog(int number, string title, string text)
+        {
+            return Convert.ToInt32(Site.Scalar("insert into Log (MyNumber, Title, LogText, Click) values (@p0, @p1, @p2, 1); select last_insert_id();", number, title, text));
+        }
+
+        [Fact]
+        public void StatusFromTheLeftPanelIsStoredAndShown()
+        {
+            var site = new Site();
+            int number = site.NewUser(Site.NewName("ss"));
+            string status = "今天天气" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            site.Get("/Home/");
+            site.PostBack("/Home/", new() { ["tb_textshuoshuo"] = status }, "ImageButton1");
+            Assert.Contains("<span id=\"leftShuoShuo\">" + status + "</span>", site.Html);
+            Assert.Equal(status, Site.Scalar("select ShuoShuo from Main_UserInfo where UserNumber=@p0", number));
+            Assert.Equal(1L, Site.Scalar("select count(*) from Even where MyNumber=@p0 and EveType=1 and Events=@p1", number, status));
+            site.Get("/Home/");
+            Assert.Contains("：" + status + "</p>", site.Html);
+        }
+
+        [Fact]
+        public void WriteEditPageAndDeleteLogs()
+        {
+            var site = new Site();
+            int number = site.NewUser(Site.NewName("log"));
+            site.Get("/Home/AddLog.aspx");
+            Assert.Contains("/Ubb/images/post/boardeditor.js", site.Html);
+            Assert.Contains("ubbTag(&#39;ZyUbb1_Content&#39;, &#39;[color=&#39;+this.value", site.Html);
+            Assert.Contains("id=\"ZyUbb1_Content\"", site.Html);
+            site.PostBack("/Home/AddLog.aspx", new() { ["tb_title"] = "第一篇", ["Content"] = "[color=red]红色的字[/color]" }, "But_TJ");
+            Assert.Equal("/Home/Log2.aspx", site.Location);
+            int id = Convert.ToInt32(Site.Scalar("select ID from Log where MyNumber=@p0", number));
+
+            site.Get("/Home/AddLog.aspx?Lid=" + id);
+            Assert.Contains("[color=red]红色的字[/color]", site.Html);
+            site.PostBack("/Home/AddLog.aspx?Lid=" + id, new() { ["tb_title"] = "改过的", ["Content"] = "新的内容" }, "But_TJ");
+            Assert.Equal("改过的", Site.Scalar("select Title from Log where ID=@p0", id));
+            Assert.Equal(number, Site.Scalar("select MyNumber from Log where ID=@p0", id));
+
+            for (int i = 2; i <= 7; i++) NewLog(number, "日志" + i, "内容");
+            site.Get("/Home/Log2.aspx");
+            Assert.Equal(6, Regex.Matches(site.Html, "class=\"log\"").Count);
+            Assert.DoesNotContain("日志7", site.Html);
+            site.Post("/Home/Log2.aspx", new Dictionary<string, string> { ["__EVENTTARGET"] = "Pager1", ["__EVENTARGUMENT"] = "2",
+                ["__VIEWSTATE"] = Regex.Match(site.Html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value });
+            Assert.Contains("日志7", site.Html);
+            Assert.DoesNotContain("改过的", site.Html);
+
+            Assert.Equal("acc", Ajax(site, "AajxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
+            Assert.Equal(0L, Site.Scalar("select count(*) from Log where ID=@p0", id));
+        }
+
+        [Fact]
+        public void ProfileOfTheUserCentreIsSaved()
+        {
+            var site = new Site();
+            int number = site.NewUser(Site.NewName("med"));
+            site.Get("/Home/Med_UserInfo.aspx");
+            site.PostBack("/Home/Med_UserInfo.aspx", new() { ["tb_UserName"] = "昵称", ["tb_RealName"] = "张三", ["tb_UserID"] = "123", ["tb_QQ"] = "888" }, "ImageButton1");
+            Assert.Contains("身份证必须是18位的数字！", site.Html);
+            site.PostBack("/Home/Med_UserInfo.aspx", new() { ["tb_UserName"] = "昵称", ["tb_RealName"] = "张三", ["tb_UserID"] = "110101199001011234", ["tb_QQ"] = "888" }, "ImageButton1");
+            Assert.Equal("/Home/", site.Location);
+            Assert.Equal("张三", Site.Scalar("select RealName from `User` where Number=@p0", number));
+            Assert.Equal("110101199001011234", Site.Scalar("select UserId from `User` where Number=@p0", number));
+            Assert.Equal("昵称", Site.Scalar("select Pass_Name from Pass_UserInfo where Pass_Number=@p0", number));
+
+            site.Get("/Home/Med_UserInfo.aspx");
+            site.PostBack("/Home/Med_UserInfo.aspx", new(), button: "bt_upImg", upload: ("FileUpload_Img", "a.png", Site.Png));
+            var img = (string)Site.Scalar("select Head_Img from Pass_UserInfo where Pass_Number=@p0", number);
+            Assert.StartsWith("/UploadImg/Tumh/th_", img);
+            Assert.Equal("888", Site.Scalar("select QQ from Pass_UserInfo where Pass_Number=@p0", number));
+            Assert.True(new Site().Login(Site.Scalar("select UserName from `User` where Number=@p0", number).ToString(), "password123"));
+        }
+
+        [Fact]
+        public void MessagesAreSentListedByTypeAndDeleted()
+        {
+            var sender = new Site();
+            int from = sender.NewUser(Site.NewName("from"));
+            var receiver = new Site();
+            int to = receiver.NewUser(Site.NewName("to"));
+            sender.Get("/Home/SendMsgs.aspx?tooid=" + to);
+            Assert.Contains("var myid = \"" + from + "\"", sender.Html);
+            Assert.Equal("acc", Ajax(sender, "AjaxSendMsg.ashx", new() { ["Text"] = "你好", ["myid"] = from.ToString(), ["tooid"] = to.ToString(), ["msgtype"] = "1" }));
+            sender.Get("/u/?Unum=" + to);
+            Assert.Contains("sendMsg(myid, " + to, sender.Html);
+            Site.Scalar("insert into Msg (MyNumber, TooNumber, MsgType, MsgText) values (0, @p0, 2, '系统通知')", to);
+
+            receiver.Get("/Home/MsgList.aspx");
+            Assert.Contains("你好", receiver.Html);
+            Assert.Contains("系统通知", receiver.Html);
+            receiver.Get("/Home/MsgList.aspx?Type=1");
+            Assert.Contains("你好", receiver.Html);
+            Assert.DoesNotContain("系统通知", receiver.Html);
+            int id = Convert.ToInt32(Regex.Match(receiver.Html, "ajaxDel\\('Msg', (\\d+)\\)").Groups[1].Value);
+            Assert.Equal("acc", Ajax(receiver, "AajxDel.ashx", new() { ["leixing"] = "Msg", ["leixingid"] = id.ToString() }));
+            receiver.Get("/Home/MsgList.aspx?Type=1");
+            Assert.DoesNotContain("你好", receiver.Html);
+        }
+
+        [Fact]
+        public void FriendsAreAddedFromAMemberPageListedAndDeleted()
+        {
+            var other = new Site();
+            string otherName = Site.NewName("fr");
+            int friend = other.NewUser(otherName);
+            var site = new Site();
+            int me = site.NewUser(Site.NewName("me"));
+            site.Get("/u/?Unum=" + friend);
+            site.PostBack("/u/?Unum=" + friend, new(), "ImageButton_AddFriend");
+            Assert.Contains("添加成功！", site.Html);
+            site.PostBack("/u/?Unum=" + friend, new(), "ImageButton_AddFriend");
+            Assert.Contains("不用重复添加", site.Html);
+
+            site.Get("/Home/MyFriend.aspx");
+            Assert.Contains(">" + otherName + "</a>", site.Html);
+            Assert.Contains("/Public/Images/noUserimg.jpg", site.Html);
+            int id = Convert.ToInt32(Regex.Match(site.Html, "ajaxDel\\('friend', (\\d+)\\)").Groups[1].Value);
+            Assert.Equal("acc", Ajax(site, "AajxDel.ashx", new() { ["leixing"] = "friend", ["leixingid"] = id.ToString() }));
+            Assert.Equal(0L, Site.Scalar("select count(*) from Main_Friend where My_Number=@p0", me));
+        }
+
+        [Fact]
+        public void MemberPageShowsLogsWithUbbAndTakesFollowsAndComments()
+        {
+            var author = new Site();
+            string name = Site.NewName("au");
+            int number = author.NewUser(name);
+            int log = NewLog(number, "我的日志", "[color=red]红字[/color][size=5]大字[/size]");
+            var visitor = new Site();
+            int me = visitor.NewUser(Site.NewName("vi"));
+
+            visitor.Get("/u/?Unum=" + number);
+            Assert.Contains("<span id=\"memberName\">" + name + "</span>", visitor.Html);
+            Assert.Contains("<font color=\"red\">红字</font><font size=\"5\">大字</font>", visitor.Html);
+            Assert.Equal("acc", Ajax(visitor, "AjaxAttention.ashx", new() { ["myid"] = me.ToString(), ["tooid"] = number.ToString() }));
+            Assert.Equal("have", Ajax(visitor, "AjaxAttention.ashx", new() { ["myid"] = me.ToString(), ["tooid"] = number.ToString() }));
+
+            visitor.Get("/u/ulog.aspx?logid=" + log);
+            Assert.Contains("<font color=\"red\">红字</font>", visitor.Html);
+            Assert.Contains("gameid: " + log + ", type: 2", visitor.Html);
+            Assert.Equal("acc", Ajax(visitor, "AjaxPinglun.ashx", new() { ["Text"] = "写得真好啊朋友", ["usernumber"] = me.ToString(), ["gameid"] = log.ToString(), ["type"] = "2" }));
+            visitor.Get("/u/ulog.aspx?logid=" + log);
+            Assert.Contains("写得真好啊朋友", visitor.Html);
+        }
+
+        [Fact]
+        public void HandlersRefuseAShortCommentAndAMessageWithoutSender()
+        {
+            var site = new Site();
+            int me = site.NewUser(Site.NewName("ref"));
+            Assert.Equal("max", Ajax(site, "AjaxPinglun.ashx", new() { ["Text"] = "短", ["usernumber"] = me.ToString(), ["gameid"] = "1", ["type"] = "2" }));
+            Assert.Equal("nologin", Ajax(site, "AjaxSendMsg.ashx", new() { ["Text"] = "你好", ["tooid"] = me.ToString(), ["msgtype"] = "1" }));
+        }
+    }
+}
