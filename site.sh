@@ -33,7 +33,7 @@ load_database() {
 # serve SITE_DIR RUN_DIR PORT GAMESERVER_PORT: the game server stand-in, fastcgi-mono-server4 (on a socket in RUN_DIR) and nginx
 serve() {
   local site=$1 run=$2
-  mkdir -p "$run" "$site"/UploadImg/Tumh "$site"/UploadNewimg/Tumh "$site"/UploadGameImg/Tumh "$site"/Star/UploadImg "$site"/UploadGame
+  mkdir -p "$run" "$site"/UploadImg/Tumh "$site"/UploadNewimg/Tumh "$site"/UploadGameImg/Tumh "$site"/Star/UploadImg "$site"/Star/StarImg/Tumh "$site"/UploadGame
   stop_serving "$run"
   rm -f "$run/fastcgi.sock"
   python3 "$ROOT/stubs/gameserver.py" "$4" > "$run/gameserver.log" 2>&1 &

@@ -60,7 +60,7 @@ namespace raltarex.Dev
         {
             if (Session["Login"] == "Congratulated")
             {
-                string Token = "YOUR_TOKEN_SALT"+ Session["UserName"].ToString()+ Session["UserNumber"].ToString();
+                string Token = "TOKEN_SALT_PLACEHOLDER"+ Session["UserName"].ToString()+ Session["UserNumber"].ToString();
                 Token = FormsAuthentication.HashPasswordForStoringInConfigFile(Token, "MD5").ToLower().Substring(0, 32);
                 RaltaRex.BaseClass.BLL.User u = new RaltaRex.BaseClass.BLL.User();
                 if (u.GetInfoByUserName(Session["UserName"].ToString()).Token == Token)

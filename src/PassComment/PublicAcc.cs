@@ -332,7 +332,7 @@ namespace raltarex.PassComment
             try
             {
                 RaltaRex.BaseClass.BLL.Star_Box bll = new RaltaRex.BaseClass.BLL.Star_Box();
-                return bll.GetListInfo(1000, "", "StarID=" + starid + "and MyNumber=" + sessionumber, "").Rows.Count;
+                return bll.GetListInfo(1000, "", "StarID=" + starid + " and MyNumber=" + sessionumber, "").Rows.Count;
             }
             catch
             {

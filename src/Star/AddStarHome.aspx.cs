@@ -50,7 +50,7 @@ namespace raltarex.Star
                 au = new raltarex.PassComment.AllUserInfos(userNumber);
                 name = au.GetName();//显示用户名称
                 url = au.GetUserImgUrl();//显示头像地址
-                string Token = "YOUR_TOKEN_SALT" + Session["UserName"].ToString() + Session["UserNumber"].ToString();
+                string Token = "TOKEN_SALT_PLACEHOLDER" + Session["UserName"].ToString() + Session["UserNumber"].ToString();
                 Token = FormsAuthentication.HashPasswordForStoringInConfigFile(Token, "MD5").ToLower().Substring(0, 32);
                 RaltaRex.BaseClass.BLL.User user_obj = new RaltaRex.BaseClass.BLL.User();
                 if (user_obj.GetInfoByUserName(Session["UserName"].ToString()).Token != Token)

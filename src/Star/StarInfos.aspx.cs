@@ -88,7 +88,7 @@ namespace raltarex.Star
             {
                 List<RaltaRex.BaseClass.Model.MStar_BBS> mStarbbs = new List<RaltaRex.BaseClass.Model.MStar_BBS>();//声明公告栏的表
                 RaltaRex.BaseClass.BLL.Star_BBS sb = new RaltaRex.BaseClass.BLL.Star_BBS();
-                mStarbbs = sb.GetListInfo(10, "StarID=" + StarId + "and Recommend=1", "");
+                mStarbbs = sb.GetListInfo(10, "StarID=" + StarId + " and Recommend=1", "");
                 this.RepeaterForRecommend.DataSource = mStarbbs;
                 this.RepeaterForRecommend.DataBind();
 
@@ -107,7 +107,7 @@ namespace raltarex.Star
                 //只是想要读取社区中的数据而已
                 List<RaltaRex.BaseClass.Model.MStar_BBS> mStarbbs = new List<RaltaRex.BaseClass.Model.MStar_BBS>();//声明公告栏的表
                 RaltaRex.BaseClass.BLL.Star_BBS sb = new RaltaRex.BaseClass.BLL.Star_BBS();
-                mStarbbs = sb.GetListInfo(10, "StarID=" + StarId + "and Hot=1", "");
+                mStarbbs = sb.GetListInfo(10, "StarID=" + StarId + " and Hot=1", "");
                 this.RepeaterForHot.DataSource = mStarbbs;
                 //绑定
                 this.RepeaterForHot.DataBind();
@@ -147,7 +147,7 @@ namespace raltarex.Star
                         if (muser != null)
                         {
                             if (muser.Userlevel == 3 ||
-                            sb.GetListInfo(1, "", "MyNumber=" + SessionNumber + "and StarID=" + StarId + "", "").Rows.Count > 0)
+                            sb.GetListInfo(1, "", "MyNumber=" + SessionNumber + " and StarID=" + StarId + "", "").Rows.Count > 0)
                             {
                                 this.bbsshow.Visible = true;
                             }
