@@ -20,6 +20,8 @@ namespace raltarex.Dev
         protected Panel Panel_TopNav;
         protected Label Lb_ACC;
         protected ImageButton ImageButton1;
+        protected FileUpload FileUpload_Game;
+        protected Button bt_upGame;
 
         public string UserName = String.Empty;
         public MUser info = new MUser();
@@ -86,6 +88,36 @@ namespace raltarex.Dev
                          Lb_ACC.Text = "请先上传您的游戏，否则将不能完成创建！";
                      }
             
+            }
+        }
+
+        /// <summary>
+        /// 上传游戏文件，用 UpGame 存在 Session 里的资料建立游戏
+        /// </summary>
+        protected void bt_upGame_Click(object sender, EventArgs e)
+        {
+            if (Session["frist"] == "OK" && !string.IsNullOrEmpty(FileUpload_Game.FileName))
+            {
+                string gamepath = "/UploadGame/" + DateTime.Now.ToString("yyMMddHHmmssfff") + System.IO.Path.GetExtension(FileUpload_Game.FileName);
+                FileUpload_Game.SaveAs(Server.MapPath(gamepath));
+                MGameInfo mgi = new MGameInfo();
+                mgi.UserNumber = Convert.ToInt32(Session["gamenumber"]);
+                mgi.GameName = Session["gamename"].ToString();
+                mgi.GameType = Session["gameleixing"].ToString();
+                mgi.GameAbout = Session["gameabout"].ToString();
+                mgi.GameVersion = Session["gamebanben"].ToString();
+                mgi.GameHight = Convert.ToInt32(Session["gamehight"]);
+                mgi.GameWidth = Convert.ToInt32(Session["gamewidht"]);
+                mgi.GamePic = Session["gamepicaddress"].ToString();
+                mgi.GameAddress = gamepath;
+                Session["gameID"] = new GameInfo().InsertInfo(mgi);
+                Lb_ACC.Visible = true;
+                Lb_ACC.Text = "游戏上传成功！";
+            }
+            else
+            {
+                Lb_ACC.Visible = true;
+                Lb_ACC.Text = "请先上传您的游戏，否则将不能完成创建！";
             }
         }
     }
