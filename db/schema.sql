@@ -198,7 +198,7 @@ CREATE TABLE IF NOT EXISTS `CDK` (
 
 CREATE TABLE IF NOT EXISTS `QCCard` (
   `ID` int NOT NULL AUTO_INCREMENT,
-  `CardID` text NULL,
+  `CardID` bigint NOT NULL DEFAULT 0,
   `CardPWD` text NULL,
   `CardMoney` int NOT NULL DEFAULT 0,
   `CardType` text NULL,

@@ -1,0 +1,3 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="raltarex.AdminInfo.Main" %>
+<!DOCTYPE html>
+<html><head><meta charset="utf-8" /><title></title></head><body><form id="form1" runat="server"></form></body></html>

@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="raltarex.AdminInfo.MsgManager.CDKList" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>激活码</title></head>
+<body>
+<form id="form1" runat="server" enctype="multipart/form-data">
+  <p>激活码总数 <span id="cdkCount"><%= Countnumber %></span>，已使用 <span id="cdkUsed"><%= CountnumberUserd %></span></p>
+  <p>生成 <asp:TextBox ID="tb_CKDnumber" runat="server" /> 个 <asp:Button ID="bt_CountAddCKD" runat="server" Text="生成" OnClick="bt_CountAddCKD_Click" /> <asp:Label ID="Label1" runat="server" /></p>
+  <p><asp:TextBox ID="Tb_SelectText" runat="server" /> <asp:ImageButton ID="ImageButton1" runat="server" AlternateText="搜索" OnClick="ImageButton1_Click" /></p>
+  <table>
+  <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
+    <tr class="row"><td><a href="/AdminInfo/MsgManager/SystemCDK.aspx?starid=<%# Eval("ID") %>"><%# Eval("CDKPWD") %></a></td><td><%# ShowHot(Convert.ToInt32(Eval("used"))) %></td>
+      <td><%# changetodatetime(Eval("CreateTime").ToString()) %></td><td><a href="/AdminInfo/MsgManager/CDKList.aspx?starid=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+  </ItemTemplate></asp:Repeater>
+  </table>
+  <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />
+  <asp:Literal ID="ltlTip" runat="server" />
+</form>
+</body>
+</html>
