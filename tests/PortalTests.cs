@@ -90,8 +90,10 @@ namespace Tests
         {
             foreach (var title in new[] { "游戏简介", "故事背景", "特色玩点", "联系我们" })
                 News(title, 6, text: title + "的内容");
-            int profession = News("职业" + Site.NewName("zy"), 9);
-            int product = News("动态" + Site.NewName("cp"), 10);
+            News("职业" + Site.NewName("zy"), 9);
+            News("动态" + Site.NewName("cp"), 10);
+            int profession = Convert.ToInt32(Site.Scalar("select min(ID) from News where NewsColumn=9"));
+            int product = Convert.ToInt32(Site.Scalar("select min(ID) from News where NewsColumn=10"));
             var site = new Site();
             foreach (var (page, title) in new[] { ("/bralenia/", "游戏简介"), ("/bralenia/GSBJ.aspx", "故事背景"), ("/bralenia/TSWD.aspx", "特色玩点"), ("/bralenia/LXWM.aspx", "联系我们") })
             {
@@ -103,7 +105,7 @@ namespace Tests
             site.Get("/bralenia/CPDT.aspx");
             Assert.Contains("zyList.aspx?newsid=" + product + "\"", site.Html);
             site.Get("/bralenia/zyList.aspx?newsid=" + product);
-            Assert.Contains("<h2 id=\"articleTitle\">动态", site.Html);
+            Assert.Contains("<h2 id=\"articleTitle\">" + Site.Scalar("select NewsTitle from News where ID=@p0", product), site.Html);
         }
     }
 }

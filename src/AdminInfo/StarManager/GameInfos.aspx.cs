@@ -143,7 +143,7 @@ namespace raltarex.AdminInfo.StarManager
             }
             else
             {
-                Response.Redirect("/AdminInfo/PassManager/PassGamelist.aspx");
+                Response.Redirect("/AdminInfo/StarManager/PassGamelist.aspx");
             }
         }
         #endregion

@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="raltarex.AdminInfo.StarManager.BBSlistRPT" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>帖子（按内容）</title><script type="text/javascript" src="/AjaxValidate/ajax.js"></script></head>
+<body>
+<form id="form1" runat="server" enctype="multipart/form-data">
+  <h2>帖子（按内容）</h2>
+  <p><asp:TextBox ID="Tb_SelectText" runat="server" /> <asp:ImageButton ID="ImageButton1" runat="server" AlternateText="搜索" OnClick="ImageButton1_Click" /></p>
+  <table>
+  <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
+    <tr class="row"><td><%# Eval("BBsTitle") %></td><td><%# HttpUtility.HtmlEncode(pa.cutstr(Eval("BBsNr").ToString(), 20)) %></td><td>推荐 <%# ShowHot(Convert.ToInt32(Eval("Recommend"))) %></td><td>热门 <%# ShowHot(Convert.ToInt32(Eval("Hot"))) %></td>
+      <td><a href="/AdminInfo/StarManager/GetBBSInfos.aspx?starid=<%# Eval("ID") %>">编辑</a></td>
+      <td><a href="/AdminInfo/StarManager/BBSlistRPT.aspx?starid=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+  </ItemTemplate></asp:Repeater>
+  </table>
+  <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />
+  <asp:Literal ID="ltlTip" runat="server" />
+</form>
+</body>
+</html>
