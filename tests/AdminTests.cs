@@ -123,11 +123,12 @@ namespace Tests
             admin.PostBack("/AdminInfo/MsgManager/SystemMsg.aspx", new() { ["tb_systemMsg"] = text }, button: "btnSubmit");
             Assert.Contains("全部发送完成！", admin.Html);
             user.Get("/Home/MsgList.aspx?Type=2");
+
             Assert.Contains(text, user.Html);
 
             admin.Get("/AdminInfo/MsgManager/msglist.aspx");
             Assert.Contains(text, admin.Html);
-            Assert.Contains("javascript:__doPostBack", admin.Html);
+            Assert.Contains("<span id=\"AspNetPager1\">", admin.Html);
             admin.Get("/AdminInfo/MsgManager/msglist.aspx?str=" + Uri.EscapeDataString(text));
             Assert.Contains("删除成功，成功删除了此类消息！", admin.Html);
             Assert.Equal(0L, Site.Scalar("select count(*) from Msg where MsgText=@p0", text));
