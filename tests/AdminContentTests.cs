@@ -15,18 +15,6 @@ namespace Tests
             return Convert.ToInt32(Site.Scalar(sql + "; select last_insert_id();", args));
         }
 
-        /// <summary>Tick an AutoPostBack checkbox as a browser does.</summary>
-        static void Tick(Site site, string path, string box, Dictionary<string, string> fields)
-        {
-            fields[box] = "on";
-            fields["__EVENTTARGET"] = box;
-            var data = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"hidden\"[^>]*name=\"(__[A-Z]+)\"[^>]*value=\"([^\"]*)\""))
-                data[m.Groups[1].Value] = System.Net.WebUtility.HtmlDecode(m.Groups[2].Value);
-            foreach (var f in fields) data[f.Key.StartsWith("__") ? f.Key : site.Name(f.Key)] = f.Value;
-            site.Post(path, data);
-        }
-
         [Fact]
         public void ArticleIsWrittenWithPicturesListedSearchedEditedAndShownOnThePortal()
         {
@@ -36,10 +24,10 @@ namespace Tests
             const string page = "/AdminInfo/NewsManager/GetAllNews.aspx";
             admin.Get(page);
             var form = new Dictionary<string, string> { ["Tb_NewsTitle"] = title, ["Dd_list"] = "5", ["Tb_DJ"] = "7", ["Cb_Recommend"] = "on" };
-            Tick(admin, page, "Cb_IfPic", new(form));
+            admin.PostBack(page, new(form) { ["Cb_IfPic"] = "on" }, eventTarget: "Cb_IfPic");
             admin.PostBack(page, new(form) { ["Cb_IfPic"] = "on" }, button: "UpPicNewsButten", upload: ("FileUpload_Img", "t.png", Site.Png));
             Assert.Contains("上传图片成功！", admin.Html);
-            Tick(admin, page, "Cb_IfNewsPic", new(form) { ["Cb_IfPic"] = "on" });
+            admin.PostBack(page, new(form) { ["Cb_IfPic"] = "on", ["Cb_IfNewsPic"] = "on" }, eventTarget: "Cb_IfNewsPic");
             admin.PostBack(page, new(form) { ["Cb_IfPic"] = "on", ["Cb_IfNewsPic"] = "on", ["FCKeditorForNews"] = "<p>正文内容</p>" }, button: "Button1", upload: ("FileUpload_NewsImg", "b.png", Site.Png));
             var body = System.Net.WebUtility.HtmlDecode(Regex.Match(admin.Html, "<textarea name=\"FCKeditorForNews\"[^>]*>([^<]*)</textarea>").Groups[1].Value);
             Assert.Matches("<img[^>]*/UploadNewimg/\\d+\\.png", body);

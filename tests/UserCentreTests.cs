@@ -56,8 +56,7 @@ namespace Tests
             site.Get("/Home/Log2.aspx");
             Assert.Equal(6, Regex.Matches(site.Html, "class=\"log\"").Count);
             Assert.DoesNotContain("日志7", site.Html);
-            site.Post("/Home/Log2.aspx", new Dictionary<string, string> { ["__EVENTTARGET"] = "Pager1", ["__EVENTARGUMENT"] = "2",
-                ["__VIEWSTATE"] = Regex.Match(site.Html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value });
+            site.PostBack("/Home/Log2.aspx", new(), eventTarget: "Pager1", eventArgument: "2");
             Assert.Contains("日志7", site.Html);
             Assert.DoesNotContain("改过的", site.Html);
 

@@ -58,9 +58,17 @@ namespace RaltaRex.BaseClass.DAL
         static string Order(string order) { return string.IsNullOrEmpty(order) ? "" : " order by " + order; }
         static string Fields(string fields) { return string.IsNullOrEmpty(fields) ? "*" : fields; }
 
+        /// <summary>
+        /// 调用者设置过的列，ID 与 CreateTime 由数据库维护
+        /// </summary>
+        static List<string> SetColumns(T model)
+        {
+            return model.values.Keys.Where(k => k != "ID" && k != "CreateTime").ToList();
+        }
+
         public int InsertInfo(T model)
         {
-            var cols = model.values.Keys.Where(k => k != "ID" && k != "CreateTime").ToList();
+            var cols = SetColumns(model);
             string sql = "insert into " + table + " (" + string.Join(",", cols.Select(c => "`" + c + "`")) + ") values ("
                 + string.Join(",", cols.Select((c, i) => "@p" + i)) + "); select last_insert_id();";
             try { return Convert.ToInt32(ExecuteScalar(sql, cols.Select(c => model.values[c]).ToArray())); }
@@ -69,7 +77,7 @@ namespace RaltaRex.BaseClass.DAL
 
         public bool UpdateInfo(T model)
         {
-            var cols = model.values.Keys.Where(k => k != "ID" && k != "CreateTime").ToList();
+            var cols = SetColumns(model);
             if (cols.Count == 0) return false;
             var args = cols.Select(c => model.values[c]).ToList();
             args.Add(model.ID);

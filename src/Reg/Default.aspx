@@ -14,19 +14,16 @@
   <p><asp:CheckBox ID="CB_xieyi" runat="server" Text="我已阅读并同意服务协议" /> <span id="m_xieyimsg" runat="server" style="display:none;">请阅读并同意服务协议</span></p>
   <p><asp:ImageButton ID="Bt_tj" runat="server" AlternateText="提交注册" OnClick="Bt_tj_Click" /></p>
 </form>
+<script type="text/javascript" src="/AjaxValidate/ajax.js"></script>
 <script type="text/javascript">
 // 输入时到 /AjaxValidate/RegAjaxValidate.ashx 检查帐号和 E-mail 是否已被占用
 function regCheck(box, ac, msg) {
   box.onchange = function () {
-    var x = new XMLHttpRequest();
-    x.open("POST", "/AjaxValidate/RegAjaxValidate.ashx", true);
-    x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded");
-    x.onload = function () {
+    ajaxPost("/AjaxValidate/RegAjaxValidate.ashx", { ac: ac, k: box.value }, function (r) {
       var m = document.getElementById(msg);
-      m.innerHTML = x.responseText ? x.responseText + " 已被注册！" : "可以使用";
+      m.innerHTML = r ? r + " 已被注册！" : "可以使用";
       m.style.display = "inline";
-    };
-    x.send("ac=" + ac + "&k=" + encodeURIComponent(box.value));
+    });
   };
 }
 regCheck(document.getElementById("<%= TB_UserName.ClientID %>"), "user", "<%= usernamemsg.ClientID %>");
