@@ -214,3 +214,9 @@ CREATE TABLE IF NOT EXISTS `player` (
   `CreateTime` datetime NOT NULL DEFAULT CURRENT_TIMESTAMP,
   PRIMARY KEY (`ID`)
 ) DEFAULT CHARSET=utf8mb4;
+
+-- 游戏站的四篇固定文章（/bralenia/ 及 GSBJ、TSWD、LXWM 按标题读取），缺少时补上空文
+INSERT INTO `News` (NewsTitle, NewsColumn, NewsNr)
+SELECT t.NewsTitle, t.NewsColumn, '' FROM (SELECT '游戏简介' AS NewsTitle, 6 AS NewsColumn UNION ALL SELECT '故事背景', 7
+  UNION ALL SELECT '特色玩点', 8 UNION ALL SELECT '联系我们', 12) t
+WHERE NOT EXISTS (SELECT 1 FROM `News` n WHERE n.NewsTitle = t.NewsTitle);

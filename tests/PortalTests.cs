@@ -16,19 +16,23 @@ namespace Tests
         public void HomePageShowsNewsGamesAndForumTopics()
         {
             string tag = Site.NewName("home");
-            int recommended = News("推荐" + tag, 1, 1);
-            int activity = News("活动" + tag, 4);
             var user = new Site();
             int number = user.NewUser(Site.NewName("star"));
-            int game = Convert.ToInt32(Site.Scalar("insert into GameInfo (GameName, UserNumber) values (@p0, @p1); select last_insert_id();", "游戏" + tag, number));
-            int bbs = Convert.ToInt32(Site.Scalar("insert into Star_BBS (BBsTitle, MyNumber, StarID) values (@p0, @p1, 1); select last_insert_id();", "帖子" + tag, number));
+            int recommended = 0, activity = 0, game = 0, bbs = 0;
+            for (int i = 0; i < 2; i++)
+            {
+                recommended = News("推荐" + tag, 1, 1);
+                activity = News("活动" + tag, 4);
+                game = Convert.ToInt32(Site.Scalar("insert into GameInfo (GameName, UserNumber) values (@p0, @p1); select last_insert_id();", "游戏" + tag, number));
+                bbs = Convert.ToInt32(Site.Scalar("insert into Star_BBS (BBsTitle, MyNumber, StarID) values (@p0, @p1, 1); select last_insert_id();", "帖子" + tag, number));
+            }
 
             var site = new Site();
             site.Get("/");
-            Assert.Contains("/Newsinfo.aspx?newsid=" + recommended + "\">推荐" + tag, site.Html);
-            Assert.Contains("/Newsinfo.aspx?newsid=" + activity + "\">活动" + tag, site.Html);
-            Assert.Contains("/Game/Play.aspx?id=" + game + "\">游戏" + tag, site.Html);
-            Assert.Contains("/Star/BBSInfos.aspx?BBsid=" + bbs + "\">帖子" + tag, site.Html);
+            Assert.Matches("<h2>游戏资讯</h2>\\s*<p><a href=\"/Newsinfo.aspx\\?newsid=" + recommended + "\">推荐" + tag, site.Html);
+            Assert.Matches("<h2>活动</h2>\\s*<p><a href=\"/Newsinfo.aspx\\?newsid=" + activity + "\">活动" + tag, site.Html);
+            Assert.Matches("<h2>游戏</h2>\\s*<p><a href=\"/Game/Play.aspx\\?id=" + game + "\">游戏" + tag, site.Html);
+            Assert.Matches("<h2>论坛</h2>\\s*<p><a href=\"/Star/BBSInfos.aspx\\?BBsid=" + bbs + "\">帖子" + tag, site.Html);
             Assert.Contains("/u/?Unum=" + number + "\"", site.Html);
         }
 
@@ -88,13 +92,17 @@ namespace Tests
         [Fact]
         public void GameSitePagesShowTheirArticles()
         {
+            var site = new Site();
+            foreach (var page in new[] { "/bralenia/", "/bralenia/GSBJ.aspx", "/bralenia/TSWD.aspx", "/bralenia/LXWM.aspx" })
+                Assert.Contains("id=\"articleTitle\"", site.Get(page));
             foreach (var title in new[] { "游戏简介", "故事背景", "特色玩点", "联系我们" })
                 News(title, 6, text: title + "的内容");
-            News("职业" + Site.NewName("zy"), 9);
-            News("动态" + Site.NewName("cp"), 10);
-            int profession = Convert.ToInt32(Site.Scalar("select min(ID) from News where NewsColumn=9"));
-            int product = Convert.ToInt32(Site.Scalar("select min(ID) from News where NewsColumn=10"));
-            var site = new Site();
+            int profession = 0, product = 0;
+            for (int i = 0; i < 2; i++)
+            {
+                profession = News("职业" + Site.NewName("zy"), 9);
+                product = News("动态" + Site.NewName("cp"), 10);
+            }
             foreach (var (page, title) in new[] { ("/bralenia/", "游戏简介"), ("/bralenia/GSBJ.aspx", "故事背景"), ("/bralenia/TSWD.aspx", "特色玩点"), ("/bralenia/LXWM.aspx", "联系我们") })
             {
                 site.Get(page);

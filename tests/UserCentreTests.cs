@@ -24,13 +24,14 @@ namespace Tests
             var site = new Site();
             int number = site.NewUser(Site.NewName("ss"));
             string status = "今天天气" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Site.Scalar("insert into Even (MyNumber, EveType, Events) values (@p0, 1, '早先的动态')", number);
             site.Get("/Home/");
             site.PostBack("/Home/", new() { ["tb_textshuoshuo"] = status }, "ImageButton1");
             Assert.Contains("<span id=\"leftShuoShuo\">" + status + "</span>", site.Html);
             Assert.Equal(status, Site.Scalar("select ShuoShuo from Main_UserInfo where UserNumber=@p0", number));
             Assert.Equal(1L, Site.Scalar("select count(*) from Even where MyNumber=@p0 and EveType=1 and Events=@p1", number, status));
             site.Get("/Home/");
-            Assert.Contains("：" + status + "</p>", site.Html);
+            Assert.Matches("<h2>全部动态</h2>\\s*<p class=\"even\">[^<]*：" + status + "</p>", site.Html);
         }
 
         [Fact]
@@ -55,10 +56,10 @@ namespace Tests
             for (int i = 2; i <= 7; i++) NewLog(number, "日志" + i, "内容");
             site.Get("/Home/Log2.aspx");
             Assert.Equal(6, Regex.Matches(site.Html, "class=\"log\"").Count);
-            Assert.DoesNotContain("日志7", site.Html);
-            site.PostBack("/Home/Log2.aspx", new(), eventTarget: "Pager1", eventArgument: "2");
-            Assert.Contains("日志7", site.Html);
             Assert.DoesNotContain("改过的", site.Html);
+            site.PostBack("/Home/Log2.aspx", new(), eventTarget: "Pager1", eventArgument: "2");
+            Assert.Contains("改过的", site.Html);
+            Assert.DoesNotContain("日志7", site.Html);
 
             Assert.Equal("acc", Ajax(site, "AajxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
             Assert.Equal(0L, Site.Scalar("select count(*) from Log where ID=@p0", id));

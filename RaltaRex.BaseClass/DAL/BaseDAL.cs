@@ -55,7 +55,10 @@ namespace RaltaRex.BaseClass.DAL
         }
 
         static string Where(string where) { return string.IsNullOrEmpty(where) ? "" : " where " + where; }
-        static string Order(string order) { return string.IsNullOrEmpty(order) ? "" : " order by " + order; }
+        /// <summary>
+        /// 未给排序的列表取最新的行
+        /// </summary>
+        static string Order(string order) { return " order by " + (string.IsNullOrEmpty(order) ? "ID desc" : order); }
         static string Fields(string fields) { return string.IsNullOrEmpty(fields) ? "*" : fields; }
 
         /// <summary>
