@@ -1,12 +1,12 @@
 // Shared part of the two pager stand-ins (AjaxPager.cs, AspNetPager.cs): the page state kept in
-// view state and the page links, each of which posts back with its page number (from 1).
+// view state and the page links (pages from 1), whose script each pager gives.
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
 namespace Stubs
 {
-    public abstract class PagerBase : WebControl, IPostBackEventHandler
+    public abstract class PagerBase : WebControl
     {
         public int CurrentPageIndex
         {
@@ -26,13 +26,7 @@ namespace Stubs
             set { ViewState["count"] = value; }
         }
 
-        public void RaisePostBackEvent(string eventArgument)
-        {
-            CurrentPageIndex = int.Parse(eventArgument);
-            OnPageChanged();
-        }
-
-        protected abstract void OnPageChanged();
+        protected abstract string PageLink(int page);
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
@@ -42,7 +36,7 @@ namespace Stubs
                 if (i == CurrentPageIndex)
                     writer.Write("<span class='current'>" + i + "</span> ");
                 else
-                    writer.Write("<a href=\"javascript:" + Page.ClientScript.GetPostBackEventReference(this, i.ToString()) + "\">" + i + "</a> ");
+                    writer.Write("<a href=\"javascript:" + PageLink(i) + "\">" + i + "</a> ");
             }
         }
     }

@@ -42,6 +42,13 @@ namespace Tests
             Assert.Contains("<span id=\"depName\">开发者" + developer + "</span>", player.Html);
             Assert.Contains("<span id=\"gamePF\">3</span>", player.Html);
             Assert.Contains("这个游戏真好玩", player.Html);
+            for (int i = 2; i <= 7; i++) Comment(player, me, game, "第" + i + "条评论内容");
+            player.Get("/Game/Play.aspx?id=" + game);
+            Assert.DoesNotContain("这个游戏真好玩", player.Html);
+            player.Callback("/Game/Play.aspx?id=" + game, 2);
+            Assert.Contains("这个游戏真好玩", player.Html);
+            Assert.Contains("<span class='current'>2</span>", player.Html);
+            Assert.DoesNotContain("gameName", player.Html);
 
             player.Get("/Game/Play.aspx?id=999999");
             Assert.Equal("/Err/ErrMsg.aspx?Errid=1", player.Location);

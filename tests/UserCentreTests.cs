@@ -57,7 +57,7 @@ namespace Tests
             site.Get("/Home/Log2.aspx");
             Assert.Equal(6, Regex.Matches(site.Html, "class=\"log\"").Count);
             Assert.DoesNotContain("改过的", site.Html);
-            site.PostBack("/Home/Log2.aspx", new(), eventTarget: "Pager1", eventArgument: "2");
+            site.Callback("/Home/Log2.aspx", 2);
             Assert.Contains("改过的", site.Html);
             Assert.DoesNotContain("日志7", site.Html);
 

@@ -8,12 +8,14 @@
   <p>评分：<select id="pf"><option>1</option><option>2</option><option>3</option><option>4</option><option selected="selected">5</option></select>
     <a href="javascript:pingfen()">评分</a></p>
   <h2>评论</h2>
+  <asp:Panel ID="PagerList" runat="server">
   <div id="Div1" runat="server">
   <asp:Repeater ID="RepeaterForPl" runat="server"><ItemTemplate>
     <p class="pl"><%# pa.GetName(Convert.ToInt32(Eval("MyNumber"))) %>：<%# HttpUtility.HtmlEncode(Eval("BBS_Text")) %></p>
   </ItemTemplate></asp:Repeater>
   </div>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="6" />
+  </asp:Panel>
   <p><a href="/PublicControl/BBsList.aspx?Gameid=<%= GameId %>&amp;type=1&amp;Obd=desc">全部评论</a></p>
   <p><textarea id="plText" rows="3" cols="40"></textarea> <a href="javascript:pinglun()">发表评论</a></p>
   <script type="text/javascript">

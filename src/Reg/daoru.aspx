@@ -5,6 +5,7 @@
 <body>
 <form id="form1" runat="server">
   <h1>导入用户</h1>
+  <asp:Panel ID="PagerList" runat="server">
   <div id="Div1" runat="server">
   <asp:Repeater ID="Repeater1" runat="server">
     <ItemTemplate><p><%# Eval("name") %> <%# Eval("email") %>
@@ -12,6 +13,7 @@
   </asp:Repeater>
   </div>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />
+  </asp:Panel>
   <asp:Literal ID="ltlTip" runat="server" />
 </form>
 </body>

@@ -15,6 +15,7 @@
   </div>
   <span id="PanelYC" runat="server" style="display:none"></span>
   <p>回复 <span id="AllTolID" runat="server"></span></p>
+  <asp:Panel ID="PagerList" runat="server">
   <asp:Repeater ID="RepeaterForBBSlistALL" runat="server" OnItemDataBound="RepeaterForBBSlistALL_ItemDataBound"><ItemTemplate>
     <div class="reply"><p><%# Pa.GetName(Convert.ToInt32(Eval("MyNumber"))) %>：<%# HttpUtility.HtmlEncode(Eval("BBsNr")) %>
       <a class="op" href="/Star/BBSInfos.aspx?BBsid=<%= BBsid %>&amp;delid=<%# Eval("ID") %>&amp;ACC=Dels">删除</a>
@@ -24,6 +25,7 @@
       </ItemTemplate></asp:Repeater></div>
   </ItemTemplate></asp:Repeater>
   <ajax:AjaxPager ID="Pager1" runat="server" />
+  </asp:Panel>
   <p><textarea id="replyText" rows="4" cols="60"></textarea> <a href="javascript:reply(<%= BBsid %>)">回复</a></p>
   <script type="text/javascript">
     // 回复（msgtype 2）：StarRpt 为被回复的帖子

@@ -17,10 +17,12 @@
     <p class="hot"><a href="/Star/BBSInfos.aspx?BBsid=<%# Eval("ID") %>"><%# Eval("BBsTitle") %></a></p>
   </ItemTemplate></asp:Repeater>
   <h2>帖子</h2>
+  <asp:Panel ID="PagerList" runat="server">
   <asp:Repeater ID="RepeaterForBBsTol" runat="server"><ItemTemplate>
     <p class="bbs"><a href="/Star/BBSInfos.aspx?BBsid=<%# Eval("ID") %>"><%# Eval("BBsTitle") %></a> <%# pa.GetName(Convert.ToInt32(Eval("MyNumber"))) %></p>
   </ItemTemplate></asp:Repeater>
   <ajax:AjaxPager ID="Pager1" runat="server" />
+  </asp:Panel>
   <div id="bbsshow" runat="server">
     <p>标题：<input type="text" id="bbsTitle" /></p>
     <textarea id="MyTextarea" runat="server" rows="10" cols="80"></textarea>

@@ -13,10 +13,12 @@
     }
   </script>
   <h2>日志</h2>
+  <asp:Panel ID="PagerList" runat="server">
   <asp:Repeater ID="RepeaterForLog" runat="server"><ItemTemplate>
     <div class="log"><h3><a href="/u/ulog.aspx?logid=<%# Eval("ID") %>&amp;Unum=<%# Eval("MyNumber") %>"><%# Eval("Title") %></a></h3>
       <div><%# ut.UbbToHtml(Eval("LogText")) %></div></div>
   </ItemTemplate></asp:Repeater>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="6" />
+  </asp:Panel>
   <asp:Literal ID="Literal1" runat="server" />
 </asp:Content>

@@ -19,10 +19,12 @@
     <div class="log"><h3><%# Eval("Title") %></h3><div><%# ut.UbbToHtml(Eval("LogText")) %></div></div>
   </ItemTemplate></asp:Repeater>
   <h2>评论</h2>
+  <asp:Panel ID="PagerList" runat="server">
   <asp:Repeater ID="RepeaterForPL" runat="server"><ItemTemplate>
     <p class="pl"><%# pa.GetName(Convert.ToInt32(Eval("MyNumber"))) %>：<%# HttpUtility.HtmlEncode(Eval("BBS_Text")) %></p>
   </ItemTemplate></asp:Repeater>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="6" />
+  </asp:Panel>
   <p><textarea id="plText" rows="3" cols="40"></textarea> <a href="javascript:pinglun()">发表评论</a></p>
   <script type="text/javascript">
     function pinglun() {

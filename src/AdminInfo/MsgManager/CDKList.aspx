@@ -7,6 +7,7 @@
   <p>激活码总数 <span id="cdkCount"><%= Countnumber %></span>，已使用 <span id="cdkUsed"><%= CountnumberUserd %></span></p>
   <p>生成 <asp:TextBox ID="tb_CKDnumber" runat="server" /> 个 <asp:Button ID="bt_CountAddCKD" runat="server" Text="生成" OnClick="bt_CountAddCKD_Click" /> <asp:Label ID="Label1" runat="server" /></p>
   <p><asp:TextBox ID="Tb_SelectText" runat="server" /> <asp:ImageButton ID="ImageButton1" runat="server" AlternateText="搜索" OnClick="ImageButton1_Click" /></p>
+  <asp:Panel ID="PagerList" runat="server">
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><a href="/AdminInfo/MsgManager/SystemCDK.aspx?starid=<%# Eval("ID") %>"><%# Eval("CDKPWD") %></a></td><td><%# ShowHot(Convert.ToInt32(Eval("used"))) %></td>
@@ -14,6 +15,7 @@
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />
+  </asp:Panel>
   <asp:Literal ID="ltlTip" runat="server" />
 </form>
 </body>

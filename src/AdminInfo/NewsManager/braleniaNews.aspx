@@ -6,6 +6,7 @@
 <form id="form1" runat="server" enctype="multipart/form-data">
   <h2>窝窝世界新闻</h2>
   <p><asp:TextBox ID="Tb_SelectText" runat="server" /> <asp:ImageButton ID="ImageButton1" runat="server" AlternateText="搜索" OnClick="ImageButton1_Click" /></p>
+  <asp:Panel ID="PagerList" runat="server">
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("NewsTitle") %></td><td><%# pa.GetListType(Convert.ToInt32(Eval("NewsColumn"))) %></td><td>推荐 <%# ShowHot(Convert.ToInt32(Eval("Recommend"))) %></td><td>热门 <%# ShowHot(Convert.ToInt32(Eval("Hot"))) %></td><td><%# changetodatetime(Eval("ModifyTime").ToString()) %></td><td><a href="/AdminInfo/NewsManager/GetwowoNews.aspx?newsid=<%# Eval("ID") %>">编辑</a></td>
@@ -13,6 +14,7 @@
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />
+  </asp:Panel>
   <asp:Literal ID="ltlTip" runat="server" />
 </form>
 </body>

@@ -6,6 +6,7 @@
 <form id="form1" runat="server" enctype="multipart/form-data">
   <h2>帖子（按内容）</h2>
   <p><asp:TextBox ID="Tb_SelectText" runat="server" /> <asp:ImageButton ID="ImageButton1" runat="server" AlternateText="搜索" OnClick="ImageButton1_Click" /></p>
+  <asp:Panel ID="PagerList" runat="server">
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("BBsTitle") %></td><td><%# HttpUtility.HtmlEncode(pa.cutstr(Eval("BBsNr").ToString(), 20)) %></td><td>推荐 <%# ShowHot(Convert.ToInt32(Eval("Recommend"))) %></td><td>热门 <%# ShowHot(Convert.ToInt32(Eval("Hot"))) %></td>
@@ -14,6 +15,7 @@
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />
+  </asp:Panel>
   <asp:Literal ID="ltlTip" runat="server" />
 </form>
 </body>

@@ -6,6 +6,7 @@
 <form id="form1" runat="server" enctype="multipart/form-data">
   <h2>游戏列表</h2>
   <p><asp:TextBox ID="Tb_SelectText" runat="server" /> <asp:ImageButton ID="ImageButton1" runat="server" AlternateText="搜索" OnClick="ImageButton1_Click" /></p>
+  <asp:Panel ID="PagerList" runat="server">
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("GameName") %></td><td><%# Eval("GameType") %></td><td><%# pa.GetName(Convert.ToInt32(Eval("UserNumber"))) %></td>
@@ -14,6 +15,7 @@
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />
+  </asp:Panel>
   <asp:Literal ID="ltlTip" runat="server" />
 </form>
 </body>

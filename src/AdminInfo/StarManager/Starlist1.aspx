@@ -6,6 +6,7 @@
 <form id="form1" runat="server" enctype="multipart/form-data">
   <h2>星系</h2>
   <p><asp:TextBox ID="Tb_SelectText" runat="server" /> <asp:ImageButton ID="ImageButton1" runat="server" AlternateText="搜索" OnClick="ImageButton1_Click" /></p>
+  <asp:Panel ID="PagerList" runat="server">
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("StarTitle") %></td><td>栏目 <%# Eval("Starcolumn") %></td><td>推荐 <%# ShowHot(Convert.ToInt32(Eval("Recommend"))) %></td>
@@ -15,6 +16,7 @@
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />
+  </asp:Panel>
   <asp:Literal ID="ltlTip" runat="server" />
   <script type="text/javascript">
     // 通过 /AjaxValidate/AjaxMod.ashx 修改星球的排序
