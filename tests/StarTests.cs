@@ -50,7 +50,15 @@ namespace Tests
             Assert.Contains("\">新帖</a>", site.Html);
             Assert.Contains("/AjaxValidate/AJAXAddBBsMain.ashx", site.Html);
             site.PostBack("/Star/StarInfos.aspx?Starid=" + star, new() { ["MyTextarea"] = "正文" }, "ImageButton3", upload: ("FileUploadForStarUpImg", "p.png", Site.Png));
-            Assert.Matches("<img src='/UploadNewimg/\\d+\\.png' alt=''/>正文", System.Net.WebUtility.HtmlDecode(site.Html));
+            string text = Regex.Match(System.Net.WebUtility.HtmlDecode(site.Html), "<img src='/UploadNewimg/\\d+\\.png' alt=''/>正文").Value;
+            Assert.NotEqual("", text);
+            // after a post the board is loaded afresh by a GET of its address, not by re-sending the picture's POST
+            Assert.Contains("if (r == \"acc\") location.href = location.href;", site.Html);
+            Assert.Equal("acc", site.Post("/AjaxValidate/AJAXAddBBsMain.ashx", new Dictionary<string, string> {
+                ["content"] = text, ["starid"] = star.ToString(), ["mynumber"] = me.ToString(), ["bbstitle"] = "带图的帖", ["session"] = me.ToString() }));
+            site.Get("/Star/StarInfos.aspx?Starid=" + star);
+            Assert.Single(Regex.Matches(site.Html, "\">带图的帖</a>"));
+            Assert.Equal(text, Site.Scalar("select BBsNr from Star_BBS where StarID=@p0 and BBsTitle='带图的帖'", star));
         }
 
         [Fact]
@@ -81,9 +89,13 @@ namespace Tests
             Assert.Equal("/Star/BBSInfos.aspx?BBsid=" + thread, author.Location);
             Assert.Equal("改过的主题", Site.Scalar("select BBsTitle from Star_BBS where ID=@p0", thread));
 
-            author.Get("/Star/BBSInfos.aspx?BBsid=" + thread + "&AC=Del");
-            Assert.Equal("/Star/StarInfos.aspx?Starid=" + star, author.Location);
-            Assert.Equal(0L, Site.Scalar("select count(*) from Star_BBS where ID=@p0 or StarRpt=@p0", thread));
+            for (int i = 0; i < 10; i++, thread = Insert("insert into Star_BBS (StarID, BBsTitle, MyNumber) values (@p0, '又一个主题', @p1)", star, me))
+            {
+                author.Get("/favicon.ico"); // as a browser asks; after a request that ended in an error the delete's redirect at times failed on this host
+                author.Get("/Star/BBSInfos.aspx?BBsid=" + thread + "&AC=Del");
+                Assert.Equal((System.Net.HttpStatusCode.Redirect, "/Star/StarInfos.aspx?Starid=" + star), (author.Status, author.Location));
+                Assert.Equal(0L, Site.Scalar("select count(*) from Star_BBS where ID=@p0 or StarRpt=@p0", thread));
+            }
         }
 
         [Fact]

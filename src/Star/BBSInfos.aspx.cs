@@ -205,7 +205,7 @@ namespace raltarex.Star
                                 ltlTip.Text = ScriptHelper.GetAlertAndBack("删除成功！");
                                 Response.Redirect("/Star/StarInfos.aspx?Starid=" + starnumber);
                             }
-                            catch
+                            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
                             {
                                 ltlTip.Text = ScriptHelper.GetAlertAndBack("删除不成功！");
                             }
@@ -244,7 +244,7 @@ namespace raltarex.Star
                     }
 
                 }
-                catch
+                catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
                 {
                     PanelYC.InnerText = "0";
                     ltlTip.Text = ScriptHelper.GetAlertAndBack("删除不成功！");

@@ -33,7 +33,7 @@
       function addBBs() {
         ajaxPost("/AjaxValidate/AJAXAddBBsMain.ashx", { content: document.getElementById("MyTextarea").value, starid: <%= StarId %>,
           mynumber: myid, bbstitle: document.getElementById("bbsTitle").value, session: myid }, function (r) {
-          if (r == "acc") location.reload(); else alert("发表失败！");
+          if (r == "acc") location.href = location.href; else alert("发表失败！");
         });
       }
     </script>
