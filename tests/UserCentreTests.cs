@@ -142,12 +142,14 @@ namespace Tests
             string name = Site.NewName("au");
             int number = author.NewUser(name);
             int log = NewLog(number, "我的日志", "[color=red]红字[/color][size=5]大字[/size]");
+            NewLog(number, "没有结束标签", "[color=blue][font=黑体]蓝字");
             var visitor = new Site();
             int me = visitor.NewUser(Site.NewName("vi"));
 
             visitor.Get("/u/?Unum=" + number);
             Assert.Contains("<span id=\"memberName\">" + name + "</span>", visitor.Html);
             Assert.Contains("<font color=\"red\">红字</font><font size=\"5\">大字</font>", visitor.Html);
+            Assert.Contains("<font color=\"blue\"><font face=\"黑体\">蓝字</font></font></div>", visitor.Html);
             Assert.Equal("acc", Ajax(visitor, "AjaxAttention.ashx", new() { ["myid"] = me.ToString(), ["tooid"] = number.ToString() }));
             Assert.Equal("have", Ajax(visitor, "AjaxAttention.ashx", new() { ["myid"] = me.ToString(), ["tooid"] = number.ToString() }));
 

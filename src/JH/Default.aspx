@@ -6,11 +6,11 @@
 <form id="form1" runat="server">
   <h1>窝窝世界激活</h1>
   <p>通行证帐号：<asp:TextBox ID="tb_user" runat="server" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="tb_user" ErrorMessage="请输入帐号" EnableClientScript="false" /></p>
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="tb_user" ErrorMessage="请输入帐号" /></p>
   <p>密码：<asp:TextBox ID="tb_pwd" runat="server" TextMode="Password" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="tb_pwd" ErrorMessage="请输入密码" EnableClientScript="false" /></p>
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="tb_pwd" ErrorMessage="请输入密码" /></p>
   <p>激活码：<asp:TextBox ID="tb_jhm" runat="server" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="tb_jhm" ErrorMessage="请输入激活码" EnableClientScript="false" /></p>
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="tb_jhm" ErrorMessage="请输入激活码" /></p>
   <p><asp:ImageButton ID="bt_jh" runat="server" AlternateText="激活" OnClick="ImageButton1_Click" /></p>
   <p><a href="/JH/acc/shiyonglicheng.aspx">使用流程</a></p>
   <asp:Literal ID="ltlTip" runat="server" />

@@ -14,7 +14,11 @@ namespace raltarex.PassComment
             str = Regex.Replace(str, @"\[font=([^\]]+)\]", "<font face=\"$1\">", RegexOptions.IgnoreCase);
             str = Regex.Replace(str, @"\[size=(\d+)\]", "<font size=\"$1\">", RegexOptions.IgnoreCase);
             str = Regex.Replace(str, @"\[color=([#\w]+)\]", "<font color=\"$1\">", RegexOptions.IgnoreCase);
-            return Regex.Replace(str, @"\[/(font|size|color)\]", "</font>", RegexOptions.IgnoreCase);
+            str = Regex.Replace(str, @"\[/(font|size|color)\]", "</font>", RegexOptions.IgnoreCase);
+            // 没有结束标签的，在本条内容的末尾关闭
+            for (int open = Regex.Matches(str, "<font ").Count - Regex.Matches(str, "</font>").Count; open > 0; open--)
+                str += "</font>";
+            return str;
         }
     }
 }
