@@ -35,7 +35,7 @@
       });
     }
     if (document.getElementById("PanelYC").innerHTML != "1")
-      for (var a = document.querySelectorAll("a.op"), i = 0; i < a.length; i++) a[i].style.display = "none";
+      document.head.appendChild(document.createElement("style")).textContent = "a.op{display:none}";
   </script>
   <asp:Literal ID="ltlTip" runat="server" />
 </form>
