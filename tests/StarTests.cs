@@ -18,6 +18,13 @@ namespace Tests
             return Insert("insert into Star_Main (StarTitle, Starcolumn, Ifbbsshow, BBsNum, MemberNum) values (@p0, @p1, @p2, 1, 1)", title, column, ifbbsshow);
         }
 
+        /// <summary>Post a thread as the board's 发表 script does.</summary>
+        static string AddThread(Site site, int star, int me, string title, string content)
+        {
+            return site.Post("/AjaxValidate/AJAXAddBBsMain.ashx", new Dictionary<string, string> {
+                ["content"] = content, ["starid"] = star.ToString(), ["mynumber"] = me.ToString(), ["bbstitle"] = title, ["session"] = me.ToString() });
+        }
+
         [Fact]
         public void StarHubListsColumnsAndTheirStars()
         {
@@ -38,8 +45,7 @@ namespace Tests
             int star = NewStar("论坛" + Guid.NewGuid().ToString("N").Substring(0, 6));
             Insert("insert into Star_BBS (StarID, BBsTitle, MyNumber, Recommend) values (@p0, '推荐帖', @p1, 1)", star, me);
             Insert("insert into Star_BBS (StarID, BBsTitle, MyNumber, Hot) values (@p0, '热门帖', @p1, 1)", star, me);
-            Assert.Equal("acc", site.Post("/AjaxValidate/AJAXAddBBsMain.ashx", new Dictionary<string, string> {
-                ["content"] = "新帖的内容", ["starid"] = star.ToString(), ["mynumber"] = me.ToString(), ["bbstitle"] = "新帖", ["session"] = me.ToString() }));
+            Assert.Equal("acc", AddThread(site, star, me, "新帖", "新帖的内容"));
             Assert.Equal(2, Site.Scalar("select BBsNum from Star_Main where ID=@p0", star));
             Assert.Equal(2, Site.Scalar("select B_Gem from Main_UserInfo where UserNumber=@p0", me));
 
@@ -54,8 +60,7 @@ namespace Tests
             Assert.NotEqual("", text);
             // after a post the board is loaded afresh by a GET of its address, not by re-sending the picture's POST
             Assert.Contains("if (r == \"acc\") location.href = location.href;", site.Html);
-            Assert.Equal("acc", site.Post("/AjaxValidate/AJAXAddBBsMain.ashx", new Dictionary<string, string> {
-                ["content"] = text, ["starid"] = star.ToString(), ["mynumber"] = me.ToString(), ["bbstitle"] = "带图的帖", ["session"] = me.ToString() }));
+            Assert.Equal("acc", AddThread(site, star, me, "带图的帖", text));
             site.Get("/Star/StarInfos.aspx?Starid=" + star);
             Assert.Single(Regex.Matches(site.Html, "\">带图的帖</a>"));
             Assert.Equal(text, Site.Scalar("select BBsNr from Star_BBS where StarID=@p0 and BBsTitle='带图的帖'", star));
