@@ -12,7 +12,7 @@ function ajaxPost(url, fields, done) {
 function ajaxDel(leixing, id) {
   if (confirm("确定删除吗？"))
     ajaxPost("/AjaxValidate/AajxDel.ashx", { leixing: leixing, leixingid: id }, function (r) {
-      if (r == "acc") location.reload(); else alert("删除失败！");
+      if (r == "acc") location.href = location.href; else alert("删除失败！");
     });
 }
 

@@ -31,7 +31,7 @@
     // 回复（msgtype 2）：StarRpt 为被回复的帖子
     function reply(tooid) {
       ajaxPost("/AjaxValidate/AjaxSendMsg.ashx", { Text: document.getElementById("replyText").value, myid: myid, tooid: tooid, msgtype: 2 }, function (r) {
-        if (r == "acc") location.reload(); else alert(r == "nologin" ? "请先登录！" : "回复失败！");
+        if (r == "acc") location.href = location.href; else alert(r == "nologin" ? "请先登录！" : "回复失败！");
       });
     }
     if (document.getElementById("PanelYC").innerHTML != "1")

@@ -29,7 +29,7 @@
   <script type="text/javascript">
     function pinglun() {
       ajaxPost("/AjaxValidate/AjaxPinglun.ashx", { Text: document.getElementById("plText").value, usernumber: myid, gameid: <%= logid %>, type: 2 }, function (r) {
-        if (r == "acc") location.reload(); else alert(r == "max" ? "评论字数在6-400之间！" : "请先登录！");
+        if (r == "acc") location.href = location.href; else alert(r == "max" ? "评论字数在6-400之间！" : "请先登录！");
       });
     }
   </script>
