@@ -77,7 +77,7 @@ namespace raltarex
         {
             News AllNewsInfos = new News();
             DataTable dt = AllNewsInfos.GetPagingInfo(1000, PageIndex, field, condetion, orderby, ref _recordCount);
-            Pager1.RecordCount = AllNewsInfos.GetListInfo(1000, condetion, "").Count;
+            Pager1.RecordCount = _recordCount;
             RepeaterForNewsList.DataSource = dt;
             RepeaterForNewsList.DataBind();
         }
@@ -86,7 +86,7 @@ namespace raltarex
         {
             News AllNewsInfos = new News();
             DataTable dt = AllNewsInfos.GetPagingInfo(1000, PageIndex, "", "", "", ref _recordCount);
-            Pager1.RecordCount = AllNewsInfos.GetListInfo(1000, "", "").Count;
+            Pager1.RecordCount = _recordCount;
             RepeaterForNewsList.DataSource = dt;
             RepeaterForNewsList.DataBind();
         }

@@ -13,13 +13,24 @@ namespace Tests
             var site = new Site();
             string name = Site.NewName("adm");
             int number = site.NewUser(name);
-            Assert.Contains("密码错误！", new Site().AdminLogin(name, "wrongpassword"));
-            Assert.Contains("你无权限进行操作", new Site().AdminLogin(name, "password123"));
+            var guess = new Site();
+            Assert.Contains("密码错误！", guess.AdminLogin(name, "wrongpassword"));
+            // a code is good for one try, and the captcha is checked before the password
+            guess.PostBack("/Admin/", new() { ["TextLoginName"] = name, ["TextPWD"] = "password123", ["TextValidate"] = guess.Code }, "ImageButton1");
+            Assert.Contains("验证码错误！", guess.Html);
+            var user = new Site();
+            Assert.Contains("你无权限进行操作", user.AdminLogin(name, "password123"));
+            user.Get("/AdminInfo/Index.aspx");
+            Assert.Equal("/Admin/", user.Location);
             var wrongCode = new Site();
             wrongCode.Get("/Admin/");
             wrongCode.ReadCaptcha();
-            wrongCode.PostBack("/Admin/", new() { ["TextLoginName"] = name, ["TextPWD"] = "password123", ["TextValidate"] = "??" }, "ImageButton1");
+            wrongCode.PostBack("/Admin/", new() { ["TextLoginName"] = name, ["TextPWD"] = "wrongpassword", ["TextValidate"] = "??" }, "ImageButton1");
             Assert.Contains("验证码错误！", wrongCode.Html);
+            var noCode = new Site();
+            noCode.Get("/Admin/");
+            noCode.PostBack("/Admin/", new() { ["TextLoginName"] = name, ["TextPWD"] = "password123", ["TextValidate"] = "" }, "ImageButton1");
+            Assert.Contains("验证码错误！", noCode.Html);
 
             Site.Scalar("update `User` set Userlevel=3 where Number=@p0", number);
             var admin = new Site();
@@ -41,7 +52,8 @@ namespace Tests
         {
             var site = new Site();
             foreach (var page in new[] { "/AdminInfo/Index.aspx", "/AdminInfo/Top.aspx", "/AdminInfo/left.aspx", "/AdminInfo/PassManager/PassInfo_Get.aspx",
-                "/AdminInfo/MsgManager/CDKList.aspx", "/AdminInfo/MsgManager/SystemMsg.aspx", "/AdminInfo/CZManager/CQCardsList.aspx" })
+                "/AdminInfo/MsgManager/CDKList.aspx", "/AdminInfo/MsgManager/SystemMsg.aspx", "/AdminInfo/CZManager/CQCardsList.aspx",
+                "/AdminInfo/NewsManager/ColumeManage.aspx", "/Reg/daoru.aspx" })
             {
                 site.Get(page);
                 Assert.Equal("/Admin/", site.Location);
@@ -58,8 +70,14 @@ namespace Tests
             int number = other.NewUser(name);
             int id = Convert.ToInt32(Site.Scalar("select ID from `User` where Number=@p0", number));
 
+            // more than 1000 users, 25 of them found by a search: the pager counts them all, and page 2 of the search holds 5
+            string tag = Site.NewName("pg");
+            Site.Scalar("insert into `User` (UserName, Number, Userlevel) select concat(if(seq <= 25, @p0, 'bulk'), '_', seq), 900000000 + seq, 1 from seq_1_to_1001", tag);
             admin.Get("/AdminInfo/PassManager/PassInfo_Get.aspx");
             Assert.Matches("<span id=\"countnumber\">\\d+</span>", admin.Html);
+            Assert.Equal((Convert.ToInt32(Site.Scalar("select count(*) from `User`")) + 19) / 20, admin.Pages());
+            Assert.Equal(5, admin.RowsOnPage2AfterSearch("/AdminInfo/PassManager/PassInfo_Get.aspx", tag));
+            admin.Get("/AdminInfo/PassManager/PassInfo_Get.aspx");
             admin.PostBack("/AdminInfo/PassManager/PassInfo_Get.aspx", new() { ["Tb_SelectText"] = name }, "ImageButton1");
             Assert.Single(Regex.Matches(admin.Html, "class=\"row\""));
             Assert.Contains("<td>" + name + "</td>", admin.Html);
@@ -75,10 +93,17 @@ namespace Tests
             string added = Site.NewName("add");
             admin.Get("/AdminInfo/PassManager/PassInfo_Admin.aspx");
             admin.PostBack("/AdminInfo/PassManager/PassInfo_Admin.aspx", new() { ["rflusername"] = added, ["ddlPopedom"] = "1", ["rflEmail"] = "a@example.com", ["rflQQ"] = "" }, button: "btnSubmit");
-            Assert.Contains("恭喜注册成功！", admin.Html);
-            Assert.True(new Site().Login(added, "000000"));
+            string first = Regex.Match(admin.Html, "恭喜注册成功！初始密码：(\\w{8})").Groups[1].Value;
+            Assert.False(new Site().Login(added, "000000"));
+            var addedSite = new Site();
+            Assert.True(addedSite.Login(added, first));
+            addedSite.Get("/Home/");
+            Assert.Equal(System.Net.HttpStatusCode.OK, addedSite.Status);
 
             admin.Get("/AdminInfo/PassManager/PassInfo_Get.aspx?id=" + id);
+            Assert.Equal(1L, Site.Scalar("select count(*) from `User` where ID=@p0", id));
+            admin.PostBack("/AdminInfo/PassManager/PassInfo_Get.aspx", new() { ["Tb_SelectText"] = name }, "ImageButton1");
+            admin.Get(admin.Link("PassInfo_Get.aspx?id=" + id + "&"));
             Assert.Equal(0L, Site.Scalar("select count(*) from `User` where ID=@p0", id));
         }
 
@@ -107,7 +132,9 @@ namespace Tests
             Assert.Contains("value=\"" + code + "\"", admin.Html);
             Assert.Contains("<span id=\"cdkState\">激活</span>", admin.Html);
             Assert.DoesNotContain("<span id=\"cdkUser\"></span>", admin.Html);
-            admin.Get("/AdminInfo/MsgManager/CDKList.aspx?starid=" + id);
+            admin.Get("/AdminInfo/MsgManager/CDKList.aspx");
+            admin.PostBack("/AdminInfo/MsgManager/CDKList.aspx", new() { ["Tb_SelectText"] = code }, "ImageButton1");
+            admin.Get(admin.Link("CDKList.aspx?starid=" + id + "&"));
             Assert.Equal(0L, Site.Scalar("select count(*) from CDK where ID=@p0", id));
         }
 
@@ -130,8 +157,15 @@ namespace Tests
             Assert.Contains(text, admin.Html);
             Assert.Contains("<span id=\"AspNetPager1\">", admin.Html);
             admin.Get("/AdminInfo/MsgManager/msglist.aspx?str=" + Uri.EscapeDataString(text));
+            Assert.NotEqual(0L, Site.Scalar("select count(*) from Msg where MsgText=@p0", text));
+            admin.Get(admin.Link(text.Substring(6) + "&"));
             Assert.Contains("删除成功，成功删除了此类消息！", admin.Html);
             Assert.Equal(0L, Site.Scalar("select count(*) from Msg where MsgText=@p0", text));
+
+            // the list pages by 20
+            Site.Scalar("insert into Msg (TooNumber, MsgType, MsgText) select 0, 2, concat('分页消息', seq) from seq_1_to_21");
+            admin.Get("/AdminInfo/MsgManager/msglist.aspx");
+            Assert.Equal(20, Regex.Matches(admin.Html, "class=\"row\"").Count);
         }
 
         [Fact]
@@ -150,8 +184,14 @@ namespace Tests
             admin.PostBack("/AdminInfo/CZManager/CQCardsList.aspx", new() { ["Tb_SelectText"] = card }, "ImageButton1");
             Assert.Contains("<td>" + card + "</td>", admin.Html);
             var id = Site.Scalar("select ID from QCCard where CardID=@p0", card);
-            admin.Get("/AdminInfo/CZManager/CQCardsList.aspx?starid=" + id);
+            admin.Get(admin.Link("CQCardsList.aspx?starid=" + id + "&"));
             Assert.Equal(0L, Site.Scalar("select count(*) from QCCard where ID=@p0", id));
+
+            // more than 1000 cards, 25 of them found by a search: the pager counts them all, and page 2 of the search holds 5
+            Site.Scalar("insert into QCCard (CardID, CardPWD) select if(seq <= 25, 777000 + seq, seq), 'x' from seq_1_to_1001");
+            admin.Get("/AdminInfo/CZManager/CQCardsList.aspx");
+            Assert.Equal((Convert.ToInt32(Site.Scalar("select count(*) from QCCard")) + 19) / 20, admin.Pages());
+            Assert.Equal(5, admin.RowsOnPage2AfterSearch("/AdminInfo/CZManager/CQCardsList.aspx", "7770"));
         }
     }
 }

@@ -32,9 +32,12 @@ namespace Tests
             int me = player.NewUser(Site.NewName("pl"));
             int game = NewGame("游戏" + Guid.NewGuid().ToString("N").Substring(0, 4), developer);
 
-            Assert.Equal("acc", Rate(player, me, game, 4));
+            // the rating is the logged-in user's, whatever number the form carries
+            Assert.Equal("acc", Rate(player, developer, game, 4));
+            Assert.Equal(me, Site.Scalar("select UserNumber from Game_Star where GameId=@p0", game));
             Assert.Equal("have", Rate(player, me, game, 1));
             Assert.Equal("acc", Rate(dev, developer, game, 2));
+            Assert.Equal("nologin", Rate(new Site(), me, game, 5));
             Assert.Equal("acc", Comment(player, me, game, "这个游戏真好玩"));
 
             player.Get("/Game/Play.aspx?id=" + game);

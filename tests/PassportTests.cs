@@ -22,6 +22,19 @@ namespace Tests
             site.Open("/PassHome/");
             Assert.Contains("<span id=\"passUserName\">" + name + "</span>", site.Html);
             Assert.Contains("<span id=\"passUserNumber\">" + number + "</span>", site.Html);
+
+            // a solved code registers once, a form sent without one is refused, and the end page opened directly answers
+            string again = Site.NewName("reg");
+            site.Get("/Reg/Default.aspx");
+            site.PostBack("/Reg/Default.aspx", new() { ["TB_UserName"] = again, ["PWD"] = "password123", ["SurePwd"] = "password123", ["Email"] = again + "@example.com", ["Tb_Validate"] = site.Code, ["CB_xieyi"] = "on" }, "Bt_tj");
+            Assert.Contains("验证码错误", site.Html);
+            var direct = new Site();
+            direct.Get("/Reg/Default.aspx");
+            direct.PostBack("/Reg/Default.aspx", new() { ["TB_UserName"] = again, ["PWD"] = "password123", ["SurePwd"] = "password123", ["Email"] = again + "@example.com", ["Tb_Validate"] = "", ["CB_xieyi"] = "on" }, "Bt_tj");
+            Assert.Contains("验证码错误", direct.Html);
+            Assert.Equal(0L, Site.Scalar("select count(*) from `User` where UserName=@p0", again));
+            direct.Get("/Reg/Regend.aspx");
+            Assert.Equal(System.Net.HttpStatusCode.OK, direct.Status);
         }
 
         [Fact]

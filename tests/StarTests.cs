@@ -45,9 +45,13 @@ namespace Tests
             int star = NewStar("论坛" + Guid.NewGuid().ToString("N").Substring(0, 6));
             Insert("insert into Star_BBS (StarID, BBsTitle, MyNumber, Recommend) values (@p0, '推荐帖', @p1, 1)", star, me);
             Insert("insert into Star_BBS (StarID, BBsTitle, MyNumber, Hot) values (@p0, '热门帖', @p1, 1)", star, me);
-            Assert.Equal("acc", AddThread(site, star, me, "新帖", "新帖的内容"));
+            // the poster is the user logged in, whatever number the form carries; a visitor posts nothing
+            Assert.Equal("acc", AddThread(site, star, me + 1, "新帖", "新帖的内容"));
+            Assert.Equal(me, Site.Scalar("select MyNumber from Star_BBS where StarID=@p0 and BBsTitle='新帖'", star));
             Assert.Equal(2, Site.Scalar("select BBsNum from Star_Main where ID=@p0", star));
             Assert.Equal(2, Site.Scalar("select B_Gem from Main_UserInfo where UserNumber=@p0", me));
+            Assert.Equal("err", AddThread(new Site(), star, me, "访客的帖", "访客的内容"));
+            Assert.Equal(0L, Site.Scalar("select count(*) from Star_BBS where BBsTitle='访客的帖'"));
 
             site.Get("/Star/StarInfos.aspx?Starid=" + star);
             Assert.Contains("<p class=\"recommend\"><a href=\"/Star/BBSInfos.aspx?BBsid=", site.Html);
@@ -86,7 +90,16 @@ namespace Tests
             Assert.Contains("新的回复", author.Html);
             Assert.Contains("<span id=\"PanelYC\" style=\"display:none\">1</span>", author.Html);
 
+            // deletes are the page's own links: an address without its token, or a reply of another thread, deletes nothing
             author.Get("/Star/BBSInfos.aspx?BBsid=" + thread + "&delid=" + reply + "&ACC=Dels");
+            author.Get("/Star/BBSInfos.aspx?BBsid=" + thread + "&AC=Del");
+            Assert.Equal(2L, Site.Scalar("select count(*) from Star_BBS where ID=@p0 or StarRpt=@p0", reply));
+            Assert.Equal(1L, Site.Scalar("select count(*) from Star_BBS where ID=@p0", thread));
+            int elsewhere = Insert("insert into Star_BBS (StarID, StarRpt, BBsNr) values (@p0, @p0, '别处的回复')", thread + 1000000);
+            author.Get("/Star/BBSInfos.aspx?BBsid=" + thread);
+            author.Get(author.Link("delid=" + reply + "&").Replace("delid=" + reply, "delid=" + elsewhere));
+            Assert.Equal(1L, Site.Scalar("select count(*) from Star_BBS where ID=@p0", elsewhere));
+            author.Get(author.Link("delid=" + reply + "&"));
             Assert.Equal(0L, Site.Scalar("select count(*) from Star_BBS where ID=@p0 or StarRpt=@p0", reply));
 
             author.Get("/Star/ModBBSInfos.aspx?BBsid=" + thread);
@@ -96,8 +109,10 @@ namespace Tests
 
             for (int i = 0; i < 10; i++, thread = Insert("insert into Star_BBS (StarID, BBsTitle, MyNumber) values (@p0, '又一个主题', @p1)", star, me))
             {
+                author.Get("/Star/BBSInfos.aspx?BBsid=" + thread);
+                string delete = author.Link("AC=Del&");
                 author.Get("/favicon.ico"); // as a browser asks; after a request that ended in an error the delete's redirect at times failed on this host
-                author.Get("/Star/BBSInfos.aspx?BBsid=" + thread + "&AC=Del");
+                author.Get(delete);
                 Assert.Equal((System.Net.HttpStatusCode.Redirect, "/Star/StarInfos.aspx?Starid=" + star), (author.Status, author.Location));
                 Assert.Equal(0L, Site.Scalar("select count(*) from Star_BBS where ID=@p0 or StarRpt=@p0", thread));
             }
@@ -119,6 +134,12 @@ namespace Tests
             Assert.Equal("/Star/", site.Location);
             int star = Convert.ToInt32(Site.Scalar("select ID from Star_Main where StarTitle=@p0 and MyNumber=@p1", name, me));
             Assert.Equal(2, Site.Scalar("select MemberType from Star_Box where StarID=@p0 and MyNumber=@p1", star, me));
+
+            // one star a member
+            site.Get("/Star/AddStarHome.aspx");
+            site.PostBack("/Star/AddStarHome.aspx", new() { ["TB_Star_Name"] = name + "二", ["TB_Star_About"] = "介绍" }, "ImageButton2");
+            Assert.Contains("已经建立过星球的会员！不能再次建立星球！", site.Html);
+            Assert.Equal(1L, Site.Scalar("select count(*) from Star_Main where MyNumber=@p0", me));
         }
 
         [Fact]
@@ -146,6 +167,8 @@ namespace Tests
             Assert.Equal(1L, Site.Scalar("select count(*) from Star_BBS where ID=@p0", thread));
             owner.Get("/Star/StarInfos.aspx?Starid=" + star);
             Assert.Contains("AJAXAddBBsMain", owner.Html);
+            guest.Get("/Star/StarInfos.aspx?Starid=999999");
+            Assert.Equal(System.Net.HttpStatusCode.OK, guest.Status);
         }
     }
 }

@@ -37,21 +37,21 @@ namespace raltarex.Admin
             string pwd = TextPWD.Text.ToString();
             string validate = TextValidate.Text.ToUpperInvariant();
 
-            string RandomString_a = Convert.ToString(Session["CheckCode"]);
+            string RandomString_a = (string)Session["CheckCode"];
+            Session.Remove("CheckCode");//验证码只用一次
 
             member = uerb.GetInfoByUserName(member.UserName);
             if (member != null)
             {
                 pwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(pwd, "MD5").ToLower().Substring(0, 32);
-                if (member.Pwd.ToString() == pwd)
+                if (validate == RandomString_a)
                 {
-                    if (validate == RandomString_a)
+                    if (member.Pwd.ToString() == pwd)
                     {
-                        Session["enter"] = "Congratulated";
-                        Session["Number"] = member.Number;
-
                         if (member.Userlevel > 2)
                         {
+                            Session["enter"] = "Congratulated";
+                            Session["Number"] = member.Number;
                             Response.Redirect("/AdminInfo/Index.aspx");
                             Response.End();
                         }
@@ -64,13 +64,13 @@ namespace raltarex.Admin
                     else
                     {
                         cwts.Visible = true;
-                        cwts.Text = "验证码错误！请重新输入。";
+                        cwts.Text = "密码错误！请重新输入。";
                     }
                 }
                 else
                 {
                     cwts.Visible = true;
-                    cwts.Text = "密码错误！请重新输入。";
+                    cwts.Text = "验证码错误！请重新输入。";
                 }
             }
             else

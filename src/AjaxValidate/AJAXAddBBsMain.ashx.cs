@@ -15,7 +15,7 @@ namespace raltarex.AjaxValidate
     /// <summary>
     /// 发表主题帖
     /// </summary>
-    public class AJAXAddBBsMain : IHttpHandler
+    public class AJAXAddBBsMain : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         public void ProcessRequest(HttpContext context)
         {
@@ -24,7 +24,7 @@ namespace raltarex.AjaxValidate
 
             string content = Convert.ToString(context.Request.Form["content"]);
             int starid = Convert.ToInt32(context.Request.Form["starid"]);
-            int mynumber = Convert.ToInt32(context.Request.Form["mynumber"]);
+            int mynumber = Convert.ToInt32(context.Session["UserNumber"]);//发帖人：登录的用户
             string bbstitle = Convert.ToString(context.Request.Form["bbstitle"]);
             string session = Convert.ToString(context.Request.Form["session"]);
             MStar_BBS MStar_BBSobj = new MStar_BBS();
@@ -32,7 +32,7 @@ namespace raltarex.AjaxValidate
             User uobj = new User();
             MUser muobj = new MUser();
             muobj = uobj.GetInfoByPK(mynumber);
-            if (content != null && starid > 0)
+            if (content != null && starid > 0 && mynumber > 0)
             {
                 MStar_BBSobj.BBsTitle = bbstitle;
                 MStar_BBSobj.MyNumber = mynumber;
@@ -50,8 +50,11 @@ namespace raltarex.AjaxValidate
                     Main_UserInfo mainusermod = new Main_UserInfo();
                     MMain_UserInfo mainuserobj = new MMain_UserInfo();
                     mainuserobj = mainusermod.GetInfoByPK(mynumber);
-                    mainuserobj.B_Gem = mainuserobj.B_Gem + 2;
-                    mainusermod.UpdateInfo(mainuserobj);
+                    if (mainuserobj != null)
+                    {
+                        mainuserobj.B_Gem = mainuserobj.B_Gem + 2;
+                        mainusermod.UpdateInfo(mainuserobj);
+                    }
                     context.Response.Write("acc");
                 }
                 else

@@ -8,7 +8,7 @@ namespace raltarex.AjaxValidate
     /// <summary>
     /// ajax 的摘要说明
     /// </summary>
-    public class AajxDel : IHttpHandler
+    public class AajxDel : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
 
         public void ProcessRequest(HttpContext context)
@@ -16,6 +16,7 @@ namespace raltarex.AjaxValidate
             context.Response.ContentType = "text/plain";
             string types = Convert.ToString(context.Request.Form["leixing"]);
             int typesid = Convert.ToInt32(context.Request.Form["leixingid"]);
+            int me = Convert.ToInt32(context.Session["UserNumber"]);//只能删自己的
             if (types != string.Empty)
             {
                 if (types == "log")
@@ -23,7 +24,7 @@ namespace raltarex.AjaxValidate
                     if (typesid > 0)
                     {
                         Log objx = new Log();
-                        if (objx.DeleteInfo(typesid))
+                        if (objx.GetInfo(typesid)?.MyNumber == me && objx.DeleteInfo(typesid))
                         { context.Response.Write("acc"); }
                         else
                         { context.Response.Write("err"); }
@@ -36,7 +37,7 @@ namespace raltarex.AjaxValidate
                     if (typesid > 0)
                     {
                         Main_Friend objx = new Main_Friend();
-                        if (objx.DeleteInfo(typesid))
+                        if (objx.GetInfo(typesid)?.My_Number == me && objx.DeleteInfo(typesid))
                         { context.Response.Write("acc"); }
                         else
                         { context.Response.Write("err"); }
@@ -50,7 +51,7 @@ namespace raltarex.AjaxValidate
                     if (typesid > 0)
                     {
                         Msg objx = new Msg();
-                        if (objx.DeleteInfo(typesid))
+                        if (objx.GetInfo(typesid)?.TooNumber == me && objx.DeleteInfo(typesid))
                         {
                             context.Response.Write("acc");
 
@@ -73,7 +74,7 @@ namespace raltarex.AjaxValidate
                     if (typesid > 0)
                     {
                         Star_BBS objx = new Star_BBS();
-                        if (objx.DeleteInfo(typesid))
+                        if (objx.GetInfo(typesid)?.MyNumber == me && objx.DeleteInfo(typesid))
                         {
                             context.Response.Write("acc");
 

@@ -7,14 +7,14 @@ using RaltaRex.BaseClass.BLL;
 
 namespace raltarex.AjaxValidate
 {
-    public class AjaxAttention : IHttpHandler
+    public class AjaxAttention : IHttpHandler, IRequiresSessionState
     {
         public void ProcessRequest(HttpContext context)
         {
             Attention att = new Attention();
             MAttention modelAttention;
 
-            int MyNumber = Convert.ToInt32(context.Request.Form["myid"]);
+            int MyNumber = Convert.ToInt32(context.Session["UserNumber"]);
             int TooNumber = Convert.ToInt32(context.Request.Form["tooid"]);
 
             DataTable dt;

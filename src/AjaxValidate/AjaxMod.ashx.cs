@@ -5,7 +5,7 @@ using RaltaRex.BaseClass.Model;
 
 namespace raltarex.AjaxValidate
 {
-    public class AjaxMod : IHttpHandler
+    public class AjaxMod : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
 
         public void ProcessRequest(HttpContext context)
@@ -13,7 +13,7 @@ namespace raltarex.AjaxValidate
             context.Response.ContentType = "text/plain";
             string content = Convert.ToString(context.Request.Form["content"]);
             int id = Convert.ToInt32(context.Request.Form["starid"]);
-            if (id > 0 )
+            if (id > 0 && Convert.ToString(context.Session["enter"]) == "Congratulated")//只有管理员能改
             {
                 if (content != string.Empty)
                 {

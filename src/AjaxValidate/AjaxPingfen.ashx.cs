@@ -6,7 +6,7 @@ using RaltaRex.BaseClass.BLL;
 
 namespace raltarex.AjaxValidate
 {
-    public class AjaxPingfen: IHttpHandler
+    public class AjaxPingfen: IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         public void ProcessRequest(HttpContext context)
         {
@@ -16,7 +16,7 @@ namespace raltarex.AjaxValidate
             MGame_Star modelGame_Star;
 
             int pinfen = Convert.ToInt32(context.Request.Form["Pinfeng"]);
-            int usernumber = Convert.ToInt32(context.Request.Form["usernumber"]);
+            int usernumber = Convert.ToInt32(context.Session["UserNumber"]);
             int gameid = Convert.ToInt32(context.Request.Form["gameid"]);
 
             DataTable dt;

@@ -7,7 +7,7 @@ namespace raltarex.AjaxValidate
     /// <summary>
     /// AjaxPinglun 的摘要说明
     /// </summary>
-    public class AjaxPinglun : IHttpHandler
+    public class AjaxPinglun : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
 
         public void ProcessRequest(HttpContext context)
@@ -17,7 +17,7 @@ namespace raltarex.AjaxValidate
             MBBSAll mpll = new MBBSAll();
             User uss = new User();
             string text = context.Request.Form["Text"].ToString();
-            int usernumber = Convert.ToInt32(context.Request.Form["usernumber"]);
+            int usernumber = Convert.ToInt32(context.Session["UserNumber"]);
             int gameid = Convert.ToInt32(context.Request.Form["gameid"]);
             int type = Convert.ToInt32(context.Request.Form["type"]);
             if (text != "" && text != null)

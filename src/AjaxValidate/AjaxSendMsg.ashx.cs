@@ -6,7 +6,7 @@ using raltarex.PassComment;
 
 namespace raltarex.AjaxValidate
 {
-    public class AjaxSendMsg : IHttpHandler
+    public class AjaxSendMsg : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
 
         public void ProcessRequest(HttpContext context)
@@ -18,7 +18,7 @@ namespace raltarex.AjaxValidate
             Star_BBS mstt = new Star_BBS();
 
             string text = context.Request.Form["Text"].ToString();//评论内容
-            int myid = Convert.ToInt32(context.Request.Form["myid"]);//评论者
+            int myid = Convert.ToInt32(context.Session["UserNumber"]);//评论者：登录的用户
             int tooid = Convert.ToInt32(context.Request.Form["tooid"]);//被评论者
             int types = Convert.ToInt32(context.Request.Form["msgtype"]);//评论类别
             if (text != "" && text != null)

@@ -89,7 +89,7 @@ namespace raltarex.Dev
                 raltarex.PassComment.UploadInfo Newuf = new raltarex.PassComment.UploadInfo();
 
 
-                if (gamename != null || gamename.Length != 0)
+                if (gamename != null && gamename.Length != 0)
                 {
                     //只能输入中文
                     if (Newuf.IsZhongWen(gamename))

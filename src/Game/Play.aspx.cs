@@ -214,7 +214,7 @@ namespace raltarex.Game
                 DataTable dt = new DataTable();
                 dt = ba.GetPagingInfo(6, PageIndex, "", "BBS_ID=" + id, "", ref  _recordCount);
 
-                Pager1.RecordCount = ba.GetListInfo(1000, "BBS_ID=" + id, "").Count;
+                Pager1.RecordCount = _recordCount;
 
                 this.RepeaterForPl.DataSource = dt;
                 this.RepeaterForPl.DataBind();

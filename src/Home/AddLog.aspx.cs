@@ -15,7 +15,7 @@ namespace raltarex.Home
     {
 
         //调用用户信息
-        public static int sessionNum = 0;
+        public int sessionNum = 0;
 
         public AllUserInfos au;
 
@@ -80,10 +80,10 @@ namespace raltarex.Home
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            this.UserLoginManager();//提交时也要是登录的用户
             if (!IsPostBack)
             {
                 Page.Title = "添加日志-云帆游戏平台";
-                this.UserLoginManager();
                 this.BindingLog();
             }
         }
@@ -136,7 +136,7 @@ namespace raltarex.Home
                 mLog.Title = btabs;
                 mLog.ModifyTime = DateTime.Now.ToString();
 
-                if (objNames.UpdateInfo(mLog))
+                if (objNames.GetInfo(Logid)?.MyNumber == sessionNum && objNames.UpdateInfo(mLog))//只能改自己的日志
                 {
                     Response.Redirect("/Home/Log2.aspx");
                 }

@@ -25,7 +25,7 @@ namespace raltarex.Home
         protected System.Web.UI.WebControls.Repeater RepeaterForMe;
         public PublicAcc pa = new PublicAcc();
         public IsLogin il = new IsLogin();
-        public static int sessionNum;
+        public int sessionNum;
         public AllUserInfos au;
         protected int _recordCount = -1;
         protected virtual int recordCount

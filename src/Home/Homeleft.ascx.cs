@@ -93,10 +93,13 @@ namespace raltarex.Home
                 au = new raltarex.PassComment.AllUserInfos(sessionNum);
                 Main_UserInfo mainuserof = new Main_UserInfo();
                 maininfo = mainuserof.GetInfoByPK(sessionNum);
-                INFO_Medal = maininfo.B_Medal.ToString();
-                INFO_Heart = maininfo.B_Heart.ToString();
-                INFO_Gem = maininfo.B_Gem.ToString();
-                INFO_Fans = maininfo.B_Fans.ToString();
+                if (maininfo != null)
+                {
+                    INFO_Medal = maininfo.B_Medal.ToString();
+                    INFO_Heart = maininfo.B_Heart.ToString();
+                    INFO_Gem = maininfo.B_Gem.ToString();
+                    INFO_Fans = maininfo.B_Fans.ToString();
+                }
                 Username = au.GetName();
                 HeadImg = au.GetUserImgUrl();
                 UserNumber = Session["UserNumber"].ToString();

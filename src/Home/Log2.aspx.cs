@@ -14,17 +14,17 @@ namespace raltarex.Home
 {
     public partial class Log2 : System.Web.UI.Page
     {
-        public static int sessionNum;
+        public int sessionNum;
         protected int recordCount { get { return _recordCount; } }
         protected int _recordCount = -1;
         public raltarex.PassComment.PublicAcc pa = new raltarex.PassComment.PublicAcc();
         public raltarex.PassComment.AllUserInfos au;
         protected void Page_Load(object sender, EventArgs e)
         {
+            UserLoginManager();//翻页时也要认出是谁
             if (!IsPostBack)
             {
                 Page.Title = "我的日志-乐玩游戏平台";
-                UserLoginManager();
                 bindloglistandpage(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
             else
@@ -62,7 +62,7 @@ namespace raltarex.Home
         {
             Log LogInfo = new Log();
             DataTable LogDT = LogInfo.GetPagingInfo(6, PageIndex, "", "MyNumber=" + sessionNum, "", ref _recordCount);
-            Pager1.RecordCount = LogInfo.GetListInfo(1000, "MyNumber=" + sessionNum, "").Count;
+            Pager1.RecordCount = _recordCount;
             RepeaterLoglist.DataSource = LogDT;
             RepeaterLoglist.DataBind();
         }

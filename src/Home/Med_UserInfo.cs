@@ -28,7 +28,7 @@ namespace raltarex.Home
         protected ImageButton ImageButton1;
         protected Label lb_acc;
 
-        public static int sessionNum;
+        public int sessionNum;
         public AllUserInfos au;
         public string name;
         public string url;
@@ -45,10 +45,10 @@ namespace raltarex.Home
         public string imgstrul;
         protected void Page_Load(object sender, EventArgs e)
         {
+            UserLoginManager();//保存时也要是登录的用户
             if (!IsPostBack)
             {
                 Page.Title = "修改我的用户信息-星河互娱平台";
-                UserLoginManager();
                 BindingUserInfo();
             }
         }

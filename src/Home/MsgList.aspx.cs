@@ -53,7 +53,7 @@ namespace raltarex.Home
             }
         }
 
-        public static int sessionNum;
+        public int sessionNum;
 
 
         /// <summary>
@@ -104,9 +104,8 @@ namespace raltarex.Home
 
                 RaltaRex.BaseClass.BLL.Msg MsgCount1 = new RaltaRex.BaseClass.BLL.Msg();
                 DataTable ddl1 = MsgCount1.GetPagingInfo(PageSize, PageIndex, "", "TooNumber=" + userNumber + " and MsgType=" + MsgType + "", "", out _recordCount);
-                // The pager total comes from a separate list query with the same filter, not from
-                // _recordCount.
-                Pager1.RecordCount = MsgCount1.GetListInfo(1000, "", "TooNumber=" + userNumber + " and MsgType=" + MsgType + "", "").Rows.Count;
+                // The pager total is _recordCount, the count of the paging query with the same filter.
+                Pager1.RecordCount = _recordCount;
                 RepeaterMsglist.DataSource = ddl1;
                 RepeaterMsglist.DataBind();
             }
@@ -114,7 +113,7 @@ namespace raltarex.Home
             {
                 RaltaRex.BaseClass.BLL.Msg MsgCount1 = new RaltaRex.BaseClass.BLL.Msg();
                 DataTable ddl1 = MsgCount1.GetPagingInfo(PageSize, PageIndex, "", "TooNumber=" + userNumber + "", "", out _recordCount);
-                Pager1.RecordCount = MsgCount1.GetListInfo(1000, "", "TooNumber=" + userNumber, "").Rows.Count;
+                Pager1.RecordCount = _recordCount;
                 RepeaterMsglist.DataSource = ddl1;
                 RepeaterMsglist.DataBind();
             }

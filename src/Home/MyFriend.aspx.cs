@@ -13,7 +13,7 @@ namespace raltarex.Home
 {
     public partial class MyFriend : System.Web.UI.Page
     {
-        public static int sessionNum = 0;
+        public int sessionNum = 0;
         public string ssss = string.Empty;
         protected int _recordCount = -1;
         protected virtual int recordCount { get { return _recordCount; } }
@@ -42,10 +42,10 @@ namespace raltarex.Home
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            UserLoginManager();//翻页时也要认出是谁
             if (!IsPostBack)
             {
                 Page.Title = "我的好友-飞鹭游戏平台";
-                UserLoginManager();
                 bindloglistandpage(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
             else
@@ -59,7 +59,7 @@ namespace raltarex.Home
         {
             Main_Friend log = new Main_Friend();
             DataTable dt = log.GetPagingInfo(6, PageIndex, "", "My_Number=" + sessionNum, "", ref _recordCount);
-            Pager1.RecordCount = log.GetListInfo(1000, "My_Number=" + sessionNum, "").Count;
+            Pager1.RecordCount = _recordCount;
             RepeaterForFriendlist.DataSource = dt;
             RepeaterForFriendlist.DataBind();
         }

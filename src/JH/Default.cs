@@ -123,6 +123,10 @@ namespace raltarex.JH
             string upwd = tb_pwd.Text.ToString();
             string jmm = tb_jhm.Text.Trim().ToString();
             upwd = FormsAuthentication.HashPasswordForStoringInConfigFile(upwd, "MD5").ToLower().Substring(0, 32);
+            if (Session["UserNumber"] == null)//先登录，再去游戏服务器注册
+            {
+                Response.Redirect("/Login/");
+            }
             if (uname.Trim() != String.Empty && uname != null)
             {
                 uinfo = uobj.GetInfoByUserName(uname);
@@ -131,7 +135,7 @@ namespace raltarex.JH
                     if (uinfo.Pwd == upwd)
                     {
                         CDK cobj = new CDK();
-                        if (cobj.GetInfoByPK(jmm) != null)
+                        if (cobj.GetInfoByPK(jmm) != null && cobj.GetInfoByPK(jmm).used != 1)//用过的激活码不能再用
                         {
                             string url = System.Configuration.ConfigurationManager.AppSettings["GameServerUrl"];
                             string parmss = pat.strParmsForSessionKey();

@@ -99,6 +99,10 @@ namespace raltarex.JH
             MUser mu = new MUser();
             string GameUser = tb_user.Text.ToString();
             string GameCDK = tb_jhm.Text.Trim().ToString();
+            if (Session["UserNumber"] == null)//先登录，再去游戏服务器注册
+            {
+                Response.Redirect("/Login/");
+            }
             if (GameUser.Trim() != string.Empty && GameUser != null)
             {
                 mu = userofobj.GetInfoByUserName(GameUser);
@@ -106,7 +110,7 @@ namespace raltarex.JH
                 {
                         //验证激活码
                         CDK cdkobj = new CDK();
-                        if (cdkobj.GetInfoByPK(GameCDK) != null)
+                        if (cdkobj.GetInfoByPK(GameCDK) != null && cdkobj.GetInfoByPK(GameCDK).used != 1)//用过的激活码不能再用
                         {
                              //开始注册sword user add username password sessionkey
                             string ServerUrl = System.Configuration.ConfigurationManager.AppSettings["GameServerUrl"];

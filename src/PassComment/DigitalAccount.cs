@@ -37,12 +37,12 @@ namespace raltarex.PassComment
             string randomCode = "";
             int temp = -1;
 
-            Random rand = new Random();
+            Random rand = new Random(Guid.NewGuid().GetHashCode());//种子取随机的 Guid，不随时钟重复
             for (int i = 0; i < codeCount; i++)
             {
                 if (temp != -1)
                 {
-                    rand = new Random(i * temp * ((int)DateTime.Now.Ticks));
+                    rand = new Random(Guid.NewGuid().GetHashCode());
                 }
                 int t = rand.Next(10);
                 if (temp == t)

@@ -18,11 +18,10 @@ namespace raltarex.PassComment
         {
             string strP = string.Empty;
             strP = "api_key=api_key_01";
-            strP = strP + "&api_secret=api_secret_01";
             strP = strP + "&format=xml";
             strP = strP + "&method=requestSessionKey&";
             strP = strP + "v=0.1&";
-            string strVlu = strP.ToString() + "api_secret_01";
+            string strVlu = strP.ToString() + System.Configuration.ConfigurationManager.AppSettings["GameServerSecret"];//密钥只用来签名，不随请求发出
             strVlu = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(strVlu, "MD5").ToLower().Substring(0, 32);
             strP = strP + "sig=" + strVlu;
             return strP;
@@ -41,9 +40,9 @@ namespace raltarex.PassComment
             strP = strP + "&method=register";
             strP = strP + "&sessionKey=" + sessionkey;
             strP = strP + "&v=0.1";
-            strP = strP + "&playerName=" + username;
-            strP = strP + "&psw=" + pwd;
-            string strVlu = strP.ToString() + "&api_secret_01";
+            strP = strP + "&playerName=" + HttpUtility.UrlEncode(username);
+            strP = strP + "&psw=" + HttpUtility.UrlEncode(pwd);
+            string strVlu = strP.ToString() + "&" + System.Configuration.ConfigurationManager.AppSettings["GameServerSecret"];
             strVlu = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(strVlu, "MD5").ToLower().Substring(0, 32);
             strP = strP + "&sig=" + strVlu;
             return strP;
@@ -72,8 +71,11 @@ namespace raltarex.PassComment
             {
                 wbonse = myRequest.GetResponse();
             }
-            catch (Exception)
+            catch (WebException ex)
             {
+                //服务器回答了错误时读它的回答，连不上时把错误交给调用者
+                wbonse = ex.Response;
+                if (wbonse == null) throw;
             }
             Stream myResponseStream = wbonse.GetResponseStream();
             StreamReader myStreamReader = new StreamReader(myResponseStream, encoding);

@@ -339,5 +339,17 @@ namespace raltarex.PassComment
                 return 0;
             }
         }
+
+        /// <summary>
+        /// 本会话的操作令牌：删除链接带上它，删除前比对，别的网页伪造不出这样的链接
+        /// </summary>
+        public string Token()
+        {
+            if (HttpContext.Current.Session["Token"] == null)
+            {
+                HttpContext.Current.Session["Token"] = Guid.NewGuid().ToString("N");
+            }
+            return HttpContext.Current.Session["Token"].ToString();
+        }
     }
 }

@@ -24,6 +24,10 @@ namespace raltarex.PassHome
             {
 
                 IsLogins();
+                if (uinfo == null)//登录信息对不上
+                {
+                    Response.Redirect("/Login/");
+                }
                 passusername = uinfo.UserName;
                 Pass_Username.Text = passusername;
                 Pass_Usernamerpt.Text = passusername; 

@@ -68,7 +68,7 @@ namespace raltarex.PassHome
             string cdkid = Pass_JHM.Text.Trim().ToString();
             CDK cdk = new CDK();
 
-            if (cdk.GetInfoByPK(cdkid) != null)
+            if (cdk.GetInfoByPK(cdkid) != null && cdk.GetInfoByPK(cdkid).used != 1)//用过的激活码不能再用
             {
                 string posturl = System.Configuration.ConfigurationManager.AppSettings["GameServerUrl"];
                 string req = pat.strParmsForSessionKey();

@@ -59,6 +59,10 @@ namespace raltarex.PassHome
             {
                 this.Page.Title = "修改通行证信息";//修改个人信息
                 IsLogins();
+                if (uinfo == null)//登录信息对不上
+                {
+                    Response.Redirect("/Login/");
+                }
                 BingPageInfo();
             }
         }

@@ -19,7 +19,7 @@ namespace raltarex.Reg
             if (!IsPostBack)
             {
 
-                if (Session["acc"].ToString() == "注册成功")
+                if (Convert.ToString(Session["acc"]) == "注册成功")
                 {
                     this.Page.Title = "注册成功";
 

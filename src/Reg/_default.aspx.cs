@@ -34,7 +34,8 @@ namespace raltarex.Reg
             string pwd;//密码
             string numberpwd;// 确认密码
             string email;//电子邮箱
-            string text = Session["CheckCode"].ToString();//验证码
+            string text = (string)Session["CheckCode"];//验证码，没看过验证码图片时为空
+            Session.Remove("CheckCode");//验证码只用一次
             //抓取界面信息
             name = TB_UserName.Text.ToString();
             email = Email.Text.ToString();

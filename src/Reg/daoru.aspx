@@ -9,7 +9,7 @@
   <div id="Div1" runat="server">
   <asp:Repeater ID="Repeater1" runat="server">
     <ItemTemplate><p><%# Eval("name") %> <%# Eval("email") %>
-      <a href="/Reg/daoru.aspx?name=<%# HttpUtility.UrlEncode(Eval("name").ToString()) %>&amp;pwd=<%# HttpUtility.UrlEncode(Eval("pwd").ToString()) %>&amp;email=<%# HttpUtility.UrlEncode(Eval("email").ToString()) %>&amp;delid=<%# Eval("ID") %>">导入</a></p></ItemTemplate>
+      <a href="/Reg/daoru.aspx?name=<%# HttpUtility.UrlEncode(Eval("name").ToString()) %>&amp;pwd=<%# HttpUtility.UrlEncode(Eval("pwd").ToString()) %>&amp;email=<%# HttpUtility.UrlEncode(Eval("email").ToString()) %>&amp;delid=<%# Eval("ID") %>&amp;token=<%# pa.Token() %>">导入</a></p></ItemTemplate>
   </asp:Repeater>
   </div>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />

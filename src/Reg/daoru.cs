@@ -20,6 +20,7 @@ namespace raltarex.Reg
         protected HtmlGenericControl Div1;
         protected AjaxPager Pager1;
         protected Literal ltlTip;
+        protected raltarex.PassComment.PublicAcc pa = new raltarex.PassComment.PublicAcc();
 
         protected string _email = string.Empty;//存放email的值
 
@@ -91,6 +92,11 @@ namespace raltarex.Reg
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            //导入只给管理员
+            if (Session["enter"] != "Congratulated")
+            {
+                Response.Redirect("/Admin/");
+            }
             if (!IsPostBack)
             {
                 BindForAllSHUJU(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);
@@ -123,7 +129,7 @@ namespace raltarex.Reg
             DataTable dt = player1.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, out _recordCount);
 
             //还有下一页的设置
-            Pager1.RecordCount = player1.GetListInfo(1000, condetion, "").Count;
+            Pager1.RecordCount = _recordCount;
 
             this.Repeater1.DataSource = dt;
             this.Repeater1.DataBind();
@@ -136,7 +142,7 @@ namespace raltarex.Reg
             DataTable dt = player1.GetPagingInfo(PageSize, PageIndex, "", "", "", out _recordCount);
 
             //还有下一页的设置
-            Pager1.RecordCount = player1.GetListInfo(1000, "", "").Count;
+            Pager1.RecordCount = _recordCount;
 
             this.Repeater1.DataSource = dt;
             this.Repeater1.DataBind();
@@ -153,7 +159,7 @@ namespace raltarex.Reg
             MMain_UserInfo minfo;
             Main_UserInfo mobj;
             
-            if (this.Name != null && this.PWD != null)
+            if (this.Name != null && this.PWD != null && Request.QueryString["token"] == pa.Token())
             {
                 uinfo = new MUser();
                 uobj = new User();

@@ -15,7 +15,7 @@ namespace raltarex.Star
     {
         public raltarex.PassComment.PublicAcc pa = new raltarex.PassComment.PublicAcc();
 
-        public static int sessionNum;
+        public int sessionNum;
         public raltarex.PassComment.AllUserInfos au;
         public string name;
         public string url;
@@ -183,7 +183,7 @@ namespace raltarex.Star
                         star_main_modle.StarImg = Session["UpStarImg"].ToString();
                         star_main_modle.Recommend = 0;
                         star_main_modle.BBsNum = 1;
-                        if (star_mian_obj.GetListInfo(1, "MyNumber=" + userNumber, "").Count <= 1)
+                        if (star_mian_obj.GetListInfo(1, "MyNumber=" + userNumber, "").Count < 1)
                         {
                             int? e1 = user_obj.GetInfoByPK(userNumber).Userlevel;
 

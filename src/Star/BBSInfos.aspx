@@ -11,14 +11,14 @@
     <div class="first"><h1><%# Eval("BBsTitle") %></h1><p><%# Pa.GetName(Convert.ToInt32(Eval("MyNumber"))) %></p><div><%# Eval("BBsNr") %></div></div>
   </ItemTemplate></asp:Repeater>
   <div id="showchaozuo" runat="server" visible="false">
-    <a href="/Star/BBSInfos.aspx?BBsid=<%= BBsid %>&amp;AC=Mod">修改</a> <a href="/Star/BBSInfos.aspx?BBsid=<%= BBsid %>&amp;AC=Del">删除</a>
+    <a href="/Star/BBSInfos.aspx?BBsid=<%= BBsid %>&amp;AC=Mod">修改</a> <a href="/Star/BBSInfos.aspx?BBsid=<%= BBsid %>&amp;AC=Del&amp;token=<%= Pa.Token() %>">删除</a>
   </div>
   <span id="PanelYC" runat="server" style="display:none"></span>
   <p>回复 <span id="AllTolID" runat="server"></span></p>
   <asp:Panel ID="PagerList" runat="server">
   <asp:Repeater ID="RepeaterForBBSlistALL" runat="server" OnItemDataBound="RepeaterForBBSlistALL_ItemDataBound"><ItemTemplate>
     <div class="reply"><p><%# Pa.GetName(Convert.ToInt32(Eval("MyNumber"))) %>：<%# HttpUtility.HtmlEncode(Eval("BBsNr")) %>
-      <a class="op" href="/Star/BBSInfos.aspx?BBsid=<%= BBsid %>&amp;delid=<%# Eval("ID") %>&amp;ACC=Dels">删除</a>
+      <a class="op" href="/Star/BBSInfos.aspx?BBsid=<%= BBsid %>&amp;delid=<%# Eval("ID") %>&amp;ACC=Dels&amp;token=<%# Pa.Token() %>">删除</a>
       <a href="javascript:reply(<%# Eval("ID") %>)">回复</a></p>
       <asp:Repeater ID="RepeaterForBBSlistRPTZ" runat="server"><ItemTemplate>
         <p class="subreply"><%# Pa.GetName(Convert.ToInt32(Eval("MyNumber"))) %>：<%# HttpUtility.HtmlEncode(Eval("BBsNr")) %></p>

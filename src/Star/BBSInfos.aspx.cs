@@ -196,7 +196,7 @@ namespace raltarex.Star
                         showchaozuo.Visible = true;
                         PanelYC.InnerText = "1";
 
-                        if (Act == "Del")
+                        if (Act == "Del" && Request.QueryString["token"] == Pa.Token())
                         {//删除主题
                             try
                             {
@@ -216,10 +216,10 @@ namespace raltarex.Star
                             Response.Redirect("/Star/ModBBSInfos.aspx?BBsid=" + BBsid);
                         }
 
-                        if (Delid > 0)
+                        if (Delid > 0 && starbbs.GetInfo(Delid)?.StarRpt == BBsid)//只删本主题下的回复
                         {
 
-                            if (ActT == "Dels")
+                            if (ActT == "Dels" && Request.QueryString["token"] == Pa.Token())
                             {
                                 try
                                 {
@@ -282,7 +282,7 @@ namespace raltarex.Star
             FlowNumber = PageSize;
             bigenNumber = PageIndex;
             DataTable dt = s_BBS.GetPagingInfo(PageSize, PageIndex, "", "StarRpt=" + this.BBsid.ToString(), "", ref _recordCount);
-            this.Pager1.RecordCount = s_BBS.GetListInfo(1000, "StarRpt=" + this.BBsid.ToString(), "").Count;
+            this.Pager1.RecordCount = _recordCount;
             AllTolID.InnerText = this.Pager1.RecordCount.ToString();
             this.RepeaterForBBSlistALL.DataSource = dt;
             this.RepeaterForBBSlistALL.DataBind();

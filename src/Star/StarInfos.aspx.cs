@@ -72,7 +72,7 @@ namespace raltarex.Star
             {
                 RaltaRex.BaseClass.BLL.Star_BBS sb = new RaltaRex.BaseClass.BLL.Star_BBS();
                 DataTable dtStarBBS = sb.GetPagingInfo(PageSize, PageIndex, "", "StarID=" + StarId + " and Recommend!=1 and Hot!=1", "", ref this._recordCount);
-                this.Pager1.RecordCount = sb.GetListInfo(1000, "StarID=" + StarId + "", "").Count;
+                this.Pager1.RecordCount = this._recordCount;
                 this.RepeaterForBBsTol.DataSource = dtStarBBS;
                 this.RepeaterForBBsTol.DataBind();
             }
@@ -135,7 +135,7 @@ namespace raltarex.Star
                 BindStarBaseInfo();
 
                 RaltaRex.BaseClass.BLL.Star_Main sm = new RaltaRex.BaseClass.BLL.Star_Main();
-                if (sm.GetInfo(StarId).Ifbbsshow == 1)
+                if (sm.GetInfo(StarId)?.Ifbbsshow == 1)
                 {
                     if (SessionNumber != 0 && SessionNumber > 0)
                     {

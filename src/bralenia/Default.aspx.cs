@@ -33,7 +33,12 @@ namespace raltarex.bralenia
         {
             RaltaRex.BaseClass.BLL.News obj = new RaltaRex.BaseClass.BLL.News();
 
-            DataRow msg = obj.GetListInfo(1, "", "NewsTitle='游戏简介'", "").Rows[0];
+            DataTable dt = obj.GetListInfo(1, "", "NewsTitle='游戏简介'", "");
+            if (dt.Rows.Count == 0)//还没有这篇文章
+            {
+                return;
+            }
+            DataRow msg = dt.Rows[0];
 
 
             jjtitle = msg["NewsTitle"].ToString();

@@ -69,7 +69,7 @@ namespace raltarex.u
             {
                 Log log = new Log();
                 DataTable dt = log.GetPagingInfo(6, PageIndex, "", "MyNumber=" + UserNumber, "", ref _recordCount);
-                Pager1.RecordCount = log.GetListInfo(1000, "MyNumber=" + UserNumber, "").Count;
+                Pager1.RecordCount = _recordCount;
                 RepeaterForLog.DataSource = dt;
                 RepeaterForLog.DataBind();
             }

@@ -152,7 +152,7 @@ namespace raltarex.u
                 DataTable dt = new DataTable();
                 dt = ba.GetPagingInfo(6, PageIndex, "", "BBS_ID=" + logid, "", ref  _recordCount);
 
-                Pager1.RecordCount = ba.GetListInfo(1000, "BBS_ID=" + logid, "").Count;
+                Pager1.RecordCount = _recordCount;
 
                 this.RepeaterForPL.DataSource = dt;
                 this.RepeaterForPL.DataBind();
@@ -161,6 +161,7 @@ namespace raltarex.u
 
         protected void ImageButton_AddFriend_Click(object sender, ImageClickEventArgs e)
         {
+            BindthelistLog();//日志的作者，地址里可能没有 Unum
             if (Session["Login"] == "Congratulated")
             {
                 MySessionNumber = Convert.ToInt32(Session["UserNumber"]);

@@ -11,7 +11,7 @@
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("CardID") %></td><td><%# Eval("CardPWD") %></td><td><%# Eval("CardMoney") %></td><td><%# Eval("CardType") %></td>
-      <td><a href="/AdminInfo/CZManager/CQCardsList.aspx?starid=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+      <td><a href="/AdminInfo/CZManager/CQCardsList.aspx?starid=<%# Eval("ID") %>&amp;token=<%# pa.Token() %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />

@@ -102,7 +102,7 @@ namespace raltarex.AdminInfo.CZManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0)
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     //添加返回
                     Session["accback2"] = HttpContext.Current.Request.Url.AbsolutePath;
@@ -110,6 +110,10 @@ namespace raltarex.AdminInfo.CZManager
                     delNewsInfo(Newsid);
                 }
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+            else if (Tb_SelectText.Text.Length > 0)
+            {
+                Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -152,7 +156,7 @@ namespace raltarex.AdminInfo.CZManager
 
             RaltaRex.BaseClass.BLL.QCCard qcCI = new RaltaRex.BaseClass.BLL.QCCard();
             DataTable dt = qcCI.GetPagingInfo(20, PageIndex, field, condetion, orderby, ref _recordCount);
-            Pager1.RecordCount = qcCI.GetListInfo(1000, condetion, "").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
 
@@ -163,7 +167,7 @@ namespace raltarex.AdminInfo.CZManager
 
             RaltaRex.BaseClass.BLL.QCCard qcCI = new RaltaRex.BaseClass.BLL.QCCard();
             DataTable dt = qcCI.GetPagingInfo(20, PageIndex, "", "", "CardID DESC", ref _recordCount);
-            Pager1.RecordCount = qcCI.GetListInfo(1000, "", "CardID DESC").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
 

@@ -11,7 +11,7 @@
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><a href="/AdminInfo/MsgManager/SystemCDK.aspx?starid=<%# Eval("ID") %>"><%# Eval("CDKPWD") %></a></td><td><%# ShowHot(Convert.ToInt32(Eval("used"))) %></td>
-      <td><%# changetodatetime(Eval("CreateTime").ToString()) %></td><td><a href="/AdminInfo/MsgManager/CDKList.aspx?starid=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+      <td><%# changetodatetime(Eval("CreateTime").ToString()) %></td><td><a href="/AdminInfo/MsgManager/CDKList.aspx?starid=<%# Eval("ID") %>&amp;token=<%# pa.Token() %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />

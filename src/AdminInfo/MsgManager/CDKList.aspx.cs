@@ -99,7 +99,7 @@ namespace raltarex.AdminInfo.MsgManager
             if (!IsPostBack)
             {
                 //如果新闻ID存在！就去删除该新闻
-                if (Newsid > 0)
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     Session["accback2"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath;
                     //先去删除该新闻
@@ -107,6 +107,10 @@ namespace raltarex.AdminInfo.MsgManager
                 }
 
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+            else if (Tb_SelectText.Text.Length > 0)
+            {
+                Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -139,8 +143,8 @@ namespace raltarex.AdminInfo.MsgManager
         {
             //获得实例
             CDK thisObj = new CDK();
-            Pager1.RecordCount = thisObj.GetListInfo(1000, condetion, "").Count;
             rpt.DataSource = thisObj.GetPagingInfo(20, PageIndex, field, condetion, orderby, ref _recordCount);
+            Pager1.RecordCount = _recordCount;
             //执行BIND
             rpt.DataBind();
         }
@@ -154,7 +158,7 @@ namespace raltarex.AdminInfo.MsgManager
 
             ///数据源绑定
             rpt.DataSource = thisObj.GetPagingInfo(20, PageIndex, "", "", "CreateTime DESC", ref _recordCount);
-            Pager1.RecordCount = thisObj.GetListInfo(1000, "", "CreateTime DESC").Count;
+            Pager1.RecordCount = _recordCount;
 
 
             Countnumber = Pager1.RecordCount;

@@ -7,7 +7,7 @@
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("MsgText") %></td><td><%# Eval("UserCount") %></td><td><%# Eval("CreateTime") %></td>
-      <td><a href="/AdminInfo/MsgManager/msglist.aspx?str=<%# HttpUtility.UrlEncode(Eval("MsgText").ToString()) %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+      <td><a href="/AdminInfo/MsgManager/msglist.aspx?str=<%# HttpUtility.UrlEncode(Eval("MsgText").ToString()) %>&amp;token=<%# pa.Token() %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
   </ItemTemplate></asp:Repeater>
   </table>
   <webdiyer:AspNetPager ID="AspNetPager1" runat="server" PageSize="20" OnPageChanged="AspNetPager1_PageChanged" />

@@ -95,10 +95,10 @@ namespace raltarex.AdminInfo.MsgManager
             //分页控件的页索引从1开始，而PagedDataSource对象的
             //CurrentPageIndex属性页索引从0开始，所以要 CurrentPageIndex ＝ PageIndex －１
             pagedData.CurrentPageIndex = AspNetPager1.CurrentPageIndex - 1;
-            pagedData.DataSource = (DataView)Session["dvlist"];
+            pagedData.DataSource = dvlist;
+            AspNetPager1.RecordCount = dvlist.Count;
 
-
-            rpt.DataSource = dvlist;
+            rpt.DataSource = pagedData;
             rpt.DataBind();
 
         }
@@ -117,7 +117,7 @@ namespace raltarex.AdminInfo.MsgManager
 
         public void delMsg() 
         {
-            if (delstr != String.Empty && delstr != null)
+            if (delstr != String.Empty && delstr != null && Request.QueryString["token"] == pa.Token())
             {
                 Msg msg = new Msg();
                 if (msg.DelMsglist(delstr) > 0)

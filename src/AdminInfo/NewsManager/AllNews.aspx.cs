@@ -50,13 +50,17 @@ namespace raltarex.AdminInfo.NewsManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0)
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     delNewsInfo(Newsid);
                 }
 
 
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+            else if (Tb_SelectText.Text.Length > 0)
+            {
+                Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -95,9 +99,9 @@ namespace raltarex.AdminInfo.NewsManager
         {
             //绑定遍历的数据
             News NewsBll = new News();
-            System.Data.DataTable dt = NewsBll.GetPagingInfo(1000, PageIndex, field, condetion, orderby, ref _recordCount);
+            System.Data.DataTable dt = NewsBll.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);
 
-            Pager1.RecordCount = NewsBll.GetListInfo(1000, condetion, "").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
 
@@ -107,9 +111,9 @@ namespace raltarex.AdminInfo.NewsManager
         {
             //绑定遍历的数据
             News NewsBll = new News();
-            System.Data.DataTable dt = NewsBll.GetPagingInfo(1000, PageIndex, "", "", "", ref _recordCount);
+            System.Data.DataTable dt = NewsBll.GetPagingInfo(PageSize, PageIndex, "", "", "", ref _recordCount);
 
-            Pager1.RecordCount = NewsBll.GetListInfo(1000, "", "").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
         }

@@ -48,6 +48,13 @@ namespace raltarex.AdminInfo.NewsManager
         Colume columeobj = new Colume();
         MColume columeinfo = new MColume();
         protected int _InColumeId = -1;
+        protected void Page_Init(object sender, EventArgs e)
+        {
+            if (Session["enter"] != "Congratulated")
+            {
+                Response.Redirect("/Admin/");
+            }
+        }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -71,7 +78,7 @@ namespace raltarex.AdminInfo.NewsManager
         }
         protected void AddColumeInfo()
         {
-            ddlslid = System.Convert.ToInt32(ddl_ColumeListName.SelectedIndex);
+            ddlslid = System.Convert.ToInt32(ddl_ColumeListName.SelectedValue);
             if (InColumeId > 0)//修改操作
             {
                 columeinfo.ColumeId = ddlslid > 0 ? ddlslid : 0;

@@ -226,7 +226,7 @@ namespace raltarex.AdminInfo.NewsManager
                             }
                             // Throws FormatException when the click count box is empty or not an
                             // integer, and OverflowException when it is beyond the int range.
-                            news.DJ = Convert.ToInt32(Tb_DJ.Text);
+                            news.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
 
                             // A positive return from InsertInfo counts as success.
                             if (newsInfo.InsertInfo(news) > 0)
@@ -286,7 +286,7 @@ namespace raltarex.AdminInfo.NewsManager
                         {
                             news.Recommend = 1;
                         }
-                        news.DJ = Convert.ToInt32(Tb_DJ.Text);
+                        news.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
 
                         if (newsInfo.InsertInfo(news) > 0)
                         {
@@ -357,7 +357,7 @@ namespace raltarex.AdminInfo.NewsManager
                             {
                                 news.Recommend = 0;
                             }
-                            news.DJ = Convert.ToInt32(Tb_DJ.Text);
+                            news.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
                             // Stored as text in the server's current culture format.
                             news.ModifyTime = DateTime.Now.ToString();
 
@@ -426,7 +426,7 @@ namespace raltarex.AdminInfo.NewsManager
                         {
                             news.Recommend = 0;
                         }
-                        news.DJ = Convert.ToInt32(Tb_DJ.Text);
+                        news.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
                         news.ModifyTime = DateTime.Now.ToString();
 
                         if (newsInfo.UpdateInfo(news) == true)
@@ -441,8 +441,7 @@ namespace raltarex.AdminInfo.NewsManager
                             PIC_msg.Style.Value = "display:block;";
                             PIC_msg_Text.InnerHtml = "<img alt='' style='margin-right:3px;' align='absmiddle' src='/Reg/Images/ts2.gif' />发布文章失败！";
                             PIC_msg_Text.Style.Value = "border:solid 1px #FE5600; background-color:#FFEEEE; color:#FE5600; width:400px; padding:5px;";
-                            System.Threading.Thread.Sleep(5000);
-                            Response.Redirect("/AllNews.aspx/");
+                            Response.AddHeader("Refresh", "5;url=/AdminInfo/NewsManager/AllNews.aspx");//提示5秒后回到列表
                         }
                     }
                     else
@@ -469,7 +468,7 @@ namespace raltarex.AdminInfo.NewsManager
         /// </summary>
         protected void UpPicNewsButten_Click(object sender, EventArgs e)
         {
-            if (FileUpload_Img.FileName != null)
+            if (!string.IsNullOrEmpty(FileUpload_Img.FileName))
             {
                 string filename = FileUpload_Img.FileName;
                 string fileType = System.IO.Path.GetExtension(filename);     //上传图片的扩展名
@@ -535,7 +534,7 @@ namespace raltarex.AdminInfo.NewsManager
         /// </summary>
         protected void UpPicNewsForMoreButten_Click(object sender, EventArgs e)
         {
-            if (FileUpload_NewsImg.FileName != null)
+            if (!string.IsNullOrEmpty(FileUpload_NewsImg.FileName))
             {
                 string filename = FileUpload_NewsImg.FileName;
                 string fileType = System.IO.Path.GetExtension(filename);     //上传图片的扩展名

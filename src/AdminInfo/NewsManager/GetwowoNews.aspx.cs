@@ -186,7 +186,7 @@ namespace raltarex.AdminInfo.NewsManager
                                 model.Recommend = 1;
                             }
 
-                            model.DJ = Convert.ToInt32(Tb_DJ.Text);
+                            model.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
 
 
                             if (NewsBll.InsertInfo(model) > 0)
@@ -253,7 +253,7 @@ namespace raltarex.AdminInfo.NewsManager
                             model.Recommend = 1;
                         }
 
-                        model.DJ = Convert.ToInt32(Tb_DJ.Text);
+                        model.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
 
 
                         if (NewsBll.InsertInfo(model) > 0)
@@ -337,7 +337,7 @@ namespace raltarex.AdminInfo.NewsManager
                                 model.Recommend = 0;
                             }
 
-                            model.DJ = Convert.ToInt32(Tb_DJ.Text);
+                            model.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
 
                             model.ModifyTime = DateTime.Now.ToString();
 
@@ -412,7 +412,7 @@ namespace raltarex.AdminInfo.NewsManager
                             model.Recommend = 0;
                         }
 
-                        model.DJ = Convert.ToInt32(Tb_DJ.Text);
+                        model.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
 
                         model.ModifyTime = DateTime.Now.ToString();
 
@@ -430,8 +430,7 @@ namespace raltarex.AdminInfo.NewsManager
                             PIC_msg_Text.InnerHtml = "<img alt='' style='margin-right:3px;' align='absmiddle' src='/Reg/Images/ts2.gif' />发布文章失败！";
                             PIC_msg_Text.Style.Value = "border:solid 1px #FE5600; background-color:#FFEEEE; color:#FE5600; width:400px; padding:5px;";
 
-                            System.Threading.Thread.Sleep(5000);
-                            Response.Redirect("/AllNews.aspx/");
+                            Response.AddHeader("Refresh", "5;url=/AdminInfo/NewsManager/AllNews.aspx");//提示5秒后回到列表
                         } 
                     }
                     else
@@ -464,7 +463,7 @@ namespace raltarex.AdminInfo.NewsManager
         //on show upload Image
         protected void UpPicNewsButten_Click(object sender, EventArgs e)
         {
-            if (FileUpload_Img.FileName != null)
+            if (!string.IsNullOrEmpty(FileUpload_Img.FileName))
             {
                 string name = FileUpload_Img.FileName;
 
@@ -530,7 +529,7 @@ namespace raltarex.AdminInfo.NewsManager
         //添加图片
         protected void UpPicNewsForMoreButten_Click(object sender, EventArgs e)
         {
-            if (FileUpload_NewsImg.FileName != null)
+            if (!string.IsNullOrEmpty(FileUpload_NewsImg.FileName))
             {
                 string name = FileUpload_NewsImg.FileName;
 

@@ -10,7 +10,7 @@
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("NewsTitle") %></td><td><%# pa.GetListType(Convert.ToInt32(Eval("NewsColumn"))) %></td><td>推荐 <%# ShowHot(Convert.ToInt32(Eval("Recommend"))) %></td><td>热门 <%# ShowHot(Convert.ToInt32(Eval("Hot"))) %></td><td><%# changetodatetime(Eval("ModifyTime").ToString()) %></td><td><a href="/AdminInfo/NewsManager/GetwowoNews.aspx?newsid=<%# Eval("ID") %>">编辑</a></td>
-      <td><a href="/AdminInfo/NewsManager/braleniaNews.aspx?newsid=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+      <td><a href="/AdminInfo/NewsManager/braleniaNews.aspx?newsid=<%# Eval("ID") %>&amp;token=<%# pa.Token() %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />

@@ -43,11 +43,15 @@ namespace raltarex.AdminInfo.NewsManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0)
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     delNewsInfo(Newsid);
                 }
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+            else if (this.Tb_SelectText.Text.Length > 0)
+            {
+                this.Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -81,16 +85,16 @@ namespace raltarex.AdminInfo.NewsManager
         public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
             RaltaRex.BaseClass.BLL.News news = new RaltaRex.BaseClass.BLL.News();
-            DataTable dtNews = news.GetPagingInfo(1000, PageIndex, field, condetion, orderby, ref this._recordCount);
-            this.Pager1.RecordCount = news.GetListInfo(1000, condetion, "").Count;
+            DataTable dtNews = news.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref this._recordCount);
+            this.Pager1.RecordCount = this._recordCount;
             rpt.DataSource = dtNews;
             rpt.DataBind();
         }
         public void BindForAllNews(int PageIndex, int PageSize)
         {
             RaltaRex.BaseClass.BLL.News news = new RaltaRex.BaseClass.BLL.News();
-            DataTable dtNews = news.GetPagingInfo(1000, PageIndex, "", "NewsColumn in (6,7,8,9,10,11,12)", "", ref this._recordCount);
-            this.Pager1.RecordCount = news.GetListInfo(1000, "NewsColumn in (6,7,8,9,10,11,12)", "").Count;
+            DataTable dtNews = news.GetPagingInfo(PageSize, PageIndex, "", "NewsColumn in (6,7,8,9,10,11,12)", "", ref this._recordCount);
+            this.Pager1.RecordCount = this._recordCount;
             rpt.DataSource = dtNews;
             rpt.DataBind();
         }
@@ -137,7 +141,7 @@ namespace raltarex.AdminInfo.NewsManager
             if (this.Tb_SelectText.Text.Length > 0)
             {
                 string k = this.Tb_SelectText.Text.ToString().Replace("'", "''");
-                BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "NewsTitle like '%" + k + "%'", "");
+                BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "NewsColumn in (6,7,8,9,10,11,12) and NewsTitle like '%" + k + "%'", "");
             }
             else
             {

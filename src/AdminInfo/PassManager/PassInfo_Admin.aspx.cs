@@ -131,9 +131,9 @@ namespace raltarex.AdminInfo.PassManager
             else
             {
                 user.UserName = this.rflusername.Text.ToString();    //获取TXT[NAME]用户名称对实体类赋予数据
-                //身份身份验证密码服务器加密
-                string NewPwd = "000000";
-                NewPwd = FormsAuthentication.HashPasswordForStoringInConfigFile(NewPwd, "MD5").ToLower().Substring(0, 32);
+                //身份身份验证密码服务器加密：每个帐号一个随机的初始密码，添加成功时告诉管理员
+                string FirstPwd = Guid.NewGuid().ToString("N").Substring(0, 8);
+                string NewPwd = FormsAuthentication.HashPasswordForStoringInConfigFile(FirstPwd, "MD5").ToLower().Substring(0, 32);
                 user.Pwd = NewPwd; //对实体类赋予数据
                 DigitalAccount da = new DigitalAccount();
                 user.Number = da.CreatelastNumber();
@@ -153,7 +153,7 @@ namespace raltarex.AdminInfo.PassManager
 
                 if (u.InsertInfo(user) > 0 && mpus.InsertInfo(pus) > 0)                   //如果添加操作返回大于0，则已插入
                 {
-                    Response.Write(ScriptHelper.GetAlertAndBack("恭喜注册成功！"));
+                    Response.Write(ScriptHelper.GetAlertAndBack("恭喜注册成功！初始密码：" + FirstPwd));
 
                 }
                 else

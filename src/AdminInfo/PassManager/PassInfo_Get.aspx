@@ -10,7 +10,7 @@
   <asp:Panel ID="PagerList" runat="server">
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("UserName") %></td><td><%# Eval("Number") %></td><td><%# Eval("Userlevel") %></td><td><%# Eval("UserEmail") %></td><td><%# Eval("CreateTime") %></td>
-      <td><a href="/AdminInfo/PassManager/PassInfo_Admin.aspx?id=<%# Eval("ID") %>">编辑</a> <a href="/AdminInfo/PassManager/PassInfo_Get.aspx?id=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+      <td><a href="/AdminInfo/PassManager/PassInfo_Admin.aspx?id=<%# Eval("ID") %>">编辑</a> <a href="/AdminInfo/PassManager/PassInfo_Get.aspx?id=<%# Eval("ID") %>&amp;token=<%# pa.Token() %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />

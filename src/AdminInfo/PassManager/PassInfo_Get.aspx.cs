@@ -29,6 +29,10 @@ namespace raltarex.AdminInfo.PassManager
                 DeleteInfo();
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
+            else if (this.Tb_SelectText.Text.Length > 0)
+            {
+                this.Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
+            }
             else
             {
                 this.Pager1.OnPageIndexChanged = BindForAllNews;
@@ -46,7 +50,7 @@ namespace raltarex.AdminInfo.PassManager
         {
             User ui = new User();
             DataTable dtNews = ui.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref this._recordCount);
-            this.Pager1.RecordCount = ui.GetListInfo(1000, condetion, "").Count;
+            this.Pager1.RecordCount = this._recordCount;
             rpt.DataSource = dtNews;
             rpt.DataBind();
         }
@@ -54,7 +58,7 @@ namespace raltarex.AdminInfo.PassManager
         {
             User ui = new User();
             DataTable dtNews = ui.GetPagingInfo(PageSize, PageIndex, "", "", "CreateTime asc", ref this._recordCount);
-            this.Pager1.RecordCount = ui.GetListInfo(1000, "", "CreateTime asc").Count;
+            this.Pager1.RecordCount = this._recordCount;
             LeaveNumberManger = ui.GetListInfo(1000, "Userlevel>=3", "CreateTime asc").Count;
             countnumber = this.Pager1.RecordCount;
             rpt.DataSource = dtNews;
@@ -88,7 +92,7 @@ namespace raltarex.AdminInfo.PassManager
         protected virtual void DeleteInfo()
         {
             User user = new User();
-            if (this.id > 0)
+            if (this.id > 0 && Request.QueryString["token"] == pa.Token())
             {
                 if (user.DeleteInfo(this.id))        //如果删除操作失败则执行DeleteFail()，成功则执行DeleteAfter();
                 {

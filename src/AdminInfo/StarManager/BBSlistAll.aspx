@@ -11,7 +11,7 @@
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("BBsTitle") %></td><td><%# HttpUtility.HtmlEncode(pa.cutstr(Eval("BBsNr").ToString(), 20)) %></td><td>推荐 <%# ShowHot(Convert.ToInt32(Eval("Recommend"))) %></td><td>热门 <%# ShowHot(Convert.ToInt32(Eval("Hot"))) %></td>
       <td><a href="/AdminInfo/StarManager/GetBBSInfos.aspx?starid=<%# Eval("ID") %>">编辑</a></td>
-      <td><a href="/AdminInfo/StarManager/BBSlistAll.aspx?starid=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+      <td><a href="/AdminInfo/StarManager/BBSlistAll.aspx?starid=<%# Eval("ID") %>&amp;token=<%# pa.Token() %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />

@@ -108,13 +108,17 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0)
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     Session["accback2"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath;
                     delNewsInfo(Newsid);//删除
                 }
 
                 BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);//绑定全部主题贴
+            }
+            else if (this.Tb_SelectText.Text.Length > 0)
+            {
+                this.Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -158,7 +162,7 @@ namespace raltarex.AdminInfo.StarManager
             Star_BBS starbbs = new Star_BBS();
 
             DataTable ndt = starbbs.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref this._recordCount);
-            this.Pager1.RecordCount = starbbs.GetListInfo(1000, condetion, "").Count;
+            this.Pager1.RecordCount = this._recordCount;
             this.rpt.DataSource = ndt;
             this.rpt.DataBind();
         }
@@ -174,7 +178,7 @@ namespace raltarex.AdminInfo.StarManager
         {
             Star_BBS starbbs = new Star_BBS();
             DataTable ndt = starbbs.GetPagingInfo(PageSize, PageIndex, "", "", "CreateTime asc", ref this._recordCount);
-            this.Pager1.RecordCount = starbbs.GetListInfo(1000, "", "CreateTime asc").Count;
+            this.Pager1.RecordCount = this._recordCount;
             this.rpt.DataSource = ndt;
             this.rpt.DataBind();
         }

@@ -87,7 +87,7 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0)
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                   
                    Session["accback2"] =System.Web. HttpContext.Current.Request.Url.AbsolutePath;
@@ -96,6 +96,10 @@ namespace raltarex.AdminInfo.StarManager
                 }
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
                 
+            }
+            else if (Tb_SelectText.Text.Length > 0)
+            {
+                Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -126,7 +130,7 @@ namespace raltarex.AdminInfo.StarManager
         {
             Star_BBS starbbs = new Star_BBS();
             DataTable dt = starbbs.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);
-            Pager1.RecordCount = starbbs.GetListInfo(1000, condetion, "").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
         }
@@ -136,7 +140,7 @@ namespace raltarex.AdminInfo.StarManager
             //加载数据
             Star_BBS starbbs= new Star_BBS();
             DataTable dt = starbbs.GetPagingInfo(PageSize, PageIndex, "", "", "CreateTime asc", ref _recordCount);
-            Pager1.RecordCount = starbbs.GetListInfo(1000, "", "CreateTime asc").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
         }

@@ -64,6 +64,7 @@ namespace raltarex.AdminInfo.StarManager
             //如果页面是第一次载入
             if (!IsPostBack)
             {
+                Session.Remove("GameImg");//别的游戏上传的图片不带到这里
                 //如果传值不为空
                 if (Starid > 0)
                 {
@@ -95,8 +96,8 @@ namespace raltarex.AdminInfo.StarManager
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
             
-            //如果传值不为空
-            if (Starid > 0)
+            //如果传值不为空，且有这个游戏
+            if (Starid > 0 && new RaltaRex.BaseClass.BLL.GameInfo().GetInfo(Starid) != null)
             {
                 RaltaRex.BaseClass.BLL.GameInfo starClass = new RaltaRex.BaseClass.BLL.GameInfo();
                 RaltaRex.BaseClass.Model.MGameInfo starmodle = new RaltaRex.BaseClass.Model.MGameInfo();

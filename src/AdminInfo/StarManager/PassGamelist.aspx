@@ -11,7 +11,7 @@
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# Eval("GameName") %></td><td><%# Eval("GameType") %></td><td><%# pa.GetName(Convert.ToInt32(Eval("UserNumber"))) %></td>
       <td><a href="/AdminInfo/StarManager/GameInfos.aspx?starid=<%# Eval("ID") %>">编辑</a></td>
-      <td><a href="/AdminInfo/StarManager/PassGamelist.aspx?starid=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+      <td><a href="/AdminInfo/StarManager/PassGamelist.aspx?starid=<%# Eval("ID") %>&amp;token=<%# pa.Token() %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />

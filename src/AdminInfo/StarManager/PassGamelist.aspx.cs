@@ -90,13 +90,17 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0)//如果传入ID为真
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())//如果传入ID为真
                 {
                     Session["accback2"] = HttpContext.Current.Request.Url.AbsolutePath;
                     delNewsInfo(Newsid);//方法：通过ID删除该条新闻
                 }
 
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);//方法：绑定所有的新闻
+            }
+            else if (Tb_SelectText.Text.Length > 0)
+            {
+                Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -127,7 +131,7 @@ namespace raltarex.AdminInfo.StarManager
         {
             RaltaRex.BaseClass.BLL.GameInfo star = new RaltaRex.BaseClass.BLL.GameInfo();
             DataTable dt = star.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);//取出分页信息
-            Pager1.RecordCount = star.GetListInfo(1000, condetion, "").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;//将返回的DaTa表绑定到rpt控件
             rpt.DataBind();//调用数据绑定方法
         }
@@ -135,7 +139,7 @@ namespace raltarex.AdminInfo.StarManager
         {
             RaltaRex.BaseClass.BLL.GameInfo star = new RaltaRex.BaseClass.BLL.GameInfo();
             DataTable dt = star.GetPagingInfo(PageSize, PageIndex, "", "", "CreateTime DESC", ref _recordCount);//取出分页信息
-            Pager1.RecordCount = star.GetListInfo(1000, "", "CreateTime DESC").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;//将返回的DaTa表绑定到rpt控件
             rpt.DataBind();//调用数据绑定方法
         }

@@ -10,7 +10,7 @@
   <table>
   <asp:Repeater ID="rpt" runat="server"><ItemTemplate>
     <tr class="row"><td><%# pa.GetstarName(Convert.ToInt32(Eval("StarID"))) %></td><td><%# pa.GetName(Convert.ToInt32(Eval("MyNumber"))) %>（<%# Eval("MyNumber") %>）</td><td>类型 <%# Eval("MemberType") %></td>
-      <td><a href="/AdminInfo/StarManager/StarBoxList.aspx?starid=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+      <td><a href="/AdminInfo/StarManager/StarBoxList.aspx?starid=<%# Eval("ID") %>&amp;token=<%# pa.Token() %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />

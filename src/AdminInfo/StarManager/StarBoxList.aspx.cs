@@ -86,11 +86,15 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0)//如果存在$NewsId则删除当前id对应新闻              
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())//如果存在$NewsId则删除当前id对应新闻              
                 {
                     delNewsInfo(Newsid);
                 }
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+            else if (Tb_SelectText.Text.Length > 0)
+            {
+                Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -123,7 +127,7 @@ namespace raltarex.AdminInfo.StarManager
             Star_Box star = new Star_Box();
             DataTable dt = star.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);
 
-            Pager1.RecordCount = star.GetListInfo(1000, condetion, "").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
 
@@ -137,7 +141,7 @@ namespace raltarex.AdminInfo.StarManager
             Star_Box star = new Star_Box();
             DataTable dt = star.GetPagingInfo(PageSize, PageIndex, "", "", "", ref _recordCount);
 
-            Pager1.RecordCount = star.GetListInfo(1000, "", "").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
 

@@ -42,6 +42,7 @@ namespace raltarex.AdminInfo.StarManager
 
             if (!IsPostBack)
             {
+                Session.Remove("StarImg");//别的星球上传的图片不带到这里
                 if (Starid > 0)
                 {
                     Session["accback"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath + "?starid=" + Starid;
@@ -161,7 +162,14 @@ namespace raltarex.AdminInfo.StarManager
                     modelStar_Main.Recommend = 0;
                 }
 
-                
+                if (Cb_CanSenBBs.Checked == true)
+                {
+                    modelStar_Main.Ifbbsshow = 1;
+                }
+                else
+                {
+                    modelStar_Main.Ifbbsshow = 0;
+                }
 
                 if (star.InsertInfo(modelStar_Main) > 0)
                 {

@@ -78,7 +78,7 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0)
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     //保存回调地址
                     Session["accback2"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath;
@@ -87,6 +87,10 @@ namespace raltarex.AdminInfo.StarManager
                 }
 
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+            else if (this.Tb_SelectText.Text.Length > 0)
+            {
+                this.Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -122,7 +126,7 @@ namespace raltarex.AdminInfo.StarManager
             RaltaRex.BaseClass.BLL.Star_Main aa = new RaltaRex.BaseClass.BLL.Star_Main();
             DataTable dt = aa.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);
 
-            Pager1.RecordCount = aa.GetListInfo(1000, condetion, "").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
         }
@@ -136,7 +140,7 @@ namespace raltarex.AdminInfo.StarManager
             RaltaRex.BaseClass.BLL.Star_Main aa = new RaltaRex.BaseClass.BLL.Star_Main();
             DataTable dt = aa.GetPagingInfo(PageSize, PageIndex,"","","Starorder asc", ref _recordCount);
             
-            Pager1.RecordCount = aa.GetListInfo(1000, "", "Starorder asc").Count;
+            Pager1.RecordCount = _recordCount;
             rpt.DataSource=dt;
             rpt.DataBind();
         }

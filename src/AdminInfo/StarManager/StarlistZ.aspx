@@ -12,7 +12,7 @@
     <tr class="row"><td><%# Eval("StarTitle") %></td><td>栏目 <%# Eval("Starcolumn") %></td><td>推荐 <%# ShowHot(Convert.ToInt32(Eval("Recommend"))) %></td>
       <td><input type="text" size="3" id="order<%# Eval("ID") %>" value="<%# Eval("Starorder") %>" /> <a href="javascript:setOrder(<%# Eval("ID") %>)">排序</a></td>
       <td><a href="/AdminInfo/StarManager/StarInfos.aspx?starid=<%# Eval("ID") %>">编辑</a> <a href="/AdminInfo/StarManager/AddStarManager.aspx?starid=<%# Eval("ID") %>">添加成员</a></td>
-      <td><a href="/AdminInfo/StarManager/StarlistZ.aspx?starid=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
+      <td><a href="/AdminInfo/StarManager/StarlistZ.aspx?starid=<%# Eval("ID") %>&amp;token=<%# pa.Token() %>" onclick="return confirm('确定删除吗？')">删除</a></td></tr>
   </ItemTemplate></asp:Repeater>
   </table>
   <ajax:AjaxPager ID="Pager1" runat="server" PageSize="20" />

@@ -96,13 +96,17 @@ namespace raltarex.AdminInfo.StarManager
             if (!IsPostBack)
             {
                 #region 删除
-                if (Newsid > 0)
+                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     Session["accback2"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath;
                     delNewsInfo(Newsid);
                 }
                 #endregion
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+            }
+            else if (Tb_SelectText.Text.Length > 0)
+            {
+                Pager1.OnPageIndexChanged = delegate { ImageButton1_Click(null, null); };//搜索之后翻页，仍按搜索条件
             }
             else
             {
@@ -136,7 +140,7 @@ namespace raltarex.AdminInfo.StarManager
         {
             RaltaRex.BaseClass.BLL.Star_Main bll = new RaltaRex.BaseClass.BLL.Star_Main();
             DataTable dt = bll.GetPagingInfo(20, PageIndex, field, condetion, orderby, ref _recordCount);
-            Pager1.RecordCount = bll.GetListInfo(1000, condetion, "").Count;
+            Pager1.RecordCount = _recordCount;
             this.rpt.DataSource = dt;
             this.rpt.DataBind();
         }
@@ -150,7 +154,7 @@ namespace raltarex.AdminInfo.StarManager
             RaltaRex.BaseClass.BLL.Star_Main bll = new RaltaRex.BaseClass.BLL.Star_Main();
             //下面开始构建数据源
             DataTable dt = bll.GetPagingInfo(20, PageIndex, "", "Starcolumn !=1", "Starcolumn asc", ref _recordCount);
-            Pager1.RecordCount = bll.GetListInfo(1000, "Starcolumn !=1", "Starcolumn asc").Count;
+            Pager1.RecordCount = _recordCount;
             this.rpt.DataSource = dt;
             this.rpt.DataBind();
         }
