@@ -165,13 +165,9 @@ namespace Tests
                 admin.Get(list + "?starid=" + other);
                 Assert.Equal(1L, Site.Scalar("select count(*) from Star_Main where ID=@p0", other));
             }
-            admin.PostBack("/AdminInfo/StarManager/Starlist1.aspx", new() { ["Tb_SelectText"] = "一号" + title }, "ImageButton1");
-            admin.Get(admin.Link("Starlist1.aspx?starid=" + other + "&"));
-            Assert.Equal(0L, Site.Scalar("select count(*) from Star_Main where ID=@p0", other));
-            admin.Get("/AdminInfo/StarManager/Starlist.aspx");
-            admin.PostBack("/AdminInfo/StarManager/Starlist.aspx", new() { ["Tb_SelectText"] = title }, "ImageButton1");
-            admin.Get(admin.Link("Starlist.aspx?starid=" + star + "&"));
-            Assert.Equal(0L, Site.Scalar("select count(*) from Star_Main where ID=@p0", star));
+            admin.DeleteFromList("/AdminInfo/StarManager/Starlist1.aspx", "一号" + title, "Starlist1.aspx?starid=" + other + "&");
+            admin.DeleteFromList("/AdminInfo/StarManager/Starlist.aspx", title, "Starlist.aspx?starid=" + star + "&");
+            Assert.Equal(0L, Site.Scalar("select count(*) from Star_Main where ID in (@p0, @p1)", other, star));
 
             // 25 stars found by a search: page 2 of the search holds 5, on both lists
             Site.Scalar("insert into Star_Main (StarTitle, Starcolumn, Recommend) select concat(if(seq <= 25, @p0, '别的星'), seq), 1, 1 from seq_1_to_45", "搜" + title);
@@ -207,13 +203,10 @@ namespace Tests
                 admin.Get(list + "?starid=" + post);
                 Assert.Equal(1L, Site.Scalar("select count(*) from Star_BBS where ID=@p0", post));
             }
-            admin.PostBack("/AdminInfo/StarManager/BBSlistRPT.aspx", new() { ["Tb_SelectText"] = "内容" + tag }, "ImageButton1");
-            admin.Get(admin.Link("BBSlistRPT.aspx?starid=" + post + "&"));
+            admin.DeleteFromList("/AdminInfo/StarManager/BBSlistRPT.aspx", "内容" + tag, "BBSlistRPT.aspx?starid=" + post + "&");
             Assert.Equal(0L, Site.Scalar("select count(*) from Star_BBS where ID=@p0", post));
             post = Insert("insert into Star_BBS (StarID, BBsTitle, BBsNr, MyNumber) values (@p0, @p1, @p2, @p3)", star, "标题" + tag, "内容" + tag, me);
-            admin.Get("/AdminInfo/StarManager/BBSlistAll.aspx");
-            admin.PostBack("/AdminInfo/StarManager/BBSlistAll.aspx", new() { ["Tb_SelectText"] = "标题" + tag }, "ImageButton1");
-            admin.Get(admin.Link("BBSlistAll.aspx?starid=" + post + "&"));
+            admin.DeleteFromList("/AdminInfo/StarManager/BBSlistAll.aspx", "标题" + tag, "BBSlistAll.aspx?starid=" + post + "&");
             Assert.Equal(0L, Site.Scalar("select count(*) from Star_BBS where ID=@p0", post));
 
             // 25 posts found by a search: page 2 of the search holds 5, on both lists
@@ -251,8 +244,7 @@ namespace Tests
 
             admin.Get("/AdminInfo/StarManager/PassGamelist.aspx?starid=" + game);
             Assert.Equal(1L, Site.Scalar("select count(*) from GameInfo where ID=@p0", game));
-            admin.PostBack("/AdminInfo/StarManager/PassGamelist.aspx", new() { ["Tb_SelectText"] = name }, "ImageButton1");
-            admin.Get(admin.Link("PassGamelist.aspx?starid=" + game + "&"));
+            admin.DeleteFromList("/AdminInfo/StarManager/PassGamelist.aspx", name, "PassGamelist.aspx?starid=" + game + "&");
             Assert.Equal(0L, Site.Scalar("select count(*) from GameInfo where ID=@p0", game));
 
             // 25 games found by a search: page 2 of the search holds 5

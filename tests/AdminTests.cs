@@ -102,8 +102,7 @@ namespace Tests
 
             admin.Get("/AdminInfo/PassManager/PassInfo_Get.aspx?id=" + id);
             Assert.Equal(1L, Site.Scalar("select count(*) from `User` where ID=@p0", id));
-            admin.PostBack("/AdminInfo/PassManager/PassInfo_Get.aspx", new() { ["Tb_SelectText"] = name }, "ImageButton1");
-            admin.Get(admin.Link("PassInfo_Get.aspx?id=" + id + "&"));
+            admin.DeleteFromList("/AdminInfo/PassManager/PassInfo_Get.aspx", name, "PassInfo_Get.aspx?id=" + id + "&");
             Assert.Equal(0L, Site.Scalar("select count(*) from `User` where ID=@p0", id));
         }
 
@@ -132,9 +131,7 @@ namespace Tests
             Assert.Contains("value=\"" + code + "\"", admin.Html);
             Assert.Contains("<span id=\"cdkState\">激活</span>", admin.Html);
             Assert.DoesNotContain("<span id=\"cdkUser\"></span>", admin.Html);
-            admin.Get("/AdminInfo/MsgManager/CDKList.aspx");
-            admin.PostBack("/AdminInfo/MsgManager/CDKList.aspx", new() { ["Tb_SelectText"] = code }, "ImageButton1");
-            admin.Get(admin.Link("CDKList.aspx?starid=" + id + "&"));
+            admin.DeleteFromList("/AdminInfo/MsgManager/CDKList.aspx", code, "CDKList.aspx?starid=" + id + "&");
             Assert.Equal(0L, Site.Scalar("select count(*) from CDK where ID=@p0", id));
         }
 

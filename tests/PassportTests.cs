@@ -23,7 +23,7 @@ namespace Tests
             Assert.Contains("<span id=\"passUserName\">" + name + "</span>", site.Html);
             Assert.Contains("<span id=\"passUserNumber\">" + number + "</span>", site.Html);
 
-            // a solved code registers once, a form sent without one is refused, and the end page opened directly answers
+            // a solved code registers once, a form sent without one is refused, and the end page opened without registering sends to the registration
             string again = Site.NewName("reg");
             site.Get("/Reg/Default.aspx");
             site.PostBack("/Reg/Default.aspx", new() { ["TB_UserName"] = again, ["PWD"] = "password123", ["SurePwd"] = "password123", ["Email"] = again + "@example.com", ["Tb_Validate"] = site.Code, ["CB_xieyi"] = "on" }, "Bt_tj");
@@ -34,7 +34,7 @@ namespace Tests
             Assert.Contains("验证码错误", direct.Html);
             Assert.Equal(0L, Site.Scalar("select count(*) from `User` where UserName=@p0", again));
             direct.Get("/Reg/Regend.aspx");
-            Assert.Equal(System.Net.HttpStatusCode.OK, direct.Status);
+            Assert.Equal("/Reg/Default.aspx", direct.Location);
         }
 
         [Fact]

@@ -29,6 +29,10 @@ namespace raltarex.Reg
                     LB_number.Text = Session["UserNumber"].ToString();
 
                 }
+                else
+                {
+                    Response.Redirect("/Reg/Default.aspx");//还没有注册，去注册
+                }
             }
         }
         protected void IntoPassUserInfo_Click(object sender, ImageClickEventArgs e)
