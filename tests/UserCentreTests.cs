@@ -60,7 +60,7 @@ namespace Tests
             other.PostBack("/Home/AddLog.aspx?Lid=" + id, new() { ["tb_title"] = "别人改的", ["Content"] = "别人的内容" }, "But_TJ");
             Assert.Equal("改过的", Site.Scalar("select Title from Log where ID=@p0", id));
             Assert.Equal("err", Ajax(other, "AajxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
-            Assert.Equal("err", Ajax(new Site(), "AajxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
+            Assert.Equal("", Ajax(new Site(), "AajxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
 
             for (int i = 2; i <= 7; i++) NewLog(number, "日志" + i, "内容");
             site.Get("/Home/Log2.aspx");

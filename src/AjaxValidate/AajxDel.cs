@@ -16,8 +16,8 @@ namespace raltarex.AjaxValidate
             context.Response.ContentType = "text/plain";
             string types = Convert.ToString(context.Request.Form["leixing"]);
             int typesid = Convert.ToInt32(context.Request.Form["leixingid"]);
-            int me = Convert.ToInt32(context.Session["UserNumber"]);//只能删自己的
-            if (types != string.Empty)
+            int me = Convert.ToInt32(context.Session["UserNumber"]);//登录的用户只能删自己的
+            if (types != string.Empty && me > 0)
             {
                 if (types == "log")
                 {
