@@ -30,23 +30,23 @@ namespace raltarex.Admin
 
         protected void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
-            User uerb = new User();
+            User users = new User();
             MUser member = new MUser();
 
-            member.UserName = TextLoginName.Text.ToString();
-            string pwd = TextPWD.Text.ToString();
+            member.UserName = TextLoginName.Text;
+            string pwd = TextPWD.Text;
             string validate = TextValidate.Text.ToUpperInvariant();
 
-            string RandomString_a = (string)Session["CheckCode"];
+            string checkCode = (string)Session["CheckCode"];
             Session.Remove("CheckCode");//验证码只用一次
 
-            member = uerb.GetInfoByUserName(member.UserName);
+            member = users.GetInfoByUserName(member.UserName);
             if (member != null)
             {
                 pwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(pwd, "MD5").ToLower().Substring(0, 32);
-                if (validate == RandomString_a)
+                if (validate == checkCode)
                 {
-                    if (member.Pwd.ToString() == pwd)
+                    if (member.Pwd == pwd)
                     {
                         if (member.Userlevel > 2)
                         {

@@ -27,9 +27,9 @@ namespace raltarex.AdminInfo.PassManager
 
             if (Session["Number"] != null)
             {
-                int Nber = Convert.ToInt32(Session["Number"]);
+                int number = Convert.ToInt32(Session["Number"]);
                 User ui = new User();
-                if (ui.GetInfoByPK(Nber).Userlevel < 2)
+                if (ui.GetInfoByPK(number).Userlevel < 2)
                 {
                     Response.Write(ScriptHelper.GetAlertAndBack("你的权限不够！"));
                     Response.End();
@@ -37,7 +37,7 @@ namespace raltarex.AdminInfo.PassManager
             }
             if (!IsPostBack)
             {
-                BingDataInfo();
+                BindDataInfo();
             }
         }
         #endregion
@@ -58,22 +58,20 @@ namespace raltarex.AdminInfo.PassManager
         protected int _id = -1;
         #endregion
         #region// 绑定数据
-        public void BingDataInfo()
+        public void BindDataInfo()
         {
             if (this.id > 0)  //当ID大于0时，则表示修改用户权限和信息，否则表示添加新用户
             {
                 User u = new User();
                 //根据id获取用户信息
-                MUser m = new MUser();
-                m = u.GetInfo(id);
+                MUser m = u.GetInfo(id);
                 this.rflusername.Text = m.UserName;
                 this.rflusername.Enabled = false;
                 this.Pwd_Frames.Visible = true;
                 this.rflEmail.Text = m.UserEmail;
 
-                MPass_UserInfo mpus = new MPass_UserInfo();
                 Pass_UserInfo pus = new Pass_UserInfo();
-                mpus = pus.GetInfoByPK(Convert.ToInt32(m.Number));
+                MPass_UserInfo mpus = pus.GetInfoByPK(m.Number);
                 this.rflQQ.Text = mpus.QQ;
                 for (int i = 0; i < this.ddlPopedom.Items.Count; i++)
                 {
@@ -106,20 +104,20 @@ namespace raltarex.AdminInfo.PassManager
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
             MUser user = new MUser();         //实例化用户实体类
-            MPass_UserInfo pus = new MPass_UserInfo();
+            MPass_UserInfo mpus = new MPass_UserInfo();
             User u = new User();              //实例化用户DAL层
-            Pass_UserInfo mpus = new Pass_UserInfo();
+            Pass_UserInfo pus = new Pass_UserInfo();
             if (this.id > 0)
             {
                 user.ID = this.id;      //实例化用户实体类ID编号
                 user.ModifyTime = System.DateTime.Now.ToString();
                 user.Userlevel = Convert.ToInt32(this.ddlPopedom.SelectedValue);
-                user.UserEmail = this.rflEmail.Text.ToString();
-                pus.ID = mpus.GetInfoByPK(Convert.ToInt32(u.GetInfo(id).Number)).ID;
-                pus.ModifyTime = System.DateTime.Now.ToString();
-                pus.QQ = this.rflQQ.Text.ToString();
+                user.UserEmail = this.rflEmail.Text;
+                mpus.ID = pus.GetInfoByPK(u.GetInfo(id).Number).ID;
+                mpus.ModifyTime = System.DateTime.Now.ToString();
+                mpus.QQ = this.rflQQ.Text;
 
-                if (u.UpdateInfo(user) && mpus.UpdateInfo(pus))     //如果修改成功，则跳转到PassInfo_Get.aspx
+                if (u.UpdateInfo(user) && pus.UpdateInfo(mpus))     //如果修改成功，则跳转到PassInfo_Get.aspx
                 {
                     Response.Redirect("PassInfo_Get.aspx");
                 }
@@ -130,7 +128,7 @@ namespace raltarex.AdminInfo.PassManager
             }
             else
             {
-                user.UserName = this.rflusername.Text.ToString();    //获取TXT[NAME]用户名称对实体类赋予数据
+                user.UserName = this.rflusername.Text;    //获取TXT[NAME]用户名称对实体类赋予数据
                 //身份身份验证密码服务器加密：每个帐号一个随机的初始密码，添加成功时告诉管理员
                 string FirstPwd = Guid.NewGuid().ToString("N").Substring(0, 8);
                 string NewPwd = FormsAuthentication.HashPasswordForStoringInConfigFile(FirstPwd, "MD5").ToLower().Substring(0, 32);
@@ -138,20 +136,20 @@ namespace raltarex.AdminInfo.PassManager
                 DigitalAccount da = new DigitalAccount();
                 user.Number = da.CreatelastNumber();
                 user.Userlevel = Convert.ToInt32(this.ddlPopedom.SelectedValue);
-                user.UserEmail = this.rflEmail.Text.ToString();
+                user.UserEmail = this.rflEmail.Text;
                 user.Userlevel = 1;
                 user.RealName = "";
                 user.UserId = "0";
                 user.SecondPwd = 0;
                 user.ModifyTime = System.DateTime.Now.ToString();
-                string Tokenstr = "TOKEN_SALT_PLACEHOLDER" + user.UserName.ToString() + user.Number.ToString();
+                string Tokenstr = "TOKEN_SALT_PLACEHOLDER" + user.UserName + user.Number;
                 user.Token = FormsAuthentication.HashPasswordForStoringInConfigFile(Tokenstr, "MD5").ToLower().Substring(0, 32);
-                pus.Sex = "男";
-                pus.Pass_Number = user.Number;
-                pus.QQ = this.rflQQ.Text.ToString();
-                pus.ModifyTime = System.DateTime.Now.ToString();
+                mpus.Sex = "男";
+                mpus.Pass_Number = user.Number;
+                mpus.QQ = this.rflQQ.Text;
+                mpus.ModifyTime = System.DateTime.Now.ToString();
 
-                if (u.InsertInfo(user) > 0 && mpus.InsertInfo(pus) > 0)                   //如果添加操作返回大于0，则已插入
+                if (u.InsertInfo(user) > 0 && pus.InsertInfo(mpus) > 0)                   //如果添加操作返回大于0，则已插入
                 {
                     Response.Write(ScriptHelper.GetAlertAndBack("恭喜注册成功！初始密码：" + FirstPwd));
 

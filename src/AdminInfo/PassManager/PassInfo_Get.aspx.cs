@@ -27,7 +27,7 @@ namespace raltarex.AdminInfo.PassManager
             if (!IsPostBack)
             {
                 DeleteInfo();
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllUsers(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
             else if (this.Tb_SelectText.Text.Length > 0)
             {
@@ -35,7 +35,7 @@ namespace raltarex.AdminInfo.PassManager
             }
             else
             {
-                this.Pager1.OnPageIndexChanged = BindForAllNews;
+                this.Pager1.OnPageIndexChanged = BindForAllUsers;
             }
         }
         #endregion
@@ -46,22 +46,22 @@ namespace raltarex.AdminInfo.PassManager
         }
 
         #region// 加载数据
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllUsers(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
             User ui = new User();
-            DataTable dtNews = ui.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref this._recordCount);
+            DataTable dtUsers = ui.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref this._recordCount);
             this.Pager1.RecordCount = this._recordCount;
-            rpt.DataSource = dtNews;
+            rpt.DataSource = dtUsers;
             rpt.DataBind();
         }
-        public void BindForAllNews(int PageIndex, int PageSize)
+        public void BindForAllUsers(int PageIndex, int PageSize)
         {
             User ui = new User();
-            DataTable dtNews = ui.GetPagingInfo(PageSize, PageIndex, "", "", "CreateTime asc", ref this._recordCount);
+            DataTable dtUsers = ui.GetPagingInfo(PageSize, PageIndex, "", "", "CreateTime asc", ref this._recordCount);
             this.Pager1.RecordCount = this._recordCount;
             LeaveNumberManger = ui.GetListInfo(1000, "Userlevel>=3", "CreateTime asc").Count;
             countnumber = this.Pager1.RecordCount;
-            rpt.DataSource = dtNews;
+            rpt.DataSource = dtUsers;
             rpt.DataBind();
         }
         #endregion
@@ -117,7 +117,7 @@ namespace raltarex.AdminInfo.PassManager
         }
         protected virtual void DeleteAfter()
         {
-            BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+            BindForAllUsers(Pager1.CurrentPageIndex, Pager1.PageSize);
         }
 
 
@@ -125,15 +125,14 @@ namespace raltarex.AdminInfo.PassManager
         #region// 根据用户昵称进行搜索
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            User user = new User();
             if (this.Tb_SelectText.Text.Length > 0)
             {
-                string k = this.Tb_SelectText.Text.ToString().Replace("'", "''");
-                BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "UserName like '%" + k + "%'", "");
+                string k = this.Tb_SelectText.Text.Replace("'", "''");
+                BindForAllUsers(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "UserName like '%" + k + "%'", "");
             }
             else
             {
-                this.BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);
+                this.BindForAllUsers(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);
             }
         }
         #endregion

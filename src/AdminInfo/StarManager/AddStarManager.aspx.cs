@@ -25,9 +25,7 @@ namespace raltarex.AdminInfo.StarManager
 
         protected void Page_Init(object sender, EventArgs e)
         {
-            if (Session["enter"] == "Congratulated")
-            { }
-            else
+            if (Session["enter"] != "Congratulated")
             {
                 Response.Redirect("/Admin/");
             }
@@ -55,8 +53,8 @@ namespace raltarex.AdminInfo.StarManager
 
             if (Starid > 0)
             {
-                Star_Main objb = new Star_Main();
-                Lb_StarName.Text = objb.GetInfo(Starid).StarTitle.ToString();
+                Star_Main star = new Star_Main();
+                Lb_StarName.Text = star.GetInfo(Starid).StarTitle;
             }
         }
 
@@ -79,7 +77,7 @@ namespace raltarex.AdminInfo.StarManager
                 //构建这个实体类MODEL
                 MStar_Box model = new MStar_Box();
                 //构建这个实体类的调用方法BLL
-                Star_Box Menu = new Star_Box();
+                Star_Box starBox = new Star_Box();
 
                 model.StarID = Starid;
                 model.MyNumber = userNumber;
@@ -87,7 +85,7 @@ namespace raltarex.AdminInfo.StarManager
 
 
 
-                if (Menu.InsertInfo(model) > 0)
+                if (starBox.InsertInfo(model) > 0)
                 {
                     PIC_msg.Style.Value = "display:block;";
                     PIC_msg_Text.InnerHtml = "<img src='/Reg/Images/ts3.gif' alt='' align='absmiddle'  />添加成功！";

@@ -8,14 +8,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using RaltaRex.BaseClass.BLL;
 using RaltaRex.BaseClass.Model;
-
-using RaltaRex.BaseClass.Model;
 using RaltaRex.BaseClass.PublicCommon;
- 
-
-
 using RaltaRex.BaseClass.IDAL;
-using RaltaRex.BaseClass.BLL;
 
 namespace raltarex.AdminInfo.StarManager
 {
@@ -38,21 +32,21 @@ namespace raltarex.AdminInfo.StarManager
         }
 
         #region 变量属性
-        protected int _Newsid = -1;
+        protected int _BBsid = -1;
         /// <summary>
         /// 接收星球ID
         /// </summary>
-        protected virtual int Newsid
+        protected virtual int BBsid
         {
             get
             {
-                if (_Newsid == -1)
+                if (_BBsid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                    int.TryParse(Request.QueryString["starid"], out _BBsid);
                 }
-                return _Newsid;
+                return _BBsid;
             }
-            set { _Newsid = value; }
+            set { _BBsid = value; }
         }
         #endregion
 
@@ -108,13 +102,13 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
+                if (BBsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     Session["accback2"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath;
-                    delNewsInfo(Newsid);//删除
+                    delBBsInfo(BBsid);//删除
                 }
 
-                BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);//绑定全部主题贴
+                BindForAllBBs(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);//绑定全部主题贴
             }
             else if (this.Tb_SelectText.Text.Length > 0)
             {
@@ -123,7 +117,7 @@ namespace raltarex.AdminInfo.StarManager
             else
             {
                 this.Pager1.OnPageIndexChanged =
-                    new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(BindForAllNews);
+                    new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(BindForAllBBs);
             }
         }
 
@@ -133,12 +127,12 @@ namespace raltarex.AdminInfo.StarManager
         /// 删除主贴
         /// </summary>
         /// <param name="id"></param>
-        protected void delNewsInfo(int id)
+        protected void delBBsInfo(int id)
         {
             Star_BBS starbbs = new Star_BBS();
             if (starbbs.DeleteInfo(id))
             {
-                BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "", "");//绑定全部主题贴
+                BindForAllBBs(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "", "");//绑定全部主题贴
             }
             else
             {
@@ -157,7 +151,7 @@ namespace raltarex.AdminInfo.StarManager
         /// <param name="field"></param>
         /// <param name="condetion"></param>
         /// <param name="orderby"></param>
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllBBs(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
             Star_BBS starbbs = new Star_BBS();
 
@@ -174,7 +168,7 @@ namespace raltarex.AdminInfo.StarManager
         /// </summary>
         /// <param name="PageIndex"></param>
         /// <param name="PageSize"></param>
-        public void BindForAllNews(int PageIndex, int PageSize)
+        public void BindForAllBBs(int PageIndex, int PageSize)
         {
             Star_BBS starbbs = new Star_BBS();
             DataTable ndt = starbbs.GetPagingInfo(PageSize, PageIndex, "", "", "CreateTime asc", ref this._recordCount);
@@ -191,15 +185,14 @@ namespace raltarex.AdminInfo.StarManager
         /// <param name="e"></param>
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            Star_BBS news = new Star_BBS();
             if (this.Tb_SelectText.Text.Length > 0)
             {
-                string Conditionss = this.Tb_SelectText.Text.ToString().Replace("'", "''");
-                BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "BBsTitle like '%" + Conditionss + "%'", "");//绑定全部主题贴
+                string condition = this.Tb_SelectText.Text.Replace("'", "''");
+                BindForAllBBs(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "BBsTitle like '%" + condition + "%'", "");//绑定全部主题贴
             }
             else
             {
-                BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);//绑定全部主题贴
+                BindForAllBBs(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);//绑定全部主题贴
             }
         }
     }

@@ -14,34 +14,32 @@ namespace raltarex.AdminInfo.StarManager
 {
     public partial class BBSlistRPT : System.Web.UI.Page
     {
-        protected int _Newsid = -1;
+        protected int _BBsid = -1;
 
         #region 页面加载和初始化
 
         protected void Page_Init(object sender, EventArgs e)
         {
-            bool entered = (Session["enter"] == (object)"Congratulated");
-
-            if (entered != true)
+            if (Session["enter"] != "Congratulated")
             {
                 Response.Redirect("/Admin/");
             }
         }
 
-        protected virtual int Newsid
+        protected virtual int BBsid
         {
             get
             {
-                if (_Newsid == -1)
+                if (_BBsid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                    int.TryParse(Request.QueryString["starid"], out _BBsid);
                 }
 
-                return _Newsid;
+                return _BBsid;
             }
             set
             {
-                _Newsid = value;
+                _BBsid = value;
             }
         }
 
@@ -87,14 +85,14 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
+                if (BBsid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                   
                    Session["accback2"] =System.Web. HttpContext.Current.Request.Url.AbsolutePath;
 
-                    delNewsInfo(Newsid);
+                    delBBsInfo(BBsid);
                 }
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllBBs(Pager1.CurrentPageIndex, Pager1.PageSize);
                 
             }
             else if (Tb_SelectText.Text.Length > 0)
@@ -103,19 +101,19 @@ namespace raltarex.AdminInfo.StarManager
             }
             else
             {
-                Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(this.BindForAllNews);
+                Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(this.BindForAllBBs);
             }
         }
         #endregion
 
         #region 删除信息
 
-        protected void delNewsInfo(int id)
+        protected void delBBsInfo(int id)
         {
             Star_BBS starbbs = new Star_BBS();
             if (starbbs.DeleteInfo(id))
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
+                BindForAllBBs(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
             }
             else
             {
@@ -126,7 +124,7 @@ namespace raltarex.AdminInfo.StarManager
         #endregion
 
         #region 绑定数据
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllBBs(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
             Star_BBS starbbs = new Star_BBS();
             DataTable dt = starbbs.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);
@@ -135,7 +133,7 @@ namespace raltarex.AdminInfo.StarManager
             rpt.DataBind();
         }
 
-        public void BindForAllNews(int PageIndex, int PageSize)
+        public void BindForAllBBs(int PageIndex, int PageSize)
         {
             //加载数据
             Star_BBS starbbs= new Star_BBS();
@@ -148,15 +146,14 @@ namespace raltarex.AdminInfo.StarManager
 
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            Star_BBS st_bbs = new Star_BBS();
             if (Tb_SelectText.Text.Length > 0)
             {
-                string TextWhere = Tb_SelectText.Text.ToString().Replace("'", "''");
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "BBsNr like '%" + TextWhere + "%'", "");
+                string TextWhere = Tb_SelectText.Text.Replace("'", "''");
+                BindForAllBBs(Pager1.CurrentPageIndex, Pager1.PageSize, "", "BBsNr like '%" + TextWhere + "%'", "");
             }
             else
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllBBs(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
         }
     }

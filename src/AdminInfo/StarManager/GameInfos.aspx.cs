@@ -32,7 +32,7 @@ namespace raltarex.AdminInfo.StarManager
         protected System.Web.UI.WebControls.Literal ltlTip;
         #endregion
         #region 页面属性定义 变量
-        protected int _Starid = -1;
+        protected int _Gameid = -1;
         protected PassComment.PublicAcc pa = new PassComment.PublicAcc();
         #endregion
         #region 载入页面事件
@@ -47,17 +47,17 @@ namespace raltarex.AdminInfo.StarManager
         /// <summary>
         /// 页面ID
         /// </summary>
-        protected virtual int Starid
+        protected virtual int Gameid
         {
             get
             {
-                if (_Starid == -1)
+                if (_Gameid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Starid);
+                    int.TryParse(Request.QueryString["starid"], out _Gameid);
                 }
-                return _Starid;
+                return _Gameid;
             }
-            set { _Starid = value; }
+            set { _Gameid = value; }
         }
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -66,23 +66,22 @@ namespace raltarex.AdminInfo.StarManager
             {
                 Session.Remove("GameImg");//别的游戏上传的图片不带到这里
                 //如果传值不为空
-                if (Starid > 0)
+                if (Gameid > 0)
                 {
                     //将当前页面添加到SESSION以返回上一个页面
-                    Session["accback"] = HttpContext.Current.Request.Url.AbsolutePath + "?starid=" + Starid;
-                    RaltaRex.BaseClass.BLL.GameInfo starClass = new RaltaRex.BaseClass.BLL.GameInfo();
-                    RaltaRex.BaseClass.Model.MGameInfo starmodle = new RaltaRex.BaseClass.Model.MGameInfo();
-                    if (starClass.GetInfo(Starid) != null)//如果不为空
+                    Session["accback"] = HttpContext.Current.Request.Url.AbsolutePath + "?starid=" + Gameid;
+                    RaltaRex.BaseClass.BLL.GameInfo game = new RaltaRex.BaseClass.BLL.GameInfo();
+                    RaltaRex.BaseClass.Model.MGameInfo gameModel = game.GetInfo(Gameid);
+                    if (gameModel != null)//如果不为空
                     {
-                        starmodle = starClass.GetInfo(Starid);
-                        Tb_StarTitle.Text = starmodle.GameName;
-                        Tb_Dis.Text = starmodle.GameAbout;
-                        tb_W.Text = starmodle.GameWidth.ToString();
-                        tb_H.Text = starmodle.GameHight.ToString();
-                        Lb_GameVersion.Text = starmodle.GameVersion +"";
-                        Lb_GameDper.Text = pa.GetName(Convert.ToInt32(starmodle.UserNumber)) ?? "";
-                        Lb_Type.Text = starmodle.GameType ?? "";
-                        ImageStarImg.ImageUrl = starmodle.GamePic;
+                        Tb_StarTitle.Text = gameModel.GameName;
+                        Tb_Dis.Text = gameModel.GameAbout;
+                        tb_W.Text = gameModel.GameWidth.ToString();
+                        tb_H.Text = gameModel.GameHight.ToString();
+                        Lb_GameVersion.Text = gameModel.GameVersion +"";
+                        Lb_GameDper.Text = pa.GetName(gameModel.UserNumber) ?? "";
+                        Lb_Type.Text = gameModel.GameType ?? "";
+                        ImageStarImg.ImageUrl = gameModel.GamePic;
                     }
                 }
                 else
@@ -97,20 +96,19 @@ namespace raltarex.AdminInfo.StarManager
         {
             
             //如果传值不为空，且有这个游戏
-            if (Starid > 0 && new RaltaRex.BaseClass.BLL.GameInfo().GetInfo(Starid) != null)
+            if (Gameid > 0 && new RaltaRex.BaseClass.BLL.GameInfo().GetInfo(Gameid) != null)
             {
-                RaltaRex.BaseClass.BLL.GameInfo starClass = new RaltaRex.BaseClass.BLL.GameInfo();
-                RaltaRex.BaseClass.Model.MGameInfo starmodle = new RaltaRex.BaseClass.Model.MGameInfo();
-                starmodle = starClass.GetInfo(Starid);
-                starmodle.GameName = Tb_StarTitle.Text;
-                starmodle.GameAbout = Tb_Dis.Text;
-                starmodle.GameHight = Convert.ToInt32(tb_H.Text);
-                starmodle.GameWidth = Convert.ToInt32(tb_W.Text);
+                RaltaRex.BaseClass.BLL.GameInfo game = new RaltaRex.BaseClass.BLL.GameInfo();
+                RaltaRex.BaseClass.Model.MGameInfo gameModel = game.GetInfo(Gameid);
+                gameModel.GameName = Tb_StarTitle.Text;
+                gameModel.GameAbout = Tb_Dis.Text;
+                gameModel.GameHight = Convert.ToInt32(tb_H.Text);
+                gameModel.GameWidth = Convert.ToInt32(tb_W.Text);
                 if (Session["GameImg"] != null)
                 {
-                    starmodle.GamePic = Session["GameImg"].ToString(); 
+                    gameModel.GamePic = Session["GameImg"].ToString(); 
                 }
-                if (starClass.UpdateInfo(starmodle))
+                if (game.UpdateInfo(gameModel))
                 {
                     PIC_msg.Style.Value = "display:block;";
                     PIC_msg_Text.InnerHtml = "<img src='/Reg/Images/ts3.gif' alt='' align='absmiddle'  />修改成功！";

@@ -24,7 +24,7 @@ namespace raltarex.AdminInfo.StarManager
         protected System.Web.UI.WebControls.Literal ltlTip;
         #endregion
         #region 页面属性定义 变量
-        protected int _Starid = -1;
+        protected int _BBsid = -1;
         #endregion
         #region 载入页面事件
         protected void Page_Init(object sender, EventArgs e)
@@ -38,17 +38,17 @@ namespace raltarex.AdminInfo.StarManager
         /// <summary>
         /// 页面ID
         /// </summary>
-        protected virtual int Starid
+        protected virtual int BBsid
         {
             get
             {
-                if (_Starid == -1)
+                if (_BBsid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Starid);
+                    int.TryParse(Request.QueryString["starid"], out _BBsid);
                 }
-                return _Starid;
+                return _BBsid;
             }
-            set { _Starid = value; }
+            set { _BBsid = value; }
         }
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -56,19 +56,18 @@ namespace raltarex.AdminInfo.StarManager
             if (!IsPostBack)
             {
                 //如果传值不为空
-                if (Starid > 0)
+                if (BBsid > 0)
                 {
-                    RaltaRex.BaseClass.BLL.Star_BBS starClass = new RaltaRex.BaseClass.BLL.Star_BBS();
-                    RaltaRex.BaseClass.Model.MStar_BBS starmodle = new RaltaRex.BaseClass.Model.MStar_BBS();
-                    if (starClass.GetInfo(Starid) != null)//如果不为空
+                    RaltaRex.BaseClass.BLL.Star_BBS bbs = new RaltaRex.BaseClass.BLL.Star_BBS();
+                    RaltaRex.BaseClass.Model.MStar_BBS bbsModel = bbs.GetInfo(BBsid);
+                    if (bbsModel != null)//如果不为空
                     {
-                        starmodle = starClass.GetInfo(Starid);
-                        Tb_StarTitle.Text = starmodle.BBsTitle;
-                        if (starmodle.Recommend == 1)
+                        Tb_StarTitle.Text = bbsModel.BBsTitle;
+                        if (bbsModel.Recommend == 1)
                             Cb_Recommend.Checked = true;
                         else
                             Cb_Recommend.Checked = false;
-                        if (starmodle.Hot == 1)
+                        if (bbsModel.Hot == 1)
                             Cb_HOT.Checked = true;
                         else
                             Cb_HOT.Checked = false;
@@ -83,30 +82,30 @@ namespace raltarex.AdminInfo.StarManager
         {
             
             //如果传值不为空
-            if (Starid > 0)
+            if (BBsid > 0)
             {
-                RaltaRex.BaseClass.BLL.Star_BBS starClass = new RaltaRex.BaseClass.BLL.Star_BBS();
-                RaltaRex.BaseClass.Model.MStar_BBS starmodle = new RaltaRex.BaseClass.Model.MStar_BBS();
-                starmodle.ID = Starid;
-                starmodle.BBsTitle = Tb_StarTitle.Text.ToString();
+                RaltaRex.BaseClass.BLL.Star_BBS bbs = new RaltaRex.BaseClass.BLL.Star_BBS();
+                RaltaRex.BaseClass.Model.MStar_BBS bbsModel = new RaltaRex.BaseClass.Model.MStar_BBS();
+                bbsModel.ID = BBsid;
+                bbsModel.BBsTitle = Tb_StarTitle.Text;
                 if (Cb_Recommend.Checked)
                 {
-                    starmodle.Recommend = 1; 
+                    bbsModel.Recommend = 1; 
                 }
                 else
                 {
-                    starmodle.Recommend = 0;
+                    bbsModel.Recommend = 0;
                 }
                 if (Cb_HOT.Checked)
                 {
-                    starmodle.Hot = 1;
+                    bbsModel.Hot = 1;
                 }
                 else
                 {
-                    starmodle.Hot = 0;
+                    bbsModel.Hot = 0;
                 }
 
-                if (starClass.UpdateInfo(starmodle))
+                if (bbs.UpdateInfo(bbsModel))
                 {
                     PIC_msg.Style.Value = "display:block;";
                     PIC_msg_Text.InnerHtml = "<img src='/Reg/Images/ts3.gif' alt='' align='absmiddle'  />修改成功！";

@@ -19,7 +19,7 @@ namespace raltarex.AdminInfo.StarManager
         protected System.Web.UI.WebControls.Literal ltlTip;
         #endregion
         #region 页面属性定义及变量
-        protected int _Newsid = -1;
+        protected int _Gameid = -1;
         protected raltarex.PassComment.PublicAcc pa = new raltarex.PassComment.PublicAcc();
         protected int _recordCount = -1;
 
@@ -36,17 +36,17 @@ namespace raltarex.AdminInfo.StarManager
         /// <summary>
         /// 页面ID
         /// </summary>
-        protected virtual int Newsid
+        protected virtual int Gameid
         {
             get
             {
-                if (_Newsid == -1)
+                if (_Gameid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                    int.TryParse(Request.QueryString["starid"], out _Gameid);
                 }
-                return _Newsid;
+                return _Gameid;
             }
-            set { _Newsid = value; }
+            set { _Gameid = value; }
         }
         /// <summary>
         /// 判断是否置顶
@@ -90,13 +90,13 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())//如果传入ID为真
+                if (Gameid > 0 && Request.QueryString["token"] == pa.Token())//如果传入ID为真
                 {
                     Session["accback2"] = HttpContext.Current.Request.Url.AbsolutePath;
-                    delNewsInfo(Newsid);//方法：通过ID删除该条新闻
+                    delGameInfo(Gameid);//方法：通过ID删除该游戏
                 }
 
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);//方法：绑定所有的新闻
+                BindForAllGame(Pager1.CurrentPageIndex, Pager1.PageSize);//方法：绑定所有的游戏
             }
             else if (Tb_SelectText.Text.Length > 0)
             {
@@ -104,19 +104,19 @@ namespace raltarex.AdminInfo.StarManager
             }
             else
             {
-                Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(BindForAllNews);
+                Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(BindForAllGame);
             }
         }
 
         /// <summary>
         /// 通过ID删除方法
         /// </summary>
-        protected void delNewsInfo(int id)
+        protected void delGameInfo(int id)
         {
-            RaltaRex.BaseClass.BLL.GameInfo star =  new RaltaRex.BaseClass.BLL.GameInfo();
-            if (star.DeleteInfo(id))//判断是否可以删除
+            RaltaRex.BaseClass.BLL.GameInfo game = new RaltaRex.BaseClass.BLL.GameInfo();
+            if (game.DeleteInfo(id))//判断是否可以删除
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
+                BindForAllGame(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
             }
             else//如果没获取到内容
             {
@@ -127,18 +127,18 @@ namespace raltarex.AdminInfo.StarManager
         /// <summary>
         /// 通过数据绑定方法
         /// </summary>
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllGame(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
-            RaltaRex.BaseClass.BLL.GameInfo star = new RaltaRex.BaseClass.BLL.GameInfo();
-            DataTable dt = star.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);//取出分页信息
+            RaltaRex.BaseClass.BLL.GameInfo game = new RaltaRex.BaseClass.BLL.GameInfo();
+            DataTable dt = game.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);//取出分页信息
             Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;//将返回的DaTa表绑定到rpt控件
             rpt.DataBind();//调用数据绑定方法
         }
-        public void BindForAllNews(int PageIndex, int PageSize)
+        public void BindForAllGame(int PageIndex, int PageSize)
         {
-            RaltaRex.BaseClass.BLL.GameInfo star = new RaltaRex.BaseClass.BLL.GameInfo();
-            DataTable dt = star.GetPagingInfo(PageSize, PageIndex, "", "", "CreateTime DESC", ref _recordCount);//取出分页信息
+            RaltaRex.BaseClass.BLL.GameInfo game = new RaltaRex.BaseClass.BLL.GameInfo();
+            DataTable dt = game.GetPagingInfo(PageSize, PageIndex, "", "", "CreateTime DESC", ref _recordCount);//取出分页信息
             Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;//将返回的DaTa表绑定到rpt控件
             rpt.DataBind();//调用数据绑定方法
@@ -150,15 +150,14 @@ namespace raltarex.AdminInfo.StarManager
 
         protected void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
-            RaltaRex.BaseClass.BLL.GameInfo star = new RaltaRex.BaseClass.BLL.GameInfo();
             if (Tb_SelectText.Text.Length > 0)
             {
-                string tbselect = Tb_SelectText.Text.ToString().Replace("'", "''");
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "GameName like '%" + tbselect + "%'", "");
+                string tbselect = Tb_SelectText.Text.Replace("'", "''");
+                BindForAllGame(Pager1.CurrentPageIndex, Pager1.PageSize, "", "GameName like '%" + tbselect + "%'", "");
             }
             else
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllGame(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
         }
 

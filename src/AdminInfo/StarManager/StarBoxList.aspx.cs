@@ -33,18 +33,18 @@ namespace raltarex.AdminInfo.StarManager
             }
         }
 
-        protected int _Newsid = -1;
-        protected virtual int Newsid
+        protected int _Boxid = -1;
+        protected virtual int Boxid
         {
             get
             {
-                if (_Newsid == -1)
+                if (_Boxid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                    int.TryParse(Request.QueryString["starid"], out _Boxid);
                 }
-                return _Newsid;
+                return _Boxid;
             }
-            set { _Newsid = value; }
+            set { _Boxid = value; }
         }
 
         protected string ShowHot(int number)
@@ -86,11 +86,11 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())//如果存在$NewsId则删除当前id对应新闻              
+                if (Boxid > 0 && Request.QueryString["token"] == pa.Token())//如果存在id则删除当前id对应成员              
                 {
-                    delNewsInfo(Newsid);
+                    delBoxInfo(Boxid);
                 }
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllBox(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
             else if (Tb_SelectText.Text.Length > 0)
             {
@@ -98,20 +98,20 @@ namespace raltarex.AdminInfo.StarManager
             }
             else
             {
-                Pager1.OnPageIndexChanged = new PageIndexChangedDelegate(BindForAllNews);
+                Pager1.OnPageIndexChanged = new PageIndexChangedDelegate(BindForAllBox);
             }
 
         }
 
         /// <summary>
-        /// 删除文章
+        /// 删除成员
         /// </summary>
-        protected void delNewsInfo(int id)
+        protected void delBoxInfo(int id)
         {
-            Star_Box star = new Star_Box();
-            if (star.DeleteInfo(id))
+            Star_Box starBox = new Star_Box();
+            if (starBox.DeleteInfo(id))
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
+                BindForAllBox(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
             }
             else
             {
@@ -120,12 +120,12 @@ namespace raltarex.AdminInfo.StarManager
         }
 
         /// <summary>
-        /// 显示所有文章
+        /// 显示所有成员
         /// </summary>
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllBox(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
-            Star_Box star = new Star_Box();
-            DataTable dt = star.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);
+            Star_Box starBox = new Star_Box();
+            DataTable dt = starBox.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);
 
             Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
@@ -134,12 +134,12 @@ namespace raltarex.AdminInfo.StarManager
         }
 
         /// <summary>
-        /// 显示所有文章
+        /// 显示所有成员
         /// </summary>
-        public void BindForAllNews(int PageIndex, int PageSize)
+        public void BindForAllBox(int PageIndex, int PageSize)
         {
-            Star_Box star = new Star_Box();
-            DataTable dt = star.GetPagingInfo(PageSize, PageIndex, "", "", "", ref _recordCount);
+            Star_Box starBox = new Star_Box();
+            DataTable dt = starBox.GetPagingInfo(PageSize, PageIndex, "", "", "", ref _recordCount);
 
             Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
@@ -149,23 +149,22 @@ namespace raltarex.AdminInfo.StarManager
 
         protected void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
-            Star_Box star = new Star_Box();
             if (Tb_SelectText.Text.Length > 0)
             {
-                string sch = Tb_SelectText.Text.ToString();
+                string sch = Tb_SelectText.Text;
                 int number;
                 if (int.TryParse(sch, out number))
                 {
-                    BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "MyNumber=" + number, "");
+                    BindForAllBox(Pager1.CurrentPageIndex, Pager1.PageSize, "", "MyNumber=" + number, "");
                 }
                 else
                 {
-                    BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "1=0", "");
+                    BindForAllBox(Pager1.CurrentPageIndex, Pager1.PageSize, "", "1=0", "");
                 }
             }
             else
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllBox(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
         }
    }

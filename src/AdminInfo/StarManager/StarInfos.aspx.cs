@@ -9,7 +9,7 @@ using raltarex.PassComment;
 namespace raltarex.AdminInfo.StarManager
 {
     /// <summary>
-    /// 友谊赛事信息
+    /// 星球信息
     /// </summary>
     public partial class StarInfos : System.Web.UI.Page
     {
@@ -48,11 +48,10 @@ namespace raltarex.AdminInfo.StarManager
                     Session["accback"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath + "?starid=" + Starid;
 
                     Star_Main star = new Star_Main();
-                    MStar_Main modelStar_Main = new MStar_Main();
+                    MStar_Main modelStar_Main = star.GetInfo(Starid);
 
-                    if (star.GetInfo(Starid) != null)
+                    if (modelStar_Main != null)
                     {
-                        modelStar_Main = star.GetInfo(Starid);
 
                         Tb_StarTitle.Text = modelStar_Main.StarTitle;
                         Tb_Dis.Text = modelStar_Main.Dis;
@@ -62,7 +61,7 @@ namespace raltarex.AdminInfo.StarManager
                         Tb_Starcolumn.Text = modelStar_Main.Starcolumn.ToString();
                         Tb_MyNumber.Text = modelStar_Main.MyNumber.ToString();
 
-                        ImageStarImg.ImageUrl = star.GetInfo(Starid).StarImg;
+                        ImageStarImg.ImageUrl = modelStar_Main.StarImg;
 
                         if (modelStar_Main.Ifbbsshow == 1)
                         {
@@ -104,7 +103,7 @@ namespace raltarex.AdminInfo.StarManager
                     modelStar_Main.StarImg = Session["StarImg"].ToString();
                 }
 
-                if (Cb_Recommend.Checked == true)
+                if (Cb_Recommend.Checked)
                 {
                     modelStar_Main.Recommend = 1;
                 }
@@ -113,7 +112,7 @@ namespace raltarex.AdminInfo.StarManager
                     modelStar_Main.Recommend = 0;
                 }
 
-                if (Cb_CanSenBBs.Checked == true)
+                if (Cb_CanSenBBs.Checked)
                 {
                     modelStar_Main.Ifbbsshow = 1;
                 }
@@ -153,7 +152,7 @@ namespace raltarex.AdminInfo.StarManager
                     modelStar_Main.StarImg = Session["StarImg"].ToString();
                 }
 
-                if (Cb_Recommend.Checked == true)
+                if (Cb_Recommend.Checked)
                 {
                     modelStar_Main.Recommend = 1;
                 }
@@ -162,7 +161,7 @@ namespace raltarex.AdminInfo.StarManager
                     modelStar_Main.Recommend = 0;
                 }
 
-                if (Cb_CanSenBBs.Checked == true)
+                if (Cb_CanSenBBs.Checked)
                 {
                     modelStar_Main.Ifbbsshow = 1;
                 }

@@ -30,18 +30,18 @@ namespace raltarex.AdminInfo.StarManager
                 Response.Redirect("/Admin/");
             }
         }
-        protected int _Newsid = -1;
-        protected virtual int Newsid
+        protected int _Starid = -1;
+        protected virtual int Starid
         {
             get
             {
-                if (_Newsid == -1)
+                if (_Starid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                    int.TryParse(Request.QueryString["starid"], out _Starid);
                 }
-                return _Newsid;
+                return _Starid;
             }
-            set { _Newsid = value; }
+            set { _Starid = value; }
         }
         protected PublicAcc pa = new PublicAcc();
         protected int _recordCount = -1;
@@ -78,15 +78,15 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
+                if (Starid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     //保存回调地址
                     Session["accback2"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath;
-                    delNewsInfo(Newsid);
+                    delStarInfo(Starid);
 
                 }
 
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
             else if (this.Tb_SelectText.Text.Length > 0)
             {
@@ -94,19 +94,19 @@ namespace raltarex.AdminInfo.StarManager
             }
             else
             {
-                this.Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(BindForAllNews);
+                this.Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(BindForAllStar);
             }
         }
         /// <summary>
-        /// 刪除新聞
+        /// 删除星球
         /// </summary>
         /// <param name="id"></param>
-        protected void delNewsInfo(int id)
+        protected void delStarInfo(int id)
         {
-            RaltaRex.BaseClass.BLL.Star_Main aa = new RaltaRex.BaseClass.BLL.Star_Main();
-            if (aa.DeleteInfo(id))
+            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
+            if (star.DeleteInfo(id))
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
             }
             else
             {
@@ -114,31 +114,31 @@ namespace raltarex.AdminInfo.StarManager
             }
         }
         /// <summary>
-        /// 分页显示新闻
+        /// 分页显示星球
         /// </summary>
         /// <param name="PageIndex"></param>
         /// <param name="PageSize"></param>
         /// <param name="field"></param>
         /// <param name="condetion"></param>
         /// <param name="orderby"></param>
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllStar(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
-            RaltaRex.BaseClass.BLL.Star_Main aa = new RaltaRex.BaseClass.BLL.Star_Main();
-            DataTable dt = aa.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);
+            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
+            DataTable dt = star.GetPagingInfo(PageSize, PageIndex, field, condetion, orderby, ref _recordCount);
 
             Pager1.RecordCount = _recordCount;
             rpt.DataSource = dt;
             rpt.DataBind();
         }
         /// <summary>
-        /// 分页显示新闻
+        /// 分页显示星球
         /// </summary>
         /// <param name="PageIndex"></param>
         /// <param name="PageSize"></param>
-        public void BindForAllNews(int PageIndex,int PageSize)
+        public void BindForAllStar(int PageIndex,int PageSize)
         {
-            RaltaRex.BaseClass.BLL.Star_Main aa = new RaltaRex.BaseClass.BLL.Star_Main();
-            DataTable dt = aa.GetPagingInfo(PageSize, PageIndex,"","","Starorder asc", ref _recordCount);
+            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
+            DataTable dt = star.GetPagingInfo(PageSize, PageIndex,"","","Starorder asc", ref _recordCount);
             
             Pager1.RecordCount = _recordCount;
             rpt.DataSource=dt;
@@ -147,16 +147,15 @@ namespace raltarex.AdminInfo.StarManager
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
 
-            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
             if (Tb_SelectText.Text.Length > 0)
             {
-                string txt_Select = Tb_SelectText.Text.ToString();
-                this.BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "StarTitle like '%" + txt_Select.Replace("'", "''") + "%'", "");
+                string txt_Select = Tb_SelectText.Text;
+                this.BindForAllStar(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "StarTitle like '%" + txt_Select.Replace("'", "''") + "%'", "");
             }
             else
             {
 
-                this.BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);
+                this.BindForAllStar(this.Pager1.CurrentPageIndex, this.Pager1.PageSize);
             }
         }
     }

@@ -19,7 +19,7 @@ namespace raltarex.AdminInfo.StarManager
         protected System.Web.UI.WebControls.Literal ltlTip;
         #endregion
         #region 页面属性定义及变量
-        protected int _Newsid = -1;
+        protected int _Starid = -1;
         protected raltarex.PassComment.PublicAcc pa = new raltarex.PassComment.PublicAcc();
         protected int _recordCount = -1;
 
@@ -36,17 +36,17 @@ namespace raltarex.AdminInfo.StarManager
         /// <summary>
         /// 页面ID
         /// </summary>
-        protected virtual int Newsid
+        protected virtual int Starid
         {
             get
             {
-                if (_Newsid == -1)
+                if (_Starid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                    int.TryParse(Request.QueryString["starid"], out _Starid);
                 }
-                return _Newsid;
+                return _Starid;
             }
-            set { _Newsid = value; }
+            set { _Starid = value; }
         }
         /// <summary>
         /// 判断是否置顶
@@ -90,13 +90,13 @@ namespace raltarex.AdminInfo.StarManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())//如果传入ID为真
+                if (Starid > 0 && Request.QueryString["token"] == pa.Token())//如果传入ID为真
                 {
                     Session["accback2"] = HttpContext.Current.Request.Url.AbsolutePath;
-                    delNewsInfo(Newsid);//方法：通过ID删除该条新闻
+                    delStarInfo(Starid);//方法：通过ID删除该星球
                 }
 
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);//方法：绑定所有的新闻
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize);//方法：绑定所有的星球
             }
             else if (Tb_SelectText.Text.Length > 0)
             {
@@ -104,19 +104,19 @@ namespace raltarex.AdminInfo.StarManager
             }
             else
             {
-                Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(BindForAllNews);
+                Pager1.OnPageIndexChanged = new AspNetAjaxPager.Delegate.PageIndexChangedDelegate(BindForAllStar);
             }
         }
 
         /// <summary>
         /// 通过ID删除方法
         /// </summary>
-        protected void delNewsInfo(int id)
+        protected void delStarInfo(int id)
         {
-            RaltaRex.BaseClass.BLL.Star_Main star =  new RaltaRex.BaseClass.BLL.Star_Main();
+            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
             if (star.DeleteInfo(id))//判断是否可以删除
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
             }
             else//如果没获取到内容
             {
@@ -127,7 +127,7 @@ namespace raltarex.AdminInfo.StarManager
         /// <summary>
         /// 通过数据绑定方法
         /// </summary>
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllStar(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
             RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
             DataTable dt = star.GetPagingInfo(20, PageIndex, field, condetion, orderby, ref _recordCount);//取出分页信息
@@ -135,7 +135,7 @@ namespace raltarex.AdminInfo.StarManager
             rpt.DataSource = dt;//将返回的DaTa表绑定到rpt控件
             rpt.DataBind();//调用数据绑定方法
         }
-        public void BindForAllNews(int PageIndex, int PageSize)
+        public void BindForAllStar(int PageIndex, int PageSize)
         {
             RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
             DataTable dt = star.GetPagingInfo(20, PageIndex, "", "Starcolumn=1", "Starorder asc", ref _recordCount);//取出分页信息
@@ -150,15 +150,14 @@ namespace raltarex.AdminInfo.StarManager
 
         protected void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
-            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
             if (Tb_SelectText.Text.Length > 0)
             {
-                string tbselect = Tb_SelectText.Text.ToString().Replace("'", "''");
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "StarTitle like '%" + tbselect + "%'", "");
+                string tbselect = Tb_SelectText.Text.Replace("'", "''");
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize, "", "StarTitle like '%" + tbselect + "%'", "");
             }
             else
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
         }
 

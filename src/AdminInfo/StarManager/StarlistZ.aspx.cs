@@ -30,22 +30,22 @@ namespace raltarex.AdminInfo.StarManager
         #endregion
 
         #region 延迟加载
-        protected virtual int Newsid
+        protected virtual int Starid
         {
             get
             {
-                if (this._Newsid == -1)
+                if (this._Starid == -1)
                 {
-                    Int32.TryParse(Request.QueryString["starid"], out this._Newsid);
+                    Int32.TryParse(Request.QueryString["starid"], out this._Starid);
                 }
-                return this._Newsid;
+                return this._Starid;
             }
             set
             {
-                _Newsid = value;
+                _Starid = value;
             }
         }
-        protected int _Newsid = -1;
+        protected int _Starid = -1;
 
         #endregion
         #region 私有方法
@@ -96,13 +96,13 @@ namespace raltarex.AdminInfo.StarManager
             if (!IsPostBack)
             {
                 #region 删除
-                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
+                if (Starid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     Session["accback2"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath;
-                    delNewsInfo(Newsid);
+                    delStarInfo(Starid);
                 }
                 #endregion
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
             else if (Tb_SelectText.Text.Length > 0)
             {
@@ -110,7 +110,7 @@ namespace raltarex.AdminInfo.StarManager
             }
             else
             {
-                Pager1.OnPageIndexChanged = BindForAllNews;
+                Pager1.OnPageIndexChanged = BindForAllStar;
             }
 
 
@@ -119,15 +119,15 @@ namespace raltarex.AdminInfo.StarManager
         #region 通用方法 删除
 
         /// <summary>
-        /// 删除新闻信息
+        /// 删除星球信息
         /// </summary>
         /// <param name="id"></param>
-        protected void delNewsInfo(int id)
+        protected void delStarInfo(int id)
         {
-            RaltaRex.BaseClass.BLL.Star_Main mm = new RaltaRex.BaseClass.BLL.Star_Main();
-            if (mm.DeleteInfo(id))
+            RaltaRex.BaseClass.BLL.Star_Main star = new RaltaRex.BaseClass.BLL.Star_Main();
+            if (star.DeleteInfo(id))
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
             }
             else
             {
@@ -136,7 +136,7 @@ namespace raltarex.AdminInfo.StarManager
         }
         #endregion
         #region 绑定数据
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllStar(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
             RaltaRex.BaseClass.BLL.Star_Main bll = new RaltaRex.BaseClass.BLL.Star_Main();
             DataTable dt = bll.GetPagingInfo(20, PageIndex, field, condetion, orderby, ref _recordCount);
@@ -149,7 +149,7 @@ namespace raltarex.AdminInfo.StarManager
         /// </summary>
         /// <param name="PageIndex"></param>
         /// <param name="PageSize"></param>
-        public void BindForAllNews(int PageIndex, int PageSize)
+        public void BindForAllStar(int PageIndex, int PageSize)
         {
             RaltaRex.BaseClass.BLL.Star_Main bll = new RaltaRex.BaseClass.BLL.Star_Main();
             //下面开始构建数据源
@@ -162,15 +162,14 @@ namespace raltarex.AdminInfo.StarManager
         #region 按类选查询
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            RaltaRex.BaseClass.BLL.Star_Main userBll = new RaltaRex.BaseClass.BLL.Star_Main();
             if (Tb_SelectText.Text.Length > 0)
             {
-                string StrParam = Tb_SelectText.Text.ToString().Replace("'", "''");
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "StarTitle like '%" + StrParam + "%'", "");
+                string StrParam = Tb_SelectText.Text.Replace("'", "''");
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize, "", "StarTitle like '%" + StrParam + "%'", "");
             }
             else
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllStar(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
 
         }
