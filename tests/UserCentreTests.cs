@@ -59,8 +59,8 @@ namespace Tests
             other.Get("/Home/AddLog.aspx?Lid=" + id);
             other.PostBack("/Home/AddLog.aspx?Lid=" + id, new() { ["tb_title"] = "别人改的", ["Content"] = "别人的内容" }, "But_TJ");
             Assert.Equal("改过的", Site.Scalar("select Title from Log where ID=@p0", id));
-            Assert.Equal("err", Ajax(other, "AajxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
-            Assert.Equal("", Ajax(new Site(), "AajxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
+            Assert.Equal("err", Ajax(other, "AjaxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
+            Assert.Equal("", Ajax(new Site(), "AjaxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
 
             for (int i = 2; i <= 7; i++) NewLog(number, "日志" + i, "内容");
             site.Get("/Home/Log2.aspx");
@@ -71,7 +71,7 @@ namespace Tests
             Assert.Contains("改过的", site.Html);
             Assert.DoesNotContain("日志7", site.Html);
 
-            Assert.Equal("acc", Ajax(site, "AajxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
+            Assert.Equal("acc", Ajax(site, "AjaxDel.ashx", new() { ["leixing"] = "log", ["leixingid"] = id.ToString() }));
             Assert.Equal(0L, Site.Scalar("select count(*) from Log where ID=@p0", id));
 
             // a form sent after the session has ended goes to the login and writes nothing
@@ -136,8 +136,8 @@ namespace Tests
             Assert.Contains("你好", receiver.Html);
             Assert.DoesNotContain("系统通知", receiver.Html);
             int id = Convert.ToInt32(Regex.Match(receiver.Html, "ajaxDel\\('Msg', (\\d+)\\)").Groups[1].Value);
-            Assert.Equal("err", Ajax(sender, "AajxDel.ashx", new() { ["leixing"] = "Msg", ["leixingid"] = id.ToString() }));
-            Assert.Equal("acc", Ajax(receiver, "AajxDel.ashx", new() { ["leixing"] = "Msg", ["leixingid"] = id.ToString() }));
+            Assert.Equal("err", Ajax(sender, "AjaxDel.ashx", new() { ["leixing"] = "Msg", ["leixingid"] = id.ToString() }));
+            Assert.Equal("acc", Ajax(receiver, "AjaxDel.ashx", new() { ["leixing"] = "Msg", ["leixingid"] = id.ToString() }));
             receiver.Get("/Home/MsgList.aspx?Type=1");
             Assert.DoesNotContain("你好", receiver.Html);
         }
@@ -160,7 +160,7 @@ namespace Tests
             Assert.Contains(">" + otherName + "</a>", site.Html);
             Assert.Contains("/Public/Images/noUserimg.jpg", site.Html);
             int id = Convert.ToInt32(Regex.Match(site.Html, "ajaxDel\\('friend', (\\d+)\\)").Groups[1].Value);
-            Assert.Equal("err", Ajax(other, "AajxDel.ashx", new() { ["leixing"] = "friend", ["leixingid"] = id.ToString() }));
+            Assert.Equal("err", Ajax(other, "AjaxDel.ashx", new() { ["leixing"] = "friend", ["leixingid"] = id.ToString() }));
 
             // six more: page 2 lists the first, whoever loaded the list in between
             Site.Scalar("insert into Main_Friend (My_Number, Friend_Number, Friend_Type) select @p0, @p1, 1 from seq_1_to_6", me, me);
@@ -169,7 +169,7 @@ namespace Tests
             site.Callback("/Home/MyFriend.aspx", 2);
             Assert.Contains(">" + otherName + "</a>", site.Html);
             Site.Scalar("delete from Main_Friend where My_Number=@p0 and Friend_Number=@p0", me);
-            Assert.Equal("acc", Ajax(site, "AajxDel.ashx", new() { ["leixing"] = "friend", ["leixingid"] = id.ToString() }));
+            Assert.Equal("acc", Ajax(site, "AjaxDel.ashx", new() { ["leixing"] = "friend", ["leixingid"] = id.ToString() }));
             Assert.Equal(0L, Site.Scalar("select count(*) from Main_Friend where My_Number=@p0", me));
         }
 

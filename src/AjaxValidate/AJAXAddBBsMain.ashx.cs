@@ -3,12 +3,7 @@ using System.Web;
 using RaltaRex.BaseClass.BLL;
 using RaltaRex.BaseClass.Model;
 using RaltaRex.BaseClass.IDAL;
- 
-using RaltaRex.BaseClass.BLL;
-using RaltaRex.BaseClass.Model;
-using RaltaRex.BaseClass.IDAL;
 using RaltaRex.BaseClass.PublicCommon;
- 
 
 namespace raltarex.AjaxValidate
 {
@@ -26,12 +21,8 @@ namespace raltarex.AjaxValidate
             int starid = Convert.ToInt32(context.Request.Form["starid"]);
             int mynumber = Convert.ToInt32(context.Session["UserNumber"]);//发帖人：登录的用户
             string bbstitle = Convert.ToString(context.Request.Form["bbstitle"]);
-            string session = Convert.ToString(context.Request.Form["session"]);
             MStar_BBS MStar_BBSobj = new MStar_BBS();
             Star_BBS starbbsobj = new Star_BBS();
-            User uobj = new User();
-            MUser muobj = new MUser();
-            muobj = uobj.GetInfoByPK(mynumber);
             if (content != null && starid > 0 && mynumber > 0)
             {
                 MStar_BBSobj.BBsTitle = bbstitle;
@@ -48,8 +39,7 @@ namespace raltarex.AjaxValidate
                     mstarmain.BBsNum = starmain.GetInfo(starid).BBsNum + 1;
                     starmain.UpdateInfo(mstarmain);
                     Main_UserInfo mainusermod = new Main_UserInfo();
-                    MMain_UserInfo mainuserobj = new MMain_UserInfo();
-                    mainuserobj = mainusermod.GetInfoByPK(mynumber);
+                    MMain_UserInfo mainuserobj = mainusermod.GetInfoByPK(mynumber);
                     if (mainuserobj != null)
                     {
                         mainuserobj.B_Gem = mainuserobj.B_Gem + 2;

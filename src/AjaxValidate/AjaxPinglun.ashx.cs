@@ -13,9 +13,9 @@ namespace raltarex.AjaxValidate
         public void ProcessRequest(HttpContext context)
         {
             context.Response.ContentType = "text/plain";
-            BBSAll pll;
-            MBBSAll mpll = new MBBSAll();
-            User uss = new User();
+            BBSAll bbsAll;
+            MBBSAll comment = new MBBSAll();
+            User users = new User();
             string text = context.Request.Form["Text"].ToString();
             int usernumber = Convert.ToInt32(context.Session["UserNumber"]);
             int gameid = Convert.ToInt32(context.Request.Form["gameid"]);
@@ -23,7 +23,7 @@ namespace raltarex.AjaxValidate
             if (text != "" && text != null)
             {
                 #region 评论
-                if (uss.GetInfoByPK(usernumber) != null)
+                if (users.GetInfoByPK(usernumber) != null)
                 {
                     if (usernumber > 0)
                     {
@@ -32,12 +32,12 @@ namespace raltarex.AjaxValidate
                             if (text.Length > 5 && text.Length < 400)
                             {
                                 #region 评论
-                                pll = new BBSAll();
-                                mpll.BBS_ID = gameid;
-                                mpll.BBS_Type = type;
-                                mpll.MyNumber = usernumber;
-                                mpll.BBS_Text = text;
-                                if (pll.InsertInfo(mpll) > 0)
+                                bbsAll = new BBSAll();
+                                comment.BBS_ID = gameid;
+                                comment.BBS_Type = type;
+                                comment.MyNumber = usernumber;
+                                comment.BBS_Text = text;
+                                if (bbsAll.InsertInfo(comment) > 0)
                                 {
                                     context.Response.Write("acc");
 
@@ -58,12 +58,12 @@ namespace raltarex.AjaxValidate
                             if (text.Length > 5 && text.Length < 400)
                             {
                                 #region 评论
-                                pll = new BBSAll();
-                                mpll.BBS_ID = gameid;
-                                mpll.BBS_Type = type;
-                                mpll.MyNumber = usernumber;
-                                mpll.BBS_Text = text;
-                                if (pll.InsertInfo(mpll) > 0)
+                                bbsAll = new BBSAll();
+                                comment.BBS_ID = gameid;
+                                comment.BBS_Type = type;
+                                comment.MyNumber = usernumber;
+                                comment.BBS_Text = text;
+                                if (bbsAll.InsertInfo(comment) > 0)
                                 {
                                     context.Response.Write("acc");
                                 }

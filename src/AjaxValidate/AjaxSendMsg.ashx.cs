@@ -12,10 +12,10 @@ namespace raltarex.AjaxValidate
         public void ProcessRequest(HttpContext context)
         {
             context.Response.ContentType = "text/plain";
-            MMsg ms = new MMsg();
-            Msg mss = new Msg();
-            MStar_BBS mst = new MStar_BBS();
-            Star_BBS mstt = new Star_BBS();
+            MMsg msg = new MMsg();
+            Msg msgs = new Msg();
+            MStar_BBS reply = new MStar_BBS();
+            Star_BBS bbs = new Star_BBS();
 
             string text = context.Request.Form["Text"].ToString();//评论内容
             int myid = Convert.ToInt32(context.Session["UserNumber"]);//评论者：登录的用户
@@ -27,22 +27,22 @@ namespace raltarex.AjaxValidate
                 {
                     if (types == 1)
                     {
-                        ms.MsgText = text;
-                        ms.MsgType = types;
-                        ms.MyNumber = myid;
-                        ms.TooNumber = tooid;
-                        if (mss.InsertInfo(ms) > 0)
+                        msg.MsgText = text;
+                        msg.MsgType = types;
+                        msg.MyNumber = myid;
+                        msg.TooNumber = tooid;
+                        if (msgs.InsertInfo(msg) > 0)
                         {
                             context.Response.Write("acc");
                         }
                     }
                     else if (types == 2)//文章评论
                     {
-                        mst.BBsNr = text;
-                        mst.MyNumber = myid;
-                        mst.StarID = tooid;
-                        mst.StarRpt = tooid;
-                        if (mstt.InsertInfo(mst) > 0)
+                        reply.BBsNr = text;
+                        reply.MyNumber = myid;
+                        reply.StarID = tooid;
+                        reply.StarRpt = tooid;
+                        if (bbs.InsertInfo(reply) > 0)
                         {
                             context.Response.Write("acc");
                         }

@@ -14,7 +14,6 @@ namespace raltarex.AjaxValidate
         {
             context.Response.ContentType = "text/plain";
             User uobj = new User();
-            MUser muser = new MUser();
             string k = context.Request.Form["k"];
             string ac = context.Request.Form["ac"];
             string safeK = (k ?? string.Empty).Replace("'", "''");

@@ -29,19 +29,19 @@ namespace raltarex.AjaxValidate
             string code = "0,1,2,3,4,5,6,7,8,9,A,B,C,D,E,F,G,H,I,J,K,L,M,N,O,P,Q,R,S,T,U,W,X,Y,Z";
             string[] arr_code = code.Split(',');
             string newcode = "";
-            int flag = -1;
+            int lastIndex = -1;
             for (int i = 0; i < codeCount; i++)
             {
-                int num = NextSecureInt(35);
-                if (flag == num)
+                int index = NextSecureInt(35);
+                if (lastIndex == index)
                 {
                     //重新生成此次随机数
                     return CreateRandomCode(codeCount);
                 }
                 else
                 {
-                    flag = num;
-                    newcode += arr_code[num];
+                    lastIndex = index;
+                    newcode += arr_code[index];
                 }
             }
             return newcode;
@@ -58,7 +58,7 @@ namespace raltarex.AjaxValidate
         //生成图片验证码
         private void CreateImage(string checkCode)
         {
-            int iwidth = (int)(checkCode.Length * 37);
+            int iwidth = checkCode.Length * 37;
             System.Drawing.Bitmap image = new System.Drawing.Bitmap(iwidth, 35);
             Graphics g = Graphics.FromImage(image);
             Font f = new System.Drawing.Font("微软雅黑", 19.0f);

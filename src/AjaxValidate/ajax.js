@@ -11,7 +11,7 @@ function ajaxPost(url, fields, done) {
 // 删除一条（日志、好友、消息、帖子），成功后刷新
 function ajaxDel(leixing, id) {
   if (confirm("确定删除吗？"))
-    ajaxPost("/AjaxValidate/AajxDel.ashx", { leixing: leixing, leixingid: id }, function (r) {
+    ajaxPost("/AjaxValidate/AjaxDel.ashx", { leixing: leixing, leixingid: id }, function (r) {
       if (r == "acc") location.href = location.href; else alert("删除失败！");
     });
 }

@@ -98,15 +98,13 @@ namespace raltarex.Home
             {
                 fbrz.InnerHtml = "<a href='/Home/AddLog.aspx?Lid=" + Logid + "'>编辑日志</a>";
 
-                MLog objsn = new MLog();
-
-                Log objlg = new Log();
+                Log logs = new Log();
 
 
-                objsn = objlg.GetInfo(Logid); ;
+                MLog log = logs.GetInfo(Logid);
 
-                this.tb_title.Text = objsn.Title;
-                this.ZyUbb1.ContentVlaue = objsn.LogText;
+                this.tb_title.Text = log.Title;
+                this.ZyUbb1.ContentValue = log.LogText;
 
             }
         }
@@ -123,20 +121,20 @@ namespace raltarex.Home
 
                 MLog mLog = new MLog();
 
-                Log objNames = new Log();
+                Log logs = new Log();
 
                 //修改！！需要再次构建！
-                string btabs = this.tb_title.Text.ToString();
-                string bcontent = ZyUbb1.ContentVlaue.ToString();
+                string title = this.tb_title.Text;
+                string content = ZyUbb1.ContentValue;
 
                 //构建
-                mLog.LogText = bcontent;
+                mLog.LogText = content;
 
                 mLog.ID = Logid;
-                mLog.Title = btabs;
+                mLog.Title = title;
                 mLog.ModifyTime = DateTime.Now.ToString();
 
-                if (objNames.GetInfo(Logid)?.MyNumber == sessionNum && objNames.UpdateInfo(mLog))//只能改自己的日志
+                if (logs.GetInfo(Logid)?.MyNumber == sessionNum && logs.UpdateInfo(mLog))//只能改自己的日志
                 {
                     Response.Redirect("/Home/Log2.aspx");
                 }
@@ -155,19 +153,19 @@ namespace raltarex.Home
                 Log logs = new Log();
 
                 //验证字符
-                string btabs = this.tb_title.Text.ToString();
-                string bcontent = ZyUbb1.ContentVlaue.ToString();
+                string title = this.tb_title.Text;
+                string content = ZyUbb1.ContentValue;
 
 
-                if (btabs.Length > 0 && btabs.Length < 50)
+                if (title.Length > 0 && title.Length < 50)
                 {
-                    if (bcontent.Length > 5)
+                    if (content.Length > 5)
                     {
 
                         mLog.Click = 1;
-                        mLog.LogText = bcontent;
+                        mLog.LogText = content;
                         mLog.MyNumber = Convert.ToInt32(Session["UserNumber"]);
-                        mLog.Title = btabs;
+                        mLog.Title = title;
 
 
                         if (logs.InsertInfo(mLog) > 0)

@@ -57,10 +57,7 @@ namespace raltarex.Home
                 remPasswordString = remPasswordString.Substring(0, 32);
 
                 RaltaRex.BaseClass.BLL.User account = new RaltaRex.BaseClass.BLL.User();
-                if (account.GetInfoByUserName(Session["UserName"].ToString()).Token == remPasswordString)//cookie保存的密码不对则重新登陆
-                {                   
-                }
-                else
+                if (account.GetInfoByUserName(Session["UserName"].ToString()).Token != remPasswordString)//cookie保存的密码不对则重新登陆
                 {
                     Session["LastUrl"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath;
                     Response.Redirect("/Login/");
@@ -74,22 +71,22 @@ namespace raltarex.Home
         }
         public void BindinSJ()
         {
-            RaltaRex.BaseClass.BLL.Even aa = new RaltaRex.BaseClass.BLL.Even();
-            DataTable dt = aa.GetListInfo(6, "", "EveType=1 or EveType=2", "");
+            RaltaRex.BaseClass.BLL.Even even = new RaltaRex.BaseClass.BLL.Even();
+            DataTable dt = even.GetListInfo(6, "", "EveType=1 or EveType=2", "");
             RepeaterForAllSJ.DataSource = dt;
             RepeaterForAllSJ.DataBind();
         }
         public void BindinForGame()
         {
-            RaltaRex.BaseClass.BLL.Even aa = new RaltaRex.BaseClass.BLL.Even();
-            DataTable dt = aa.GetListInfo(6, "", "EveType=4", "");
+            RaltaRex.BaseClass.BLL.Even even = new RaltaRex.BaseClass.BLL.Even();
+            DataTable dt = even.GetListInfo(6, "", "EveType=4", "");
             RepeaterGame.DataSource = dt;
             RepeaterGame.DataBind();
         }
         public void BindinForMe()
         {
-            RaltaRex.BaseClass.BLL.Even aa = new RaltaRex.BaseClass.BLL.Even();
-            DataTable dt = aa.GetListInfo(6, "", "EveType=1", "");
+            RaltaRex.BaseClass.BLL.Even even = new RaltaRex.BaseClass.BLL.Even();
+            DataTable dt = even.GetListInfo(6, "", "EveType=1", "");
             RepeaterForMe.DataSource = dt;
             RepeaterForMe.DataBind();
 
@@ -102,13 +99,11 @@ namespace raltarex.Home
         {
             if (Session["UserNumber"] != null)
             {
-                MGameInfo model = new MGameInfo();
-                List<MGameInfo> lpm = new List<MGameInfo>();
-                RaltaRex.BaseClass.BLL.GameInfo pri = new RaltaRex.BaseClass.BLL.GameInfo();
+                RaltaRex.BaseClass.BLL.GameInfo game = new RaltaRex.BaseClass.BLL.GameInfo();
 
-                lpm = pri.GetListInfo(10, "", "");//获取
+                List<MGameInfo> games = game.GetListInfo(10, "", "");//获取
 
-                RepeaterForMyGame.DataSource = lpm;
+                RepeaterForMyGame.DataSource = games;
                 RepeaterForMyGame.DataBind();
 
             }

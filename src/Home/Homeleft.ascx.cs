@@ -63,13 +63,13 @@ namespace raltarex.Home
         {
             if (Session["Login"] == "Congratulated")
             {
-                string key2;
-                string raltarexUser2 = Session["UserName"].ToString();
-                string raltarexpwdmd5md52 = Session["UserNumber"].ToString();
-                key2 = "TOKEN_SALT_PLACEHOLDER" + raltarexUser2 + raltarexpwdmd5md52;
-                key2 = FormsAuthentication.HashPasswordForStoringInConfigFile(key2, "MD5").ToLower().Substring(0, 32);
-                User AllUsers2 = new User();
-                if (AllUsers2.GetInfoByUserName(raltarexUser2.ToString()).Token != key2)
+                string token;
+                string userName = Session["UserName"].ToString();
+                string userNumber = Session["UserNumber"].ToString();
+                token = "TOKEN_SALT_PLACEHOLDER" + userName + userNumber;
+                token = FormsAuthentication.HashPasswordForStoringInConfigFile(token, "MD5").ToLower().Substring(0, 32);
+                User users = new User();
+                if (users.GetInfoByUserName(userName).Token != token)
                 {
                     Session["LastUrl"] = HttpContext.Current.Request.Url.AbsolutePath;
                     Response.Redirect("/Login/");
@@ -86,9 +86,9 @@ namespace raltarex.Home
         {
             if (Session["UserNumber"] != null)
             {
-                User _dj = new User();
+                User users = new User();
                 Pass_UserInfo passof = new Pass_UserInfo();
-                this.info = _dj.GetInfoByPK(Convert.ToInt32(Session["UserNumber"]));
+                this.info = users.GetInfoByPK(Convert.ToInt32(Session["UserNumber"]));
                 this.passinfo = passof.GetInfoByPK(Convert.ToInt32(Session["UserNumber"]));
                 au = new raltarex.PassComment.AllUserInfos(sessionNum);
                 Main_UserInfo mainuserof = new Main_UserInfo();
@@ -126,7 +126,7 @@ namespace raltarex.Home
             string ShuoShuoText = string.Empty;
             if (Session["UserNumber"] != null)
             {
-                ShuoShuoText = tb_textshuoshuo.Text.ToString();
+                ShuoShuoText = tb_textshuoshuo.Text;
                 if (ShuoShuoText.Length > 0)
                 {
                     Main_UserInfo maininfof = new Main_UserInfo();

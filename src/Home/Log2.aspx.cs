@@ -38,13 +38,13 @@ namespace raltarex.Home
             if (Session["Login"] == "Congratulated")
             {
                 sessionNum = Convert.ToInt32(Session["UserNumber"]);
-                string key2;
-                string raltarexUser2 = Session["UserName"].ToString();
-                string raltarexpwdmd5md52 = Session["UserNumber"].ToString();
-                key2 = "TOKEN_SALT_PLACEHOLDER" + raltarexUser2 + raltarexpwdmd5md52;
-                key2 = FormsAuthentication.HashPasswordForStoringInConfigFile(key2, "MD5").ToLower().Substring(0, 32);
-                User AllUsers2 = new User();
-                if (AllUsers2.GetInfoByUserName(Session["UserName"].ToString()).Token != key2)
+                string token;
+                string userName = Session["UserName"].ToString();
+                string userNumber = Session["UserNumber"].ToString();
+                token = "TOKEN_SALT_PLACEHOLDER" + userName + userNumber;
+                token = FormsAuthentication.HashPasswordForStoringInConfigFile(token, "MD5").ToLower().Substring(0, 32);
+                User users = new User();
+                if (users.GetInfoByUserName(Session["UserName"].ToString()).Token != token)
                 {
                     Session["LastUrl"] = HttpContext.Current.Request.Url.AbsolutePath;
                     Response.Redirect("/Login/");

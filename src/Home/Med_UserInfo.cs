@@ -100,7 +100,7 @@ namespace raltarex.Home
                     }
                     this.tb_RealName.Text = info.RealName.ToString();
                     this.tb_UserID.Text = info.UserId.ToString();
-                    imgstrul = il.GetUserInfo_UserImg(Convert.ToInt32(info.Number));
+                    imgstrul = il.GetUserInfo_UserImg(info.Number);
                 }
                 else
                 {
@@ -126,15 +126,13 @@ namespace raltarex.Home
                         ImageClass img = new ImageClass(Server.MapPath(s));
                         if (img.GetReducedImage(120, 120, Server.MapPath(th)))
                         {
-                            Pass_UserInfo uobj = new Pass_UserInfo();
-                            MPass_UserInfo uinfo = new MPass_UserInfo();
-                            IsLogin il = new IsLogin();
+                            MPass_UserInfo head = new MPass_UserInfo();
                             if (Session["UserNumber"] != null)
                             {
                                 this.uinfo = il.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
-                                uinfo.ID = uobj.GetInfoByPK(Convert.ToInt32(this.uinfo.Number)).ID;
-                                uinfo.Head_Img = th;
-                                if (uobj.UpdateInfo(uinfo))
+                                head.ID = userobj.GetInfoByPK(this.uinfo.Number).ID;
+                                head.Head_Img = th;
+                                if (userobj.UpdateInfo(head))
                                 {
                                     UserLoginManager();
                                     BindingUserInfo();
@@ -175,11 +173,11 @@ namespace raltarex.Home
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
             UploadInfo upload = new UploadInfo();
-            string UsN = tb_UserName.Text.ToString();
-            string UserID = Convert.ToString(tb_UserID.Text);
-            string RealN = tb_RealName.Text.ToString();
-            string QQ = tb_QQ.Text.ToString();
-            if (upload.IsNumber(UserID.ToString()))
+            string UsN = tb_UserName.Text;
+            string UserID = tb_UserID.Text;
+            string RealN = tb_RealName.Text;
+            string QQ = tb_QQ.Text;
+            if (upload.IsNumber(UserID))
             {
                 if (UserID.Length == 18)
                 {

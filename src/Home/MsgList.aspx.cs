@@ -64,12 +64,12 @@ namespace raltarex.Home
             if (Session["Login"] == "Congratulated")
             {
                 sessionNum = Convert.ToInt32(Session["UserNumber"]);
-                string tokenpojo = "TOKEN_SALT_PLACEHOLDER" + Session["UserName"].ToString() + Session["UserNumber"].ToString() + "";
+                string token = "TOKEN_SALT_PLACEHOLDER" + Session["UserName"].ToString() + Session["UserNumber"].ToString();
                 // The token is the lowercase MD5 hex of the prefix, user name and user number, and
                 // it must equal the stored Token exactly.
-                tokenpojo = FormsAuthentication.HashPasswordForStoringInConfigFile(tokenpojo, "MD5").ToLower().Substring(0, 32);
+                token = FormsAuthentication.HashPasswordForStoringInConfigFile(token, "MD5").ToLower().Substring(0, 32);
                 RaltaRex.BaseClass.BLL.User bll = new User();
-                if(bll.GetInfoByUserName(Session["UserName"].ToString()).Token != tokenpojo)
+                if(bll.GetInfoByUserName(Session["UserName"].ToString()).Token != token)
                 {
                     // Only the path is kept, so a Type query value is not saved.
                     Session["LastUrl"] = HttpContext.Current.Request.Url.AbsolutePath;
@@ -102,19 +102,19 @@ namespace raltarex.Home
             if (MsgType > 0)
             {
 
-                RaltaRex.BaseClass.BLL.Msg MsgCount1 = new RaltaRex.BaseClass.BLL.Msg();
-                DataTable ddl1 = MsgCount1.GetPagingInfo(PageSize, PageIndex, "", "TooNumber=" + userNumber + " and MsgType=" + MsgType + "", "", out _recordCount);
+                RaltaRex.BaseClass.BLL.Msg msg = new RaltaRex.BaseClass.BLL.Msg();
+                DataTable dt = msg.GetPagingInfo(PageSize, PageIndex, "", "TooNumber=" + userNumber + " and MsgType=" + MsgType, "", out _recordCount);
                 // The pager total is _recordCount, the count of the paging query with the same filter.
                 Pager1.RecordCount = _recordCount;
-                RepeaterMsglist.DataSource = ddl1;
+                RepeaterMsglist.DataSource = dt;
                 RepeaterMsglist.DataBind();
             }
             else
             {
-                RaltaRex.BaseClass.BLL.Msg MsgCount1 = new RaltaRex.BaseClass.BLL.Msg();
-                DataTable ddl1 = MsgCount1.GetPagingInfo(PageSize, PageIndex, "", "TooNumber=" + userNumber + "", "", out _recordCount);
+                RaltaRex.BaseClass.BLL.Msg msg = new RaltaRex.BaseClass.BLL.Msg();
+                DataTable dt = msg.GetPagingInfo(PageSize, PageIndex, "", "TooNumber=" + userNumber, "", out _recordCount);
                 Pager1.RecordCount = _recordCount;
-                RepeaterMsglist.DataSource = ddl1;
+                RepeaterMsglist.DataSource = dt;
                 RepeaterMsglist.DataBind();
             }
         }

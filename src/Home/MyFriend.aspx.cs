@@ -14,7 +14,6 @@ namespace raltarex.Home
     public partial class MyFriend : System.Web.UI.Page
     {
         public int sessionNum = 0;
-        public string ssss = string.Empty;
         protected int _recordCount = -1;
         protected virtual int recordCount { get { return _recordCount; } }
         public PublicAcc pa = new PublicAcc();
@@ -24,10 +23,10 @@ namespace raltarex.Home
             if (Session["Login"] == "Congratulated")
             {
                 sessionNum = Convert.ToInt32(Session["UserNumber"]);
-                string nitg = "TOKEN_SALT_PLACEHOLDER" + Session["UserName"].ToString() + Session["UserNumber"].ToString();
-                nitg = FormsAuthentication.HashPasswordForStoringInConfigFile(nitg, "MD5").ToLower().Substring(0, 32);
-                User User = new User();
-                if (User.GetInfoByUserName(Session["UserName"].ToString()).Token != nitg)
+                string token = "TOKEN_SALT_PLACEHOLDER" + Session["UserName"].ToString() + Session["UserNumber"].ToString();
+                token = FormsAuthentication.HashPasswordForStoringInConfigFile(token, "MD5").ToLower().Substring(0, 32);
+                User users = new User();
+                if (users.GetInfoByUserName(Session["UserName"].ToString()).Token != token)
                 {
                     Session["LastUrl"] = HttpContext.Current.Request.Url.AbsolutePath;
                     Response.Redirect("/Login/");
@@ -57,8 +56,8 @@ namespace raltarex.Home
         #region 数据绑定
         public void bindloglistandpage(int PageIndex, int PageSize)
         {
-            Main_Friend log = new Main_Friend();
-            DataTable dt = log.GetPagingInfo(6, PageIndex, "", "My_Number=" + sessionNum, "", ref _recordCount);
+            Main_Friend friend = new Main_Friend();
+            DataTable dt = friend.GetPagingInfo(6, PageIndex, "", "My_Number=" + sessionNum, "", ref _recordCount);
             Pager1.RecordCount = _recordCount;
             RepeaterForFriendlist.DataSource = dt;
             RepeaterForFriendlist.DataBind();

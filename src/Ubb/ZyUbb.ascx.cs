@@ -27,7 +27,7 @@ namespace raltarex.Ubb
         /// <summary>
         /// UBB编辑器
         /// </summary>
-        public string ContentVlaue
+        public string ContentValue
         {
             get { return this.Content.Text; }
             set { this.Content.Text = value; }

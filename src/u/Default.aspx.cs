@@ -28,7 +28,7 @@ namespace raltarex.u
             get {
                 if (_UserNumber == -1)
                 {
-                    if (int.TryParse(Request.QueryString["Unum"], out _UserNumber)) { }
+                    int.TryParse(Request.QueryString["Unum"], out _UserNumber);
                 }
                 return _UserNumber; }
             set { _UserNumber = value; }

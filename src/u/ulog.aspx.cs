@@ -110,7 +110,7 @@ namespace raltarex.u
             {
 
                 Log mlog = new Log();
-                UserNumber = Convert.ToInt32(mlog.GetInfo(logid).MyNumber);
+                UserNumber = mlog.GetInfo(logid).MyNumber;
                 
                 DataTable dt = mlog.GetListInfo(1, "", "ID=" + logid, "");
 
@@ -149,8 +149,7 @@ namespace raltarex.u
             if (logid > 0)
             {
                 BBSAll ba = new BBSAll();
-                DataTable dt = new DataTable();
-                dt = ba.GetPagingInfo(6, PageIndex, "", "BBS_ID=" + logid, "", ref  _recordCount);
+                DataTable dt = ba.GetPagingInfo(6, PageIndex, "", "BBS_ID=" + logid, "", ref  _recordCount);
 
                 Pager1.RecordCount = _recordCount;
 

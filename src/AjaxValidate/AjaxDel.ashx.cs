@@ -8,7 +8,7 @@ namespace raltarex.AjaxValidate
     /// <summary>
     /// ajax 的摘要说明
     /// </summary>
-    public class AajxDel : IHttpHandler, System.Web.SessionState.IRequiresSessionState
+    public class AjaxDel : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
 
         public void ProcessRequest(HttpContext context)
