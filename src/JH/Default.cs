@@ -118,10 +118,10 @@ namespace raltarex.JH
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
             User uobj = new User();
-            MUser uinfo = new MUser();
-            string uname = tb_user.Text.ToString();
-            string upwd = tb_pwd.Text.ToString();
-            string jmm = tb_jhm.Text.Trim().ToString();
+            MUser uinfo;
+            string uname = tb_user.Text;
+            string upwd = tb_pwd.Text;
+            string jmm = tb_jhm.Text.Trim();
             upwd = FormsAuthentication.HashPasswordForStoringInConfigFile(upwd, "MD5").ToLower().Substring(0, 32);
             if (Session["UserNumber"] == null)//先登录，再去游戏服务器注册
             {
@@ -139,17 +139,16 @@ namespace raltarex.JH
                         {
                             string url = System.Configuration.ConfigurationManager.AppSettings["GameServerUrl"];
                             string parmss = pat.strParmsForSessionKey();
-                            string ss = pat.PostModel(url, parmss);
-                            string sessionkey = ss.Substring(ss.LastIndexOf("<sessionkey>") + 12, 36);
+                            string sessionReply = pat.PostModel(url, parmss);
+                            string sessionkey = sessionReply.Substring(sessionReply.LastIndexOf("<sessionkey>") + 12, 36);
                             string parms = pat.strParmsForRequest(uinfo.UserName, uinfo.Pwd, sessionkey);
                             string strpost = pat.PostModel(url, parms);
                             string Resultstr = strpost.Substring(strpost.LastIndexOf("<registerResult>") + 16, 1);
-                            if (Resultstr.ToString() == "1")
+                            if (Resultstr == "1")
                             {
                                 if (Session["UserNumber"] != null)
                                 {
-                                    MCDK Cinfo = new MCDK();
-                                    Cinfo = cobj.GetInfoByPK(jmm);
+                                    MCDK Cinfo = cobj.GetInfoByPK(jmm);
                                     Cinfo.UserNumber = uinfo.Number;
                                     Cinfo.used = 1;                      
                                     cobj.UpdateInfo(Cinfo);
@@ -160,7 +159,7 @@ namespace raltarex.JH
                                     ltlTip.Text = ScriptHelper.GetAlertAndBack("您输入的帐号密码有误！");
                                 }
                             }
-                            else if (Resultstr.ToString() == "2")
+                            else if (Resultstr == "2")
                             {
                                 ltlTip.Text = ScriptHelper.GetAlertAndBack("此帐号已被激活，不需要再次激活！");
                             }
@@ -171,7 +170,7 @@ namespace raltarex.JH
                         }
                         else
                         {
-                            ltlTip.Text = ScriptHelper.GetAlertAndBack("激活码有误！"); ;
+                            ltlTip.Text = ScriptHelper.GetAlertAndBack("激活码有误！");
                         }
                     }
                     else

@@ -96,9 +96,9 @@ namespace raltarex.JH
         {
             //检查帐号是否在平台数据库中存在
             User userofobj = new User();
-            MUser mu = new MUser();
-            string GameUser = tb_user.Text.ToString();
-            string GameCDK = tb_jhm.Text.Trim().ToString();
+            MUser mu;
+            string GameUser = tb_user.Text;
+            string GameCDK = tb_jhm.Text.Trim();
             if (Session["UserNumber"] == null)//先登录，再去游戏服务器注册
             {
                 Response.Redirect("/Login/");
@@ -114,19 +114,18 @@ namespace raltarex.JH
                         {
                              //开始注册sword user add username password sessionkey
                             string ServerUrl = System.Configuration.ConfigurationManager.AppSettings["GameServerUrl"];
-                            string strXml = pat.strParmsForSessionKey();
-                            string sResult = pat.PostModel(ServerUrl, strXml);
+                            string strParms = pat.strParmsForSessionKey();
+                            string sResult = pat.PostModel(ServerUrl, strParms);
                             string sessionkey = sResult.Substring(sResult.LastIndexOf("<sessionkey>") + 12, 36);
-                            string strXml2 = pat.strParmsForRequest(mu.UserName, mu.Pwd, sessionkey);
-                            string sResult2 = pat.PostModel(ServerUrl, strXml2);
-                            string regVtot = sResult2.Substring(sResult2.LastIndexOf("<registerResult>") + 16, 1);
-                            if (regVtot.ToString() == "1")
+                            string strParms2 = pat.strParmsForRequest(mu.UserName, mu.Pwd, sessionkey);
+                            string sResult2 = pat.PostModel(ServerUrl, strParms2);
+                            string registerResult = sResult2.Substring(sResult2.LastIndexOf("<registerResult>") + 16, 1);
+                            if (registerResult == "1")
                             {
                                 if (Session["UserNumber"] != null)
                                 {
                                     //失效激活码
-                                    MCDK cdk = new MCDK();
-                                    cdk = cdkobj.GetInfoByPK(GameCDK);
+                                    MCDK cdk = cdkobj.GetInfoByPK(GameCDK);
                                     cdk.UserNumber = mu.Number;
                                     cdk.used = 1;
                                     cdkobj.UpdateInfo(cdk);
@@ -137,7 +136,7 @@ namespace raltarex.JH
                                 
                             }
                             //再次激活
-                            else if (regVtot.ToString() == "2")
+                            else if (registerResult == "2")
                             {
                                 ltlTip.Text = ScriptHelper.GetAlertAndBack("此帐号已被激活，不需要再次激活！");
                             }

@@ -70,8 +70,8 @@ namespace raltarex.Login
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
             User ui = new User();
-            string UserNameOrUserNumber = this.BT_UserNameOrNumber.Text.ToString();
-            string UserPwds = this.BT_PWF.Text.ToString();
+            string UserNameOrUserNumber = this.BT_UserNameOrNumber.Text;
+            string UserPwds = this.BT_PWF.Text;
             string strCheck = "^\\d+(\\.\\d)?$";
             UserPwds = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(UserPwds, "MD5").ToLower().Substring(0, 32);
             if (UserNameOrUserNumber != null)
@@ -85,8 +85,7 @@ namespace raltarex.Login
                         {
                             if (ui.GetInfoByUserName(UserNameOrUserNumber).Pwd == UserPwds)
                             {
-                                MUser mu = new MUser();
-                                mu = ui.GetInfoByUserName(UserNameOrUserNumber);
+                                MUser mu = ui.GetInfoByUserName(UserNameOrUserNumber);
                                 Session["Login"] = "Congratulated";
                                 Session["UserName"] = mu.UserName;
                                 Session["UserNumber"] = mu.Number;
@@ -129,8 +128,7 @@ namespace raltarex.Login
                         {
                             if (ui.GetInfoByPK(Convert.ToInt32(UserNameOrUserNumber)).Pwd == UserPwds)
                             {
-                                MUser mu = new MUser();
-                                mu = ui.GetInfoByPK(Convert.ToInt32(UserNameOrUserNumber));
+                                MUser mu = ui.GetInfoByPK(Convert.ToInt32(UserNameOrUserNumber));
                                 Session["Login"] = "Congratulated";
                                 Session["UserName"] = mu.UserName;
                                 Session["UserNumber"] = mu.Number;

@@ -10,11 +10,11 @@ namespace raltarex.PassComment
     /// </summary>
     public class AllUserInfos
     {
-        int p = 0;
+        int userNumber = 0;
         public AllUserInfos() { }
-        public AllUserInfos(int p)
+        public AllUserInfos(int userNumber)
         {
-            this.p = p;
+            this.userNumber = userNumber;
         }
         #region 获得会员基本信息
 
@@ -27,13 +27,13 @@ namespace raltarex.PassComment
             {
                 RaltaRex.BaseClass.BLL.User mb = new RaltaRex.BaseClass.BLL.User();
                 RaltaRex.BaseClass.BLL.Pass_UserInfo pu = new RaltaRex.BaseClass.BLL.Pass_UserInfo();
-                if (pu.GetInfoByPK(p).Pass_Name != null)
+                if (pu.GetInfoByPK(userNumber).Pass_Name != null)
                 {
-                    return pu.GetInfoByPK(p).Pass_Name;
+                    return pu.GetInfoByPK(userNumber).Pass_Name;
                 }
                 else
                 {
-                    return mb.GetInfoByPK(p).UserName;
+                    return mb.GetInfoByPK(userNumber).UserName;
                 }
 
             }
@@ -45,20 +45,20 @@ namespace raltarex.PassComment
         /// <summary>
         /// 获得会员Name姓名1
         /// </summary>
-        /// <param name="pp"></param>
-        public string GetName(int pp)
+        /// <param name="number"></param>
+        public string GetName(int number)
         {
             try
             {
                 RaltaRex.BaseClass.BLL.User mb = new RaltaRex.BaseClass.BLL.User();
                 RaltaRex.BaseClass.BLL.Pass_UserInfo pu = new RaltaRex.BaseClass.BLL.Pass_UserInfo();
-                if (pu.GetInfoByPK(pp).Pass_Name != null)
+                if (pu.GetInfoByPK(number).Pass_Name != null)
                 {
-                    return pu.GetInfoByPK(pp).Pass_Name;
+                    return pu.GetInfoByPK(number).Pass_Name;
                 }
                 else
                 {
-                    return mb.GetInfoByPK(pp).UserName;
+                    return mb.GetInfoByPK(number).UserName;
                 }
 
             }
@@ -76,9 +76,9 @@ namespace raltarex.PassComment
             try
             {
                 RaltaRex.BaseClass.BLL.Pass_UserInfo pu = new RaltaRex.BaseClass.BLL.Pass_UserInfo();
-                if (pu.GetInfoByPK(p).Head_Img !=null)
+                if (pu.GetInfoByPK(userNumber).Head_Img !=null)
                 {
-                    return pu.GetInfoByPK(p).Head_Img;
+                    return pu.GetInfoByPK(userNumber).Head_Img;
                 }
                 else
                 {
@@ -95,16 +95,16 @@ namespace raltarex.PassComment
         /// <summary>
         /// 根据会员id 获得图片
         /// </summary>
-        /// <param name="pp"></param>
-        public string GetUserImgUrl(int pp)
+        /// <param name="number"></param>
+        public string GetUserImgUrl(int number)
         {
             string strV = "/Public/Images/noUserimg.jpg";
             try
             {
                 RaltaRex.BaseClass.BLL.Pass_UserInfo pu = new RaltaRex.BaseClass.BLL.Pass_UserInfo();
-                if (pu.GetInfoByPK(pp).Head_Img != null)
+                if (pu.GetInfoByPK(number).Head_Img != null)
                 {
-                    return pu.GetInfoByPK(pp).Head_Img;
+                    return pu.GetInfoByPK(number).Head_Img;
                 }
                 else
                 {

@@ -13,12 +13,12 @@ namespace raltarex.PassComment
     {
         public int CreatelastNumber()
         {
-            User modelUserInfo = new User();
+            User users = new User();
             string CreateNumget;
             CreateNumget = CreateNumber(4);//生成4位随机码
             if (CreateNumget != null)
             { 
-                int maxID = modelUserInfo.GetMaxID() + 1;
+                int maxID = users.GetMaxID() + 1;
                 CreateNumget = maxID + CreateNumget;
             }
             int startCount = Convert.ToInt32(CreateNumget);

@@ -6,9 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using System.Web.UI.HtmlControls;
-using System.Web.UI.WebControls;
-
 namespace raltarex.PassComment
 {
     public class IsLogin
@@ -48,12 +45,9 @@ namespace raltarex.PassComment
         {
             RaltaRex.BaseClass.BLL.User userofobj = new  RaltaRex.BaseClass.BLL.User();
             string key;
-            string yusername = username;
-            string ynumber = number;
-            key = "TOKEN_SALT_PLACEHOLDER" + yusername + ynumber;
+            key = "TOKEN_SALT_PLACEHOLDER" + username + number;
             key = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(key, "MD5").ToLower().Substring(0, 32);
-            RaltaRex.BaseClass.Model.MUser info = new RaltaRex.BaseClass.Model.MUser();
-            info = userofobj.GetInfoByUserName(username);
+            RaltaRex.BaseClass.Model.MUser info = userofobj.GetInfoByUserName(username);
             if (info.Token == key)
             {
                 return true;
@@ -64,21 +58,19 @@ namespace raltarex.PassComment
 
         public string GetUserInfo_UserImg(int pass_number)
         {
-            string acc;
-            RaltaRex.BaseClass.Model.MPass_UserInfo info = new RaltaRex.BaseClass.Model.MPass_UserInfo();
             RaltaRex.BaseClass.BLL.Pass_UserInfo passuserofobj = new RaltaRex.BaseClass.BLL.Pass_UserInfo();
-            info = passuserofobj.GetInfoByPK(pass_number);
+            RaltaRex.BaseClass.Model.MPass_UserInfo info = passuserofobj.GetInfoByPK(pass_number);
             if (info != null)
             {
                 if (info.Head_Img != null)
                 {
-                    return  acc = info.Head_Img;
+                    return info.Head_Img;
                 }
                 else
-                    return acc = "/PassHome/Images/UserHand.jpg";
+                    return "/PassHome/Images/UserHand.jpg";
             }
             else
-                return  acc = "/PassHome/Images/UserHand.jpg";
+                return "/PassHome/Images/UserHand.jpg";
         }
     }
 }

@@ -21,7 +21,7 @@ namespace raltarex.PassComment
             strP = strP + "&format=xml";
             strP = strP + "&method=requestSessionKey&";
             strP = strP + "v=0.1&";
-            string strVlu = strP.ToString() + System.Configuration.ConfigurationManager.AppSettings["GameServerSecret"];//密钥只用来签名，不随请求发出
+            string strVlu = strP + System.Configuration.ConfigurationManager.AppSettings["GameServerSecret"];//密钥只用来签名，不随请求发出
             strVlu = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(strVlu, "MD5").ToLower().Substring(0, 32);
             strP = strP + "sig=" + strVlu;
             return strP;
@@ -42,7 +42,7 @@ namespace raltarex.PassComment
             strP = strP + "&v=0.1";
             strP = strP + "&playerName=" + HttpUtility.UrlEncode(username);
             strP = strP + "&psw=" + HttpUtility.UrlEncode(pwd);
-            string strVlu = strP.ToString() + "&" + System.Configuration.ConfigurationManager.AppSettings["GameServerSecret"];
+            string strVlu = strP + "&" + System.Configuration.ConfigurationManager.AppSettings["GameServerSecret"];
             strVlu = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(strVlu, "MD5").ToLower().Substring(0, 32);
             strP = strP + "&sig=" + strVlu;
             return strP;
@@ -57,7 +57,6 @@ namespace raltarex.PassComment
         {
             Encoding encoding = Encoding.Default;
             byte[] byteArray = encoding.GetBytes(strParm); //转化
-            string strResponseData = null;
 
             HttpWebRequest myRequest = (HttpWebRequest)WebRequest.Create(strUrl);
             myRequest.Method = "POST";
@@ -66,18 +65,18 @@ namespace raltarex.PassComment
             Stream newStream = myRequest.GetRequestStream();
             newStream.Write(byteArray, 0, byteArray.Length);
             newStream.Close();
-            WebResponse wbonse = null;
+            WebResponse response = null;
             try
             {
-                wbonse = myRequest.GetResponse();
+                response = myRequest.GetResponse();
             }
             catch (WebException ex)
             {
                 //服务器回答了错误时读它的回答，连不上时把错误交给调用者
-                wbonse = ex.Response;
-                if (wbonse == null) throw;
+                response = ex.Response;
+                if (response == null) throw;
             }
-            Stream myResponseStream = wbonse.GetResponseStream();
+            Stream myResponseStream = response.GetResponseStream();
             StreamReader myStreamReader = new StreamReader(myResponseStream, encoding);
             Char[] readBuff = new Char[256];
             int count = myStreamReader.Read(readBuff, 0, 256);
@@ -88,7 +87,7 @@ namespace raltarex.PassComment
                 count = myStreamReader.Read(readBuff, 0, 256);
             }
             myStreamReader.Close();
-            wbonse.Close();
+            response.Close();
             return str;
         }
     }

@@ -40,10 +40,8 @@ namespace raltarex.PassComment
         /// <param name="number"></param>
         public MUser GetNumberToUser(int number)
         {
-            MUser mu = new MUser();
             User u = new User();
-            mu = u.GetInfoByPK(number);
-            return mu;
+            return u.GetInfoByPK(number);
         }
 
 
@@ -53,10 +51,8 @@ namespace raltarex.PassComment
         /// <param name="number"></param>
         public MPass_UserInfo GetNumberToUserInfo(int number)
         {
-            MPass_UserInfo mu = new MPass_UserInfo();
             Pass_UserInfo u = new Pass_UserInfo();
-            mu = u.GetInfoByPK(number);
-            return mu;
+            return u.GetInfoByPK(number);
         }
 
         #endregion
@@ -68,9 +64,7 @@ namespace raltarex.PassComment
         public string DateDiff(DateTime _dateTime)
         {
             string str = "";
-            DateTime dTime = Convert.ToDateTime(_dateTime);//时间转换
-            DateTime today = Convert.ToDateTime(DateTime.Now);//当前时间
-            TimeSpan todaydiff = today - dTime;
+            TimeSpan todaydiff = DateTime.Now - _dateTime;
             if (todaydiff.TotalSeconds < 60)
             {
                 str = ((int)todaydiff.TotalSeconds).ToString() + "秒前";
@@ -102,11 +96,10 @@ namespace raltarex.PassComment
             try
             {
                 int pf = -1;
-                MGame_Star star = new MGame_Star();
                 RaltaRex.BaseClass.BLL.Game_Star bllstar = new RaltaRex.BaseClass.BLL.Game_Star();
                 pf = bllstar.GetAllPf(gameid);
                 int count = bllstar.GetListInfo(10000, "GameId="+gameid,"").Count;
-                int count1 = Convert.ToInt32(pf / count);
+                int count1 = pf / count;
                 return count1;
             }
             catch
@@ -245,16 +238,14 @@ namespace raltarex.PassComment
         public MStar_BBS GetStarIDReturnlastbbsinfo(int starid)
         {
             RaltaRex.BaseClass.BLL.Star_BBS sbll = new RaltaRex.BaseClass.BLL.Star_BBS();
-            List<MStar_BBS> lmsbbs = new List<MStar_BBS>();
-            lmsbbs = sbll.GetListInfo(1, "StarID=" + starid, "CreateTime desc");
-            MStar_BBS msbbs = new MStar_BBS();
+            List<MStar_BBS> lmsbbs = sbll.GetListInfo(1, "StarID=" + starid, "CreateTime desc");
             if (lmsbbs.Count > 0)
             {
-                return msbbs = lmsbbs[0];
+                return lmsbbs[0];
             }
             else
             {
-                return msbbs;
+                return new MStar_BBS();
             }
         }
         /// <summary>
@@ -314,7 +305,7 @@ namespace raltarex.PassComment
             try
             {
                 RaltaRex.BaseClass.BLL.Star_BBS bll = new RaltaRex.BaseClass.BLL.Star_BBS();
-                return Convert.ToInt32(bll.GetInfo(id).StarID);
+                return bll.GetInfo(id).StarID;
             }
             catch
             {

@@ -38,7 +38,6 @@ namespace raltarex.PassHome
                     il = new raltarex.PassComment.IsLogin();
                     if (il.IsIFLogin(Session["UserName"].ToString(),Session["UserNumber"].ToString()))
                     {
-                        uinfo = new MUser();
                         uinfo = il.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
                     }
                 }

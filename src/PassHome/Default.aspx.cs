@@ -8,17 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using RaltaRex.BaseClass.BLL;
 using RaltaRex.BaseClass.Model;
 using RaltaRex.BaseClass.IDAL;
-
-using RaltaRex.BaseClass.BLL;
-
-using RaltaRex.BaseClass.Model;
 using RaltaRex.BaseClass.PublicCommon;
-
-
-using RaltaRex.BaseClass.IDAL;
-using RaltaRex.BaseClass.BLL;
-
-
 
 namespace raltarex.PassHome
 {
@@ -55,7 +45,6 @@ namespace raltarex.PassHome
                     raltarex.PassComment.IsLogin isl = new raltarex.PassComment.IsLogin();
                     if (isl.IsIFLogin(Session["UserName"].ToString(), Session["UserNumber"].ToString()))
                     {
-                        uinfo = new MUser();
                         uinfo = isl.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
                     }
                 }
@@ -80,7 +69,7 @@ namespace raltarex.PassHome
                     if (uinfo != null)
                     {
 
-                        UserimgUrl = isl.GetUserInfo_UserImg(Convert.ToInt32(uinfo.Number));
+                        UserimgUrl = isl.GetUserInfo_UserImg(uinfo.Number);
 
                         UserName = uinfo.UserName;
                         if (uinfo.Userlevel == 1)

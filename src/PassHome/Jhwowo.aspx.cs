@@ -43,7 +43,6 @@ namespace raltarex.PassHome
                     il = new raltarex.PassComment.IsLogin();
                     if (il.IsIFLogin(Session["UserName"].ToString(),Session["UserNumber"].ToString()))
                     {
-                        uinfo = new MUser();
                         uinfo = il.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
                     }
                 }
@@ -62,27 +61,25 @@ namespace raltarex.PassHome
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
             User user = new User();
-            MUser muser = new MUser();
-            muser = user.GetInfoByPK(Convert.ToInt32(Session["UserNumber"]));
+            MUser muser = user.GetInfoByPK(Convert.ToInt32(Session["UserNumber"]));
 
-            string cdkid = Pass_JHM.Text.Trim().ToString();
+            string cdkid = Pass_JHM.Text.Trim();
             CDK cdk = new CDK();
 
             if (cdk.GetInfoByPK(cdkid) != null && cdk.GetInfoByPK(cdkid).used != 1)//用过的激活码不能再用
             {
                 string posturl = System.Configuration.ConfigurationManager.AppSettings["GameServerUrl"];
                 string req = pat.strParmsForSessionKey();
-                string session = pat.PostModel(posturl, req);
-                string skey = session.Substring(session.LastIndexOf("<sessionkey>") + 12, 36);
+                string sessionReply = pat.PostModel(posturl, req);
+                string skey = sessionReply.Substring(sessionReply.LastIndexOf("<sessionkey>") + 12, 36);
                 string req2 = pat.strParmsForRequest(muser.UserName,muser.Pwd,skey);
-                string session2 = pat.PostModel(posturl, req2);
-                string skey2 = session2.Substring(session2.LastIndexOf("<registerResult>") + 16,1);
-                if (skey2.ToString() == "1")
+                string registerReply = pat.PostModel(posturl, req2);
+                string registerResult = registerReply.Substring(registerReply.LastIndexOf("<registerResult>") + 16,1);
+                if (registerResult == "1")
                 {
                     if (Session["UserNumber"] != null)
                     {
-                        MCDK model = new MCDK();
-                        model = cdk.GetInfoByPK(cdkid);
+                        MCDK model = cdk.GetInfoByPK(cdkid);
                         model.UserNumber = Convert.ToInt32(Session["UserNumber"]);
                         model.used = 1;
                         cdk.UpdateInfo(model);
@@ -95,7 +92,7 @@ namespace raltarex.PassHome
                         Response.Redirect("/Login/");
                     }
                 }
-                else if (skey2.ToString() == "2")
+                else if (registerResult == "2")
                 {
                     ltlTip.Text = ScriptHelper.GetAlertAndBack("此帐号已被激活，不需要再次激活！");
                 }

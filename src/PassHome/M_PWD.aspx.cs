@@ -30,7 +30,6 @@ namespace raltarex.PassHome
                     IsLogin mylogin = new IsLogin();
                     if (mylogin.IsIFLogin(Session["UserName"].ToString(), Session["UserNumber"].ToString()))
                     {
-                        uinfo = new MUser();
                         uinfo = mylogin.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
                     }
                 }
@@ -38,7 +37,6 @@ namespace raltarex.PassHome
                 {
                     if (Session["UserNumber"] != null)
                     {
-                        IsLogin mylogin = new IsLogin();
                         uinfo = uobj.GetInfoByPK( Convert.ToInt32(Session["UserNumber"]));
                     }
                 }
@@ -50,11 +48,11 @@ namespace raltarex.PassHome
             {
                 Page.Title = "修改密码";
                 IsLogins();
-                BingPageInfo();
+                BindPageInfo();
             }
         }
         
-        public void BingPageInfo()
+        public void BindPageInfo()
         { 
 
         }
@@ -62,14 +60,10 @@ namespace raltarex.PassHome
         #region 修改密码
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            MUser muse = new MUser();
-            muse = uobj.GetInfoByPK(Convert.ToInt32(Session["UserNumber"]));
-            string oldpwd = string.Empty;
-            oldpwd = Tb_OldPWD.Text.ToString();
-            string newpwd = string.Empty;
-            newpwd = Tb_NewPwd.Text.ToString();
-            string qrnewpwd = string.Empty;
-            qrnewpwd = Tb_QrNewPwd.Text.ToString();
+            MUser muse = uobj.GetInfoByPK(Convert.ToInt32(Session["UserNumber"]));
+            string oldpwd = Tb_OldPWD.Text;
+            string newpwd = Tb_NewPwd.Text;
+            string qrnewpwd = Tb_QrNewPwd.Text;
 
 
             if (oldpwd.Length > 0 && oldpwd.Length < 19)

@@ -37,7 +37,6 @@ namespace raltarex.PassHome
                     raltarex.PassComment.IsLogin Is = new raltarex.PassComment.IsLogin();
                     if (Is.IsIFLogin(Session["UserName"].ToString(), Session["UserNumber"].ToString()))
                     {
-                        uinfo = new RaltaRex.BaseClass.Model.MUser();
                         uinfo = Is.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
                     }
                 }
@@ -45,7 +44,6 @@ namespace raltarex.PassHome
                 {
                     if (Session["UserNumber"] != null)
                     {
-                        raltarex.PassComment.IsLogin Is = new raltarex.PassComment.IsLogin();
                         uinfo = uobj.GetInfoByPK(Convert.ToInt32(Session["UserNumber"])); 
                     }
                 }
@@ -74,7 +72,7 @@ namespace raltarex.PassHome
         /// </summary>
         public void BingPageInfo()
         {
-            userinfo = userobj.GetInfoByPK(Convert.ToInt32(uinfo.Number));
+            userinfo = userobj.GetInfoByPK(uinfo.Number);
             lb_username2.Text = uinfo.UserName;
             Tb_NiCheng.Text = userinfo.Pass_Name;
             Tb_QQ.Text = userinfo.QQ;
@@ -86,7 +84,7 @@ namespace raltarex.PassHome
             {
                 RadioButtonList1.Items[1].Selected = true;
             }
-            imgstrul = il.GetUserInfo_UserImg(Convert.ToInt32(uinfo.Number));//显示头像
+            imgstrul = il.GetUserInfo_UserImg(uinfo.Number);//显示头像
         }
         #endregion
 
@@ -120,7 +118,7 @@ namespace raltarex.PassHome
                             if (Session["UserNumber"] != null)
                             {
                                 uinfo = Is.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
-                                userinfo.ID = userobj.GetInfoByPK(Convert.ToInt32(uinfo.Number)).ID;
+                                userinfo.ID = userobj.GetInfoByPK(uinfo.Number).ID;
                                 userinfo.Head_Img = filenameNewTumh;
                                 if (userobj.UpdateInfo(userinfo))
                                 {
@@ -182,7 +180,7 @@ namespace raltarex.PassHome
         {
             raltarex.PassComment.IsLogin Is = new raltarex.PassComment.IsLogin();
             uinfo = Is.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
-            userinfo.ID = userobj.GetInfoByPK(Convert.ToInt32(uinfo.Number)).ID;
+            userinfo.ID = userobj.GetInfoByPK(uinfo.Number).ID;
             userinfo.Pass_Name = Tb_NiCheng.Text;
             userinfo.QQ = Tb_QQ.Text;
             userinfo.Sex = RadioButtonList1.SelectedValue;

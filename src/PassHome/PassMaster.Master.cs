@@ -54,7 +54,6 @@ namespace raltarex.PassHome
                     if (check.IsIFLogin(Session["UserName"].ToString(), Session["UserNumber"].ToString()))
                     {
                         //取得是哪种用户类型，param传递了用户数字帐号
-                        uinfo = new MUser();
                         uinfo = check.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
 
                     }
@@ -64,7 +63,6 @@ namespace raltarex.PassHome
                 {
                     if (Session["UserNumber"] != null)
                     {
-                        raltarex.PassComment.IsLogin check = new raltarex.PassComment.IsLogin();
                         //取得是哪种用户类型，param传递了用户数字帐号
                         uinfo = uobj.GetInfoByPK(Convert.ToInt32(Session["UserNumber"]));
                     }
@@ -108,10 +106,10 @@ namespace raltarex.PassHome
 
             if (!IsPostBack)
             {
-                Msg objn = new Msg();
+                Msg msg = new Msg();
                 IsLogins();
 
-                countMsg = objn.GetListInfo(1000, "TooNumber=" + Convert.ToInt32(Session["UserNumber"]), "").Count;
+                countMsg = msg.GetListInfo(1000, "TooNumber=" + Convert.ToInt32(Session["UserNumber"]), "").Count;
                 bandingUserInfoTop();
             }
         }

@@ -28,7 +28,6 @@ namespace raltarex.PassHome
                 {
                     if (il.IsIFLogin(Session["UserName"].ToString(), Session["UserNumber"].ToString()))
                     {
-                        uinfo = new MUser();
                         uinfo = il.LoginInfo(Convert.ToInt32(Session["UserNumber"]));
                     }
                 }

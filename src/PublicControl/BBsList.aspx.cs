@@ -19,7 +19,7 @@ namespace raltarex.PublicControl
             {
                 if (_Gid == -1)
                 {
-                    if (int.TryParse(Request.QueryString["Gameid"], out _Gid)) { }
+                    int.TryParse(Request.QueryString["Gameid"], out _Gid);
                 }
                 return _Gid;
             }
@@ -32,7 +32,7 @@ namespace raltarex.PublicControl
             {
                 if (_Type == -1)
                 {
-                    if (int.TryParse(Request.QueryString["type"], out _Type)) { }
+                    int.TryParse(Request.QueryString["type"], out _Type);
                 }
                 return _Type;
             }
@@ -45,7 +45,7 @@ namespace raltarex.PublicControl
             {
                 if (_Mynumber == -1)
                 {
-                    if (int.TryParse(Request.QueryString["MyNumber"], out _Mynumber)) { }
+                    int.TryParse(Request.QueryString["MyNumber"], out _Mynumber);
                 }
                 return _Mynumber;
             }
@@ -58,7 +58,7 @@ namespace raltarex.PublicControl
             {
                 if (Request.QueryString["Obd"] != null)
                 {
-                    _odb = Request.QueryString["Obd"].ToString();
+                    _odb = Request.QueryString["Obd"];
                 }
                 else
                 {

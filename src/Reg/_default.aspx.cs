@@ -16,7 +16,6 @@ namespace raltarex.Reg
 {
     public partial class _default : System.Web.UI.Page
     {
-        protected PostAction pat = new PostAction();
         UploadInfo ui = new UploadInfo();
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -32,27 +31,27 @@ namespace raltarex.Reg
             User user = new User();
             string name;//用户名
             string pwd;//密码
-            string numberpwd;// 确认密码
+            string confirmPwd;// 确认密码
             string email;//电子邮箱
-            string text = (string)Session["CheckCode"];//验证码，没看过验证码图片时为空
+            string checkCode = (string)Session["CheckCode"];//验证码，没看过验证码图片时为空
             Session.Remove("CheckCode");//验证码只用一次
             //抓取界面信息
-            name = TB_UserName.Text.ToString();
-            email = Email.Text.ToString();
-            pwd = PWD.Text.ToString();
-            numberpwd = SurePwd.Text.ToString();
-            if (CB_xieyi.Checked == true)
+            name = TB_UserName.Text;
+            email = Email.Text;
+            pwd = PWD.Text;
+            confirmPwd = SurePwd.Text;
+            if (CB_xieyi.Checked)
             {
                 if (name.Length >= 6 && name.Length <= 18)
                 {
-                    if (ui.IsUserNames(name)==true)
+                    if (ui.IsUserNames(name))
                     {
                         if (user.GetListInfo(1, "UserName", "UserName='" + name + "'", "").Rows.Count == 0)
                         {
                             meu.UserName = name;
                             if (pwd.Length >= 8 && pwd.Length <= 32)// 验证新密码格式
                             {
-                                if (pwd == numberpwd)
+                                if (pwd == confirmPwd)
                                 {
 
                                     //加密字符串
@@ -64,16 +63,16 @@ namespace raltarex.Reg
                                         if (user.GetListInfo(1, "UserEmail", "UserEmail='" + email.Replace("'", "''") + "'", "").Rows.Count == 0)
                                         {
                                             meu.UserEmail = email;
-                                            if (text == Tb_Validate.Text.ToUpperInvariant())
+                                            if (checkCode == Tb_Validate.Text.ToUpperInvariant())
                                             {
-                                                DigitalAccount num = new DigitalAccount();
-                                                meu.Number = num.CreatelastNumber();
+                                                DigitalAccount account = new DigitalAccount();
+                                                meu.Number = account.CreatelastNumber();
                                                 meu.Userlevel = 1;
                                                 meu.RealName = "";
                                                 meu.UserId = "0";
                                                 meu.SecondPwd = 0;
                                                 meu.ModifyTime = DateTime.Now.ToString();
-                                                string md5Str = "TOKEN_SALT_PLACEHOLDER" + meu.UserName.ToString() + meu.Number.ToString();
+                                                string md5Str = "TOKEN_SALT_PLACEHOLDER" + meu.UserName + meu.Number;
                                                 meu.Token = FormsAuthentication.HashPasswordForStoringInConfigFile(md5Str, "MD5").ToLower().Substring(0, 32);//MD5加密
                                                 if (user.InsertInfo(meu) > 0)
                                                 {
@@ -84,13 +83,13 @@ namespace raltarex.Reg
                                                     if (pei.InsertInfo(pe) > 0)
                                                     {
                                                         MMain_UserInfo mpe = new MMain_UserInfo();
-                                                        Main_UserInfo pe2 = new Main_UserInfo();
+                                                        Main_UserInfo mainUserInfo = new Main_UserInfo();
                                                         mpe.B_Medal = 0;
                                                         mpe.B_Heart = 0;
                                                         mpe.B_Gem = 0;
                                                         mpe.B_Fans = 0;
                                                         mpe.UserNumber = meu.Number;
-                                                        if (pe2.InsertInfo(mpe) > 0)
+                                                        if (mainUserInfo.InsertInfo(mpe) > 0)
                                                         {
                                                             Session["acc"] = "注册成功";//设置注册成功的提示信息
                                                             Session["UserName"] = meu.UserName;// 传递用户名

@@ -154,7 +154,7 @@ namespace raltarex.Reg
             User uobj;
             PassComment.DigitalAccount da;
             String TokenStr;
-            Pass_UserInfo pobj1;
+            Pass_UserInfo passobj;
             MPass_UserInfo pinfo;
             MMain_UserInfo minfo;
             Main_UserInfo mobj;
@@ -175,15 +175,15 @@ namespace raltarex.Reg
                     uinfo.UserId = "0";
                     uinfo.SecondPwd = 0;
                     uinfo.ModifyTime = System.DateTime.Now.ToString();
-                    TokenStr = "TOKEN_SALT_PLACEHOLDER" + uinfo.UserName.ToString() + uinfo.Number.ToString();
+                    TokenStr = "TOKEN_SALT_PLACEHOLDER" + uinfo.UserName + uinfo.Number;
                     uinfo.Token = FormsAuthentication.HashPasswordForStoringInConfigFile(TokenStr, "MD5").ToLower().Substring(0, 32);
                     if (uobj.InsertInfo(uinfo) > 0)
                     {
-                        pobj1 = new Pass_UserInfo();
+                        passobj = new Pass_UserInfo();
                         pinfo = new MPass_UserInfo();
                         pinfo.Sex = "男";
                         pinfo.Pass_Number = uinfo.Number;
-                        if (pobj1.InsertInfo(pinfo) > 0)
+                        if (passobj.InsertInfo(pinfo) > 0)
                         {
                             minfo = new MMain_UserInfo();
                             mobj = new Main_UserInfo();
