@@ -46,11 +46,10 @@ namespace raltarex
         {
             try
             {
-                MNews currentNews = new MNews();
-                News _dj = new News();
-                currentNews = _dj.GetInfo(Id);
+                News news = new News();
+                MNews currentNews = news.GetInfo(Id);
                 currentNews.DJ = currentNews.DJ + 1;
-                _dj.UpdateInfo(currentNews);
+                news.UpdateInfo(currentNews);
             }
             catch { }
         }
@@ -63,14 +62,13 @@ namespace raltarex
                 NewsInfos = Newsobj.GetInfo(Id);
                 Page.Title = "乐玩平台-" + NewsInfos.NewsTitle;
                 //时间计算
-                raltarex.PassComment.PublicAcc paa = new raltarex.PassComment.PublicAcc();
                 if (NewsInfos.ModifyTime != null)
                 {
-                    NewsTime = paa.DateDiff(Convert.ToDateTime(NewsInfos.ModifyTime));
+                    NewsTime = pa.DateDiff(Convert.ToDateTime(NewsInfos.ModifyTime));
                 }
                 else
                 {
-                    NewsTime = paa.DateDiff(Convert.ToDateTime(NewsInfos.CreateTime));
+                    NewsTime = pa.DateDiff(NewsInfos.CreateTime);
                 }
                 
             }

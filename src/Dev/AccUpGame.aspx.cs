@@ -66,12 +66,11 @@ namespace raltarex.Dev
             }
             else 
             {
-                MGameInfo mgi = new MGameInfo();
                 GameInfo gi = new GameInfo(); 
             
                      if (Session["gameID"] != null)
                      {
-                         mgi = gi.GetInfo(Convert.ToInt32(Session["gameID"]));
+                         MGameInfo mgi = gi.GetInfo(Convert.ToInt32(Session["gameID"]));
                          if (mgi != null)
                          {
                              Response.Redirect("/Login/");

@@ -44,8 +44,8 @@ namespace raltarex.Dev
                 {
 
 
-                    RaltaRex.BaseClass.BLL.User aa = new RaltaRex.BaseClass.BLL.User();
-                    if (aa.GetInfoByPK(SessionNumber).Userlevel >= 3)
+                    RaltaRex.BaseClass.BLL.User users = new RaltaRex.BaseClass.BLL.User();
+                    if (users.GetInfoByPK(SessionNumber).Userlevel >= 3)
                     {
                         Response.Redirect("/Dev/UpGame.aspx");
                     }

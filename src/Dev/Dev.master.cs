@@ -32,8 +32,8 @@ namespace raltarex.Dev
         {
             if (Session["Login"] == "Congratulated")
             {     
-            Msg me = new Msg();
-            countMsg = me.GetListInfo(1000, "TooNumber=" + Convert.ToInt32(Session["UserNumber"]), "").Count;
+            Msg msg = new Msg();
+            countMsg = msg.GetListInfo(1000, "TooNumber=" + Convert.ToInt32(Session["UserNumber"]), "").Count;
             
             MyNumber = Convert.ToInt32(Session["UserNumber"]);
             

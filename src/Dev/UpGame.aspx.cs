@@ -79,12 +79,12 @@ namespace raltarex.Dev
             RaltaRex.BaseClass.BLL.User uobj = new RaltaRex.BaseClass.BLL.User();
             if (uobj.GetInfoByPK(SessionNumber).Userlevel >= 3)
             {
-                string gamename = Tb_GameName.Text.ToString();
-                string gameleixing = DDl_leixing.SelectedValue.ToString();
-                string gameabout = Tb_Ms.Text.ToString();
+                string gamename = Tb_GameName.Text;
+                string gameleixing = DDl_leixing.SelectedValue;
+                string gameabout = Tb_Ms.Text;
                 string gamebanben = ddl_banben.SelectedValue;
-                string gamehight = Tb_Hight.Text.ToString();
-                string gamewidht = Tb_Width.Text.ToString();
+                string gamehight = Tb_Hight.Text;
+                string gamewidht = Tb_Width.Text;
                 string gamepicaddress = string.Empty;
                 raltarex.PassComment.UploadInfo Newuf = new raltarex.PassComment.UploadInfo();
 
@@ -109,9 +109,6 @@ namespace raltarex.Dev
                                     Response.Redirect("/Login/");
                                 }
 
-                                MGameInfo gameinfo = new MGameInfo();
-                                GameInfo gamemanage = new GameInfo();
-
                                 if (info.Number != null)
                                 {
                                     Session["gamenumber"] = info.Number;
@@ -125,7 +122,7 @@ namespace raltarex.Dev
 
                                     if (!string.IsNullOrEmpty(FileUpload_Pic.FileName))
                                     {
-                                        string filename = FileUpload_Pic.FileName; ;
+                                        string filename = FileUpload_Pic.FileName;
                                         //文件扩展名
                                         string fileex = System.IO.Path.GetExtension(filename);
                                         //文件大小

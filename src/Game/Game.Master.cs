@@ -52,8 +52,8 @@ namespace raltarex.Game
         {
             if (Session["Login"] == "Congratulated")
             {               
-                  Msg me = new Msg();
-                  countMsg = me.GetListInfo(1000, "TooNumber=" + Convert.ToInt32(Session["UserNumber"]), "").Count;
+                  Msg msg = new Msg();
+                  countMsg = msg.GetListInfo(1000, "TooNumber=" + Convert.ToInt32(Session["UserNumber"]), "").Count;
                   string pwdToken = "TOKEN_SALT_PLACEHOLDER" + Session["UserName"].ToString() + Session["UserNumber"].ToString();
                   pwdToken = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(pwdToken, "MD5").ToLower().Substring(0, 32);
                     User user = new User();

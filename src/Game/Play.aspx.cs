@@ -106,23 +106,21 @@ namespace raltarex.Game
 
                 if (gi.GetInfo(id) != null)
                 {
-                    MGameInfo mgi = new MGameInfo();
-                    mgi = gi.GetInfo(id);
+                    MGameInfo mgi = gi.GetInfo(id);
 
                     this.GameUrl = mgi.GameAddress;
-                    GameWidht =  Convert.ToInt32(mgi.GameWidth);
-                    GameHigth = Convert.ToInt32(mgi.GameHight);
+                    GameWidht = mgi.GameWidth;
+                    GameHigth = mgi.GameHight;
                     this.GameName = mgi.GameName;
                     this.GameType = mgi.GameType;
-                    this.Timer = pa.DateDiff(Convert.ToDateTime(mgi.CreateTime));
+                    this.Timer = pa.DateDiff(mgi.CreateTime);
                     this.Gameabout = mgi.GameAbout;
                     this.GameId = mgi.ID;
                     Session["LastUrl"] = "/Game/Play.aspx?id="+GameId;
-                    Game_Star gs = new Game_Star();
 
                     Page.Title = GameName + "-" + GameType + "-星河silverlight小游戏";
 
-                    LastAllPF = Convert.ToInt32(pa.GetGamePinfeng(GameId));
+                    LastAllPF = pa.GetGamePinfeng(GameId);
 
                     if (Session["Login"] == "Congratulated")
                     {
@@ -132,20 +130,18 @@ namespace raltarex.Game
                         User us = new User();
                         if(us.GetInfoByUserName(Session["UserName"].ToString()).Token == tokens)
                         {
-                            MUser info = new MUser();
-                            info = us.GetInfoByUserName(Session["UserName"].ToString());
-                            MyNumber = Convert.ToInt32(info.Number);
+                            MUser info = us.GetInfoByUserName(Session["UserName"].ToString());
+                            MyNumber = info.Number;
                         }
 
                     }
 
                     //获得开发者信息
                     Pass_UserInfo pu = new Pass_UserInfo();
-                    MPass_UserInfo mpu = new MPass_UserInfo();
-                    mpu = pu.GetInfoByPK(Convert.ToInt32(gi.GetInfo(id).UserNumber));
+                    MPass_UserInfo mpu = pu.GetInfoByPK(gi.GetInfo(id).UserNumber);
                     DepName = mpu.Pass_Name;
 
-                    AllUserInfos auss = new AllUserInfos(Convert.ToInt32(gi.GetInfo(id).UserNumber));
+                    AllUserInfos auss = new AllUserInfos(gi.GetInfo(id).UserNumber);
                     DepPIC = auss.GetUserImgUrl();
 
                     lastlogin = pa.DateDiff(Convert.ToDateTime(mpu.ModifyTime));
@@ -211,8 +207,7 @@ namespace raltarex.Game
             if (id > 0)
             {
                 BBSAll ba = new BBSAll();
-                DataTable dt = new DataTable();
-                dt = ba.GetPagingInfo(6, PageIndex, "", "BBS_ID=" + id, "", ref  _recordCount);
+                DataTable dt = ba.GetPagingInfo(6, PageIndex, "", "BBS_ID=" + id, "", ref  _recordCount);
 
                 Pager1.RecordCount = _recordCount;
 

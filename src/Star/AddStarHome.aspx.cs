@@ -121,8 +121,8 @@ namespace raltarex.Star
                             Session["UpStarImg"] = filenameNewTumh;
                             if (Session["UpStarImg"] != null)
                             {
-                                Session["StarName"] = TB_Star_Name.Text.ToString();
-                                Session["StarAbout"] = TB_Star_About.Text.ToString();
+                                Session["StarName"] = TB_Star_Name.Text;
+                                Session["StarAbout"] = TB_Star_About.Text;
                                 imgstrul = Session["UpStarImg"].ToString();
 
                                Response.Redirect("/Star/AddStarHome.aspx");
@@ -174,24 +174,24 @@ namespace raltarex.Star
                 {
                     if (TB_Star_About.Text.Length > 0)
                     {
-                        RaltaRex.BaseClass.BLL.Star_Main star_mian_obj = new RaltaRex.BaseClass.BLL.Star_Main();
+                        RaltaRex.BaseClass.BLL.Star_Main star_main_obj = new RaltaRex.BaseClass.BLL.Star_Main();
                         RaltaRex.BaseClass.Model.MStar_Main star_main_modle = new RaltaRex.BaseClass.Model.MStar_Main();
 
-                        star_main_modle.Dis = TB_Star_About.Text.ToString();
-                        star_main_modle.StarTitle = TB_Star_Name.Text.ToString();
+                        star_main_modle.Dis = TB_Star_About.Text;
+                        star_main_modle.StarTitle = TB_Star_Name.Text;
                         star_main_modle.MyNumber = userNumber;
                         star_main_modle.StarImg = Session["UpStarImg"].ToString();
                         star_main_modle.Recommend = 0;
                         star_main_modle.BBsNum = 1;
-                        if (star_mian_obj.GetListInfo(1, "MyNumber=" + userNumber, "").Count < 1)
+                        if (star_main_obj.GetListInfo(1, "MyNumber=" + userNumber, "").Count < 1)
                         {
-                            int? e1 = user_obj.GetInfoByPK(userNumber).Userlevel;
+                            int userlevel = user_obj.GetInfoByPK(userNumber).Userlevel;
 
-                            if (e1 >= 3 && e1 != null)
+                            if (userlevel >= 3)
                             {
                                 star_main_modle.Recommend = 1;
 
-                                if (star_mian_obj.InsertInfo(star_main_modle) > 0)
+                                if (star_main_obj.InsertInfo(star_main_modle) > 0)
                                 {
 
                                     Star_Box starbox_obj = new Star_Box();
@@ -199,8 +199,8 @@ namespace raltarex.Star
 
                                     try
                                     {
-                                        DataTable dt = star_mian_obj.GetListInfo(1, "", "StarTitle='" + TB_Star_Name.Text.ToString().Replace("'", "''") + "'", "");
-                                        DataRow dr = dt.DefaultView.Table.Rows[0];
+                                        DataTable dt = star_main_obj.GetListInfo(1, "", "StarTitle='" + TB_Star_Name.Text.Replace("'", "''") + "'", "");
+                                        DataRow dr = dt.Rows[0];
                                         starbox_model.StarID = Convert.ToInt32(dr["ID"]);
                                         starbox_model.MyNumber = Convert.ToInt32(Session["UserNumber"]);
                                         starbox_model.MemberType = 3;
@@ -223,7 +223,7 @@ namespace raltarex.Star
                             else
                             {
                                 star_main_modle.Recommend = 0;
-                                if (star_mian_obj.InsertInfo(star_main_modle) > 0)
+                                if (star_main_obj.InsertInfo(star_main_modle) > 0)
                                 {
 
                                     Star_Box starbox_obj = new Star_Box();
@@ -231,8 +231,8 @@ namespace raltarex.Star
 
                                     try
                                     {
-                                        DataTable dt = star_mian_obj.GetListInfo(1, "", "StarTitle='" + TB_Star_Name.Text.ToString().Replace("'", "''") + "'", "");
-                                        DataRow dr = dt.DefaultView.Table.Rows[0];
+                                        DataTable dt = star_main_obj.GetListInfo(1, "", "StarTitle='" + TB_Star_Name.Text.Replace("'", "''") + "'", "");
+                                        DataRow dr = dt.Rows[0];
                                         starbox_model.StarID = Convert.ToInt32(dr["ID"]);
                                         starbox_model.MyNumber = Convert.ToInt32(Session["UserNumber"]);
                                         starbox_model.MemberType = 2;

@@ -165,7 +165,7 @@ namespace raltarex.Star
                 {
                     RaltaRex.BaseClass.BLL.Star_BBS starbbs = new RaltaRex.BaseClass.BLL.Star_BBS();
                     RaltaRex.BaseClass.BLL.Star_Main starmain = new RaltaRex.BaseClass.BLL.Star_Main();
-                    starname = starmain.GetInfo(Convert.ToInt32(starbbs.GetInfo(BBsid).StarID)).StarTitle;//星球名称
+                    starname = starmain.GetInfo(starbbs.GetInfo(BBsid).StarID).StarTitle;//星球名称
                     this.Page.Title = starname + " - " + starbbs.GetInfo(BBsid).BBsTitle + "-星岸银河社区总部";
                     starid = starbbs.GetInfo(BBsid).StarID.ToString();
                 }
@@ -190,7 +190,7 @@ namespace raltarex.Star
                     //打开显示操作项
                     RaltaRex.BaseClass.BLL.Star_Box starbox = new RaltaRex.BaseClass.BLL.Star_Box();
                     RaltaRex.BaseClass.BLL.Star_BBS starbbs = new RaltaRex.BaseClass.BLL.Star_BBS();
-                    int starnumber = Convert.ToInt32(starbbs.GetInfo(BBsid).StarID);
+                    int starnumber = starbbs.GetInfo(BBsid).StarID;
                     if (Pa.StarIBoxForthisNumberLever(starnumber, SessionNumber) > 0 || Pa.GetNumberToUser(SessionNumber).Userlevel >= 3 || SessionNumber == starbbs.GetInfo(BBsid).MyNumber)
                     {
                         showchaozuo.Visible = true;
@@ -261,9 +261,8 @@ namespace raltarex.Star
         #region 绑定最开始一楼主贴信息[一行1条]
         public void BinDForFristFlow()
         {
-            List<MStar_BBS> mobj = new List<MStar_BBS>();
             Star_BBS sobj = new Star_BBS();
-            mobj = sobj.GetListInfo(1, "ID=" + this.BBsid, "");
+            List<MStar_BBS> mobj = sobj.GetListInfo(1, "ID=" + this.BBsid, "");
             this.RepeaterForBBslistTop1.DataSource = mobj;
             this.RepeaterForBBslistTop1.DataBind();//绑定最开始主题信息
         }

@@ -74,9 +74,8 @@ namespace raltarex.Star
             {
                  if (BBsid > 0)
                 {
-                    MStar_BBS objbbs = new MStar_BBS();
                      Star_BBS bllbbs=new Star_BBS();
-                     objbbs = bllbbs.GetInfo(BBsid); 
+                     MStar_BBS objbbs = bllbbs.GetInfo(BBsid); 
                         TB_Title.Text = objbbs.BBsTitle;
                         this.Page.Title = "修改" + objbbs.BBsTitle + "帖子";
                         MyTextarea.Value = objbbs.BBsNr; 
@@ -86,13 +85,12 @@ namespace raltarex.Star
 
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            Star_Box jb = new Star_Box();
             if (BBsid > 0)
             {
                 Star_BBS bll_bbs = new Star_BBS();
-                string BBsTitle = TB_Title.Text.ToString();
+                string BBsTitle = TB_Title.Text;
                 string BBsNr = MyTextarea.Value.ToString(); 
-                int starid = Convert.ToInt32(bll_bbs.GetInfo(BBsid).StarID);
+                int starid = bll_bbs.GetInfo(BBsid).StarID;
 
                 if (Pa.StarIBoxForthisNumberLever(starid, SessionNumber) > 0 || Pa.GetNumberToUser(SessionNumber).Userlevel >= 3 || SessionNumber == bll_bbs.GetInfo(BBsid).MyNumber)
                 { 
@@ -103,8 +101,7 @@ namespace raltarex.Star
                             if (BBsNr.Length > 5)
                             {
                                 Star_BBS bll_bbss = new Star_BBS();
-                                MStar_BBS obj_bbss = new MStar_BBS();
-                                obj_bbss = bll_bbss.GetInfo(BBsid);
+                                MStar_BBS obj_bbss = bll_bbss.GetInfo(BBsid);
                                 obj_bbss.BBsNr = BBsNr;
                                 obj_bbss.BBsTitle = BBsTitle;
                                 obj_bbss.ModifyTime = System.DateTime.Now.ToString("yyyy-MM-dd");

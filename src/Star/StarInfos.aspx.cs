@@ -86,9 +86,8 @@ namespace raltarex.Star
         {
             if (StarId > 0)
             {
-                List<RaltaRex.BaseClass.Model.MStar_BBS> mStarbbs = new List<RaltaRex.BaseClass.Model.MStar_BBS>();//声明公告栏的表
                 RaltaRex.BaseClass.BLL.Star_BBS sb = new RaltaRex.BaseClass.BLL.Star_BBS();
-                mStarbbs = sb.GetListInfo(10, "StarID=" + StarId + " and Recommend=1", "");
+                List<RaltaRex.BaseClass.Model.MStar_BBS> mStarbbs = sb.GetListInfo(10, "StarID=" + StarId + " and Recommend=1", "");//公告栏的表
                 this.RepeaterForRecommend.DataSource = mStarbbs;
                 this.RepeaterForRecommend.DataBind();
 
@@ -105,9 +104,8 @@ namespace raltarex.Star
             if (StarId > 0)
             {
                 //只是想要读取社区中的数据而已
-                List<RaltaRex.BaseClass.Model.MStar_BBS> mStarbbs = new List<RaltaRex.BaseClass.Model.MStar_BBS>();//声明公告栏的表
                 RaltaRex.BaseClass.BLL.Star_BBS sb = new RaltaRex.BaseClass.BLL.Star_BBS();
-                mStarbbs = sb.GetListInfo(10, "StarID=" + StarId + " and Hot=1", "");
+                List<RaltaRex.BaseClass.Model.MStar_BBS> mStarbbs = sb.GetListInfo(10, "StarID=" + StarId + " and Hot=1", "");
                 this.RepeaterForHot.DataSource = mStarbbs;
                 //绑定
                 this.RepeaterForHot.DataBind();
@@ -140,14 +138,13 @@ namespace raltarex.Star
                     if (SessionNumber != 0 && SessionNumber > 0)
                     {
                         RaltaRex.BaseClass.BLL.User ui = new RaltaRex.BaseClass.BLL.User();
-                        RaltaRex.BaseClass.Model.MUser muser = new RaltaRex.BaseClass.Model.MUser();
                         RaltaRex.BaseClass.BLL.Star_Box sb = new RaltaRex.BaseClass.BLL.Star_Box();
-                        muser = ui.GetInfoByPK(SessionNumber);
+                        RaltaRex.BaseClass.Model.MUser muser = ui.GetInfoByPK(SessionNumber);
                         
                         if (muser != null)
                         {
                             if (muser.Userlevel == 3 ||
-                            sb.GetListInfo(1, "", "MyNumber=" + SessionNumber + " and StarID=" + StarId + "", "").Rows.Count > 0)
+                            sb.GetListInfo(1, "", "MyNumber=" + SessionNumber + " and StarID=" + StarId, "").Rows.Count > 0)
                             {
                                 this.bbsshow.Visible = true;
                             }
@@ -183,9 +180,8 @@ namespace raltarex.Star
         {
             if (StarId > 0)
             {
-                RaltaRex.BaseClass.Model.MStar_Main m_Star_Main = new RaltaRex.BaseClass.Model.MStar_Main();
                 RaltaRex.BaseClass.BLL.Star_Main bll_Star_Main = new RaltaRex.BaseClass.BLL.Star_Main();
-                m_Star_Main = bll_Star_Main.GetInfo(StarId);
+                RaltaRex.BaseClass.Model.MStar_Main m_Star_Main = bll_Star_Main.GetInfo(StarId);
                 if (m_Star_Main != null)
                 {
                     BaseInfo_Name = m_Star_Main.StarTitle.ToString();

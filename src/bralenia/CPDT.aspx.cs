@@ -30,9 +30,8 @@ namespace raltarex.bralenia
         protected void drbindfornr()
         {
 
-            List<MNews> m = new List<MNews>();
             News n = new News();
-            m = n.GetListInfo(1, "NewsColumn=10", "");
+            List<MNews> m = n.GetListInfo(1, "NewsColumn=10", "");
                 RepeaterForwowolistNew.DataSource = m;
                 RepeaterForwowolistNew.DataBind();
         }

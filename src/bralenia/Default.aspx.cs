@@ -38,14 +38,14 @@ namespace raltarex.bralenia
             {
                 return;
             }
-            DataRow msg = dt.Rows[0];
+            DataRow dr = dt.Rows[0];
 
 
-            jjtitle = msg["NewsTitle"].ToString();
+            jjtitle = dr["NewsTitle"].ToString();
 
-            jjtnr = msg["NewsNr"].ToString();
+            jjtnr = dr["NewsNr"].ToString();
 
-            msg.Delete();
+            dr.Delete();
         }
 
     }

@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 
 namespace raltarex.bralenia
 {
-    public partial class wowobese : System.Web.UI.MasterPage
+    public partial class wowobeise : System.Web.UI.MasterPage
     {
         /// <summary>
         /// 初始化页面

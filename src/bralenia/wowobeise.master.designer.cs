@@ -1,6 +1,6 @@
 namespace raltarex.bralenia
 {
-    public partial class wowobese
+    public partial class wowobeise
     {
         protected global::System.Web.UI.WebControls.ContentPlaceHolder head;
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;

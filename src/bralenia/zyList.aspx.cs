@@ -53,9 +53,8 @@ namespace raltarex.bralenia
             
             if (Id > 0)
             {
-                MNews objnews = new MNews();
                 News bllnews = new News();
-                objnews = bllnews.GetInfo(Id);
+                MNews objnews = bllnews.GetInfo(Id);
                 jjtitle = objnews.NewsTitle;
                 jjtnr = objnews.NewsNr;
             }

@@ -23,9 +23,8 @@ namespace raltarex.bralenia
 
           protected void drbindfornr()
           {
-              List<MNews> listNews = new List<MNews>();
               News objnews = new News();
-              listNews = objnews.GetListInfo(1, "NewsColumn=9", "");
+              List<MNews> listNews = objnews.GetListInfo(1, "NewsColumn=9", "");
               RepeaterForwowolistNew.DataSource = listNews;
               RepeaterForwowolistNew.DataBind();
           }
