@@ -15,7 +15,7 @@ namespace raltarex.AdminInfo.CZManager
     public partial class CQCardsList : System.Web.UI.Page
     {
 
-        protected int _Newsid = -1;
+        protected int _Cardid = -1;
         protected raltarex.PassComment.PublicAcc pa = new raltarex.PassComment.PublicAcc();
         protected int _recordCount = -1; 
         public int LastNumbe=-1;
@@ -39,19 +39,19 @@ namespace raltarex.AdminInfo.CZManager
         #region  属性封装
 
 
-        protected virtual int Newsid
+        protected virtual int Cardid
         {
             get
             {
-                if (_Newsid == -1)
+                if (_Cardid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                    int.TryParse(Request.QueryString["starid"], out _Cardid);
                 }
-                return _Newsid;
+                return _Cardid;
             }
             set
             {
-                _Newsid = value;
+                _Cardid = value;
             }
         }
         /// <summary>
@@ -102,14 +102,14 @@ namespace raltarex.AdminInfo.CZManager
         {
             if (!IsPostBack)
             {
-                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
+                if (Cardid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     //添加返回
                     Session["accback2"] = HttpContext.Current.Request.Url.AbsolutePath;
 
-                    delNewsInfo(Newsid);
+                    delCardInfo(Cardid);
                 }
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllCards(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
             else if (Tb_SelectText.Text.Length > 0)
             {
@@ -118,20 +118,20 @@ namespace raltarex.AdminInfo.CZManager
             else
             {
                 //注册分页控件的分页按钮事件
-                Pager1.OnPageIndexChanged = BindForAllNews;
+                Pager1.OnPageIndexChanged = BindForAllCards;
             }
         }
         #endregion
         #region  删除数据
 
-        protected void delNewsInfo(int id)
+        protected void delCardInfo(int id)
         {
 
             RaltaRex.BaseClass.BLL.QCCard qcCI = new RaltaRex.BaseClass.BLL.QCCard();
 
             if (qcCI.DeleteInfo(id))
             {
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
+                BindForAllCards(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
             }
 
             else
@@ -144,14 +144,14 @@ namespace raltarex.AdminInfo.CZManager
         #region   数据绑定
 
         /// <summary>
-        /// 绑定所有新闻
+        /// 绑定所有充值卡
         /// </summary>
         /// <param name="PageIndex">当前页</param>
         /// <param name="PageSize">页大小</param>
         /// <param name="field">显示字段</param>
         /// <param name="condetion">条件</param>
         /// <param name="orderby">排序</param>
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllCards(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
 
             RaltaRex.BaseClass.BLL.QCCard qcCI = new RaltaRex.BaseClass.BLL.QCCard();
@@ -162,7 +162,7 @@ namespace raltarex.AdminInfo.CZManager
 
         }
 
-        public void BindForAllNews(int PageIndex, int PageSize)
+        public void BindForAllCards(int PageIndex, int PageSize)
         {
 
             RaltaRex.BaseClass.BLL.QCCard qcCI = new RaltaRex.BaseClass.BLL.QCCard();
@@ -176,15 +176,14 @@ namespace raltarex.AdminInfo.CZManager
 
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            RaltaRex.BaseClass.BLL.QCCard qcCI = new RaltaRex.BaseClass.BLL.QCCard(); 
             if (Tb_SelectText.Text.Length > 0)
             {
-                string selecttest = Tb_SelectText.Text.ToString().Replace("'", "''");
-                this.BindForAllNews(Pager1.CurrentPageIndex,Pager1.PageSize, "", "CardID like '%" + selecttest + "%'","");
+                string selecttest = Tb_SelectText.Text.Replace("'", "''");
+                this.BindForAllCards(Pager1.CurrentPageIndex,Pager1.PageSize, "", "CardID like '%" + selecttest + "%'","");
             }
             else
             {
-                this.BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                this.BindForAllCards(Pager1.CurrentPageIndex, Pager1.PageSize);
             } 
         }
 
@@ -217,7 +216,7 @@ namespace raltarex.AdminInfo.CZManager
                     }
                     Label1.Visible = true;
                     Label1.Text = "成功生成了" + LastNumbe + "张虚拟点卡，面值为" + CardMoney + "每张，总值为：" + LastNumbe * CardMoney + "元";
-                    this.BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                    this.BindForAllCards(Pager1.CurrentPageIndex, Pager1.PageSize);
                 }
             }
             else if(CardMoney==50)
@@ -242,7 +241,7 @@ namespace raltarex.AdminInfo.CZManager
                     }
                     Label1.Visible = true;
                     Label1.Text = "成功生成了" + LastNumbe + "张虚拟点卡，面值为" + CardMoney + "每张，总值为：" + LastNumbe * CardMoney + "元";
-                    this.BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                    this.BindForAllCards(Pager1.CurrentPageIndex, Pager1.PageSize);
                 }
             }
             else if(CardMoney==100)
@@ -267,7 +266,7 @@ namespace raltarex.AdminInfo.CZManager
                     }
                     Label1.Visible = true;
                     Label1.Text = "成功生成了" + LastNumbe + "张虚拟点卡，面值为" + CardMoney + "每张，总值为：" + LastNumbe * CardMoney + "元";
-                    this.BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                    this.BindForAllCards(Pager1.CurrentPageIndex, Pager1.PageSize);
                 }
             }
              }

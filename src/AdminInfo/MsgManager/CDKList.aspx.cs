@@ -32,30 +32,28 @@ namespace raltarex.AdminInfo.MsgManager
 
         protected void Page_Init(object sender, EventArgs e)
         {
-            if (Session["enter"] == "Congratulated")
-            { }
-            else
+            if (Session["enter"] != "Congratulated")
             {
                 Response.Redirect("/Admin/");
             }
 
         }
-        protected int _Newsid = -1;
+        protected int _Cdkid = -1;
 
         protected PublicAcc pa = new PublicAcc();
-        protected virtual int Newsid
+        protected virtual int Cdkid
         {
             get
             {
-                if (_Newsid == -1)
+                if (_Cdkid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                    int.TryParse(Request.QueryString["starid"], out _Cdkid);
                 }
-                return _Newsid;
+                return _Cdkid;
             }
             set
             {
-                _Newsid = value;
+                _Cdkid = value;
             }
         }
         protected string ShowHot(int number)
@@ -98,15 +96,15 @@ namespace raltarex.AdminInfo.MsgManager
         {
             if (!IsPostBack)
             {
-                //如果新闻ID存在！就去删除该新闻
-                if (Newsid > 0 && Request.QueryString["token"] == pa.Token())
+                //如果激活码ID存在！就去删除该激活码
+                if (Cdkid > 0 && Request.QueryString["token"] == pa.Token())
                 {
                     Session["accback2"] = System.Web.HttpContext.Current.Request.Url.AbsolutePath;
-                    //先去删除该新闻
-                    this.delNewsInfo(Newsid);
+                    //先去删除该激活码
+                    this.delCDKInfo(Cdkid);
                 }
 
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                BindForAllCDK(Pager1.CurrentPageIndex, Pager1.PageSize);
             }
             else if (Tb_SelectText.Text.Length > 0)
             {
@@ -114,7 +112,7 @@ namespace raltarex.AdminInfo.MsgManager
             }
             else
             {
-                Pager1.OnPageIndexChanged = BindForAllNews;
+                Pager1.OnPageIndexChanged = BindForAllCDK;
 
             }
         }
@@ -124,13 +122,13 @@ namespace raltarex.AdminInfo.MsgManager
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        protected void delNewsInfo(int id)
+        protected void delCDKInfo(int id)
         {
             CDK thisObj = new CDK();
 
             if (thisObj.DeleteInfo(id))
             {
-                this.BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
+                this.BindForAllCDK(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
             }
             else
             {
@@ -139,7 +137,7 @@ namespace raltarex.AdminInfo.MsgManager
         }
 
 
-        public void BindForAllNews(int PageIndex, int PageSize, string field, string condetion, string orderby)
+        public void BindForAllCDK(int PageIndex, int PageSize, string field, string condetion, string orderby)
         {
             //获得实例
             CDK thisObj = new CDK();
@@ -149,7 +147,7 @@ namespace raltarex.AdminInfo.MsgManager
             rpt.DataBind();
         }
 
-        public void BindForAllNews(int PageIndex, int PageSize)
+        public void BindForAllCDK(int PageIndex, int PageSize)
         {
             //获得实例
             CDK thisObj = new CDK();
@@ -171,15 +169,13 @@ namespace raltarex.AdminInfo.MsgManager
 
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            CDK thisObj = new CDK();
-
             if (this.Tb_SelectText.Text.Length > 0)
             {
-                string SqlRang = this.Tb_SelectText.Text.ToString().Replace("'", "''");
-                BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "CDKPWD like '%" + SqlRang + "%'", "");
+                string SqlRang = this.Tb_SelectText.Text.Replace("'", "''");
+                BindForAllCDK(Pager1.CurrentPageIndex, Pager1.PageSize, "", "CDKPWD like '%" + SqlRang + "%'", "");
             }
             else
-            { this.BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize); }
+            { this.BindForAllCDK(Pager1.CurrentPageIndex, Pager1.PageSize); }
         }
 
 
@@ -207,7 +203,7 @@ namespace raltarex.AdminInfo.MsgManager
                     this.Label1.Visible = true;
                     this.Label1.Text = "成功生成了" + this.LastNumbe + "条激活码！";
                     //刷新
-                    this.BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize);
+                    this.BindForAllCDK(Pager1.CurrentPageIndex, Pager1.PageSize);
                 }
                 else
                 { this.ltlTip.Text = RaltaRex.BaseClass.PublicCommon.ScriptHelper.GetAlertAndBack("每次最多只能生成50个激活码！"); }

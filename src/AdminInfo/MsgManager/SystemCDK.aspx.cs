@@ -22,7 +22,7 @@ namespace raltarex.AdminInfo.MsgManager
         protected Literal ltlTip;
 
         #region 私有变量
-        protected int _Newsid = -1;
+        protected int _Cdkid = -1;
         protected PublicAcc pa = new PublicAcc();
 
 
@@ -30,19 +30,19 @@ namespace raltarex.AdminInfo.MsgManager
 
         #region 参数
 
-        protected virtual int Newsid
+        protected virtual int Cdkid
         {
             get
             {
-                if (_Newsid == -1)
+                if (_Cdkid == -1)
                 {
-                    int.TryParse(Request.QueryString["starid"], out _Newsid);
+                    int.TryParse(Request.QueryString["starid"], out _Cdkid);
                 }
-                return _Newsid;
+                return _Cdkid;
             }
             set
             {
-                _Newsid = value;
+                _Cdkid = value;
             }
         }
 
@@ -77,11 +77,10 @@ namespace raltarex.AdminInfo.MsgManager
             {
                 try
                 {
-                    if (Newsid > 0)
+                    if (Cdkid > 0)
                     {
-                        cdkinfo = new MCDK();
                         CDK ci = new CDK();
-                        cdkinfo = ci.GetInfo(Newsid);
+                        cdkinfo = ci.GetInfo(Cdkid);
                         this.rflusername.Text = cdkinfo.CDKPWD;
                         if (cdkinfo.used == 1)
                         {

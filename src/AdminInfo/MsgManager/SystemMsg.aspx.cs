@@ -45,8 +45,8 @@ namespace raltarex.AdminInfo.MsgManager
         {
             if (!IsPostBack)
             {
-                Pass_UserInfo msg = new Pass_UserInfo();
-                AllNumbers = msg.GetListInfo(10000, "Pass_Number", "","").Rows.Count;
+                Pass_UserInfo pu = new Pass_UserInfo();
+                AllNumbers = pu.GetListInfo(10000, "Pass_Number", "","").Rows.Count;
             }
         }
         protected void btnSubmit_Click(object sender, EventArgs e)
@@ -60,12 +60,12 @@ namespace raltarex.AdminInfo.MsgManager
 
                 try
                 {
-                    MMsg msgirl = new MMsg();
-                    msgirl.MsgText = this.tb_systemMsg.Text.ToString();
-                    msgirl.MsgType = 2;
-                    msgirl.MyNumber = Convert.ToInt32(Session["Number"]);
-                    msgirl.TooNumber = Convert.ToInt32(row["Pass_Number"]);
-                    if (msg.InsertInfo(msgirl) > 0)
+                    MMsg mmsg = new MMsg();
+                    mmsg.MsgText = this.tb_systemMsg.Text;
+                    mmsg.MsgType = 2;
+                    mmsg.MyNumber = Convert.ToInt32(Session["Number"]);
+                    mmsg.TooNumber = Convert.ToInt32(row["Pass_Number"]);
+                    if (msg.InsertInfo(mmsg) > 0)
                     {
                     }
                     else 

@@ -85,8 +85,7 @@ namespace raltarex.AdminInfo.MsgManager
         {
 
             Msg m = new Msg();
-            DataView  dvlist = new DataView();
-            dvlist = m.GetMsgListForType2();
+            DataView dvlist = m.GetMsgListForType2();
 
 
             PagedDataSource pagedData = new PagedDataSource();

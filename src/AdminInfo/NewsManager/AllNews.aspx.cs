@@ -77,9 +77,9 @@ namespace raltarex.AdminInfo.NewsManager
         protected void delNewsInfo(int id)
         {
 
-            News N = new News();
+            News news = new News();
 
-            if (N.DeleteInfo(id))
+            if (news.DeleteInfo(id))
             {
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "", "");
 
@@ -161,10 +161,9 @@ namespace raltarex.AdminInfo.NewsManager
 
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            News nB = new News();
             if (Tb_SelectText.Text.Length > 0)
             {
-                string name = Tb_SelectText.Text.ToString().Replace("'", "''");
+                string name = Tb_SelectText.Text.Replace("'", "''");
 
                 BindForAllNews(Pager1.CurrentPageIndex, Pager1.PageSize, "", "NewsTitle like '%" + name + "%'", "");
 

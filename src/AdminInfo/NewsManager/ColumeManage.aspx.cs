@@ -83,8 +83,8 @@ namespace raltarex.AdminInfo.NewsManager
             {
                 columeinfo.ColumeId = ddlslid > 0 ? ddlslid : 0;
                 columeinfo.ID = InColumeId;//加上传过来的主键
-                columeinfo.ColumeAbout = Tb_ColumeAbout.Text.ToString();
-                columeinfo.ColumeName = Tb_ColumeName.Text.ToString();
+                columeinfo.ColumeAbout = Tb_ColumeAbout.Text;
+                columeinfo.ColumeName = Tb_ColumeName.Text;
                 if (columeobj.UpdateInfo(columeinfo))//修改成功
                 {
                     bandingRptList();
@@ -93,8 +93,8 @@ namespace raltarex.AdminInfo.NewsManager
             else //添加操作
             {
                 columeinfo.ColumeId = ddlslid > 0 ? ddlslid : 0;
-                columeinfo.ColumeAbout = Tb_ColumeAbout.Text.ToString();
-                columeinfo.ColumeName = Tb_ColumeName.Text.ToString();
+                columeinfo.ColumeAbout = Tb_ColumeAbout.Text;
+                columeinfo.ColumeName = Tb_ColumeName.Text;
                 if (columeobj.InsertInfo(columeinfo) > 0)//插入成功
                 {
                     bandingRptList();
@@ -103,7 +103,7 @@ namespace raltarex.AdminInfo.NewsManager
         }
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
-            if (Tb_ColumeAbout.Text.ToString() != String.Empty && Tb_ColumeName.Text.ToString() != String.Empty)
+            if (Tb_ColumeAbout.Text != String.Empty && Tb_ColumeName.Text != String.Empty)
             {
                 AddColumeInfo();
             }

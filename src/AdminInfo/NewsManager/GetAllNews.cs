@@ -125,9 +125,8 @@ namespace raltarex.AdminInfo.NewsManager
         {
             if (id > 0)
             {
-                MNews news = new MNews();
                 News newss = new News();
-                news = newss.GetInfo(id);
+                MNews news = newss.GetInfo(id);
                 if (news != null)
                 {
                     Tb_NewsTitle.Text = news.NewsTitle;
@@ -152,7 +151,7 @@ namespace raltarex.AdminInfo.NewsManager
         }
         protected void OnOrOffPic()
         {
-            if (Cb_IfPic.Checked == true)
+            if (Cb_IfPic.Checked)
             {
                 PanelShowUpLoad.Visible = true;
             }
@@ -163,7 +162,7 @@ namespace raltarex.AdminInfo.NewsManager
         }
         protected void OnOrOffPicNews()
         {
-            if (Cb_IfNewsPic.Checked == true)
+            if (Cb_IfNewsPic.Checked)
             {
                 PanelShowUpLoadNewsInfo.Visible = true;
             }
@@ -196,13 +195,13 @@ namespace raltarex.AdminInfo.NewsManager
             MNews news = new MNews();
             News newsInfo = new News();
 
-            if (Cb_IfPic.Checked == true)
+            if (Cb_IfPic.Checked)
             {
                 // Length counts UTF-16 characters, so a 30-character Chinese title passes.
                 if (Tb_NewsTitle.Text.Length > 0 && Tb_NewsTitle.Text.Length <= 30)
                 {
-                    news.NewsTitle = Tb_NewsTitle.Text.ToString();
-                    news.NewsColumn = Dd_list.SelectedValue.ToString();
+                    news.NewsTitle = Tb_NewsTitle.Text;
+                    news.NewsColumn = Dd_list.SelectedValue;
 
                     // The thumbnail must already have been uploaded with UpPicNewsButten in this
                     // session. Ticking the box alone is not enough.
@@ -216,16 +215,14 @@ namespace raltarex.AdminInfo.NewsManager
                             news.NewsNr = FCKeditorForNews.Value;
                             // Unchecked boxes leave Hot and Recommend at the MNews defaults for a
                             // new record.
-                            if (Cb_Hot.Checked == true)
+                            if (Cb_Hot.Checked)
                             {
                                 news.Hot = 1;
                             }
-                            if (Cb_Recommend.Checked == true)
+                            if (Cb_Recommend.Checked)
                             {
                                 news.Recommend = 1;
                             }
-                            // Throws FormatException when the click count box is empty or not an
-                            // integer, and OverflowException when it is beyond the int range.
                             news.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
 
                             // A positive return from InsertInfo counts as success.
@@ -273,16 +270,16 @@ namespace raltarex.AdminInfo.NewsManager
                 // this path.
                 if (Tb_NewsTitle.Text.Length > 0 && Tb_NewsTitle.Text.Length <= 30)
                 {
-                    news.NewsTitle = Tb_NewsTitle.Text.ToString();
-                    news.NewsColumn = Dd_list.SelectedValue.ToString();
+                    news.NewsTitle = Tb_NewsTitle.Text;
+                    news.NewsColumn = Dd_list.SelectedValue;
                     if (FCKeditorForNews.Value.Length > 5)
                     {
                         news.NewsNr = FCKeditorForNews.Value;
-                        if (Cb_Hot.Checked == true)
+                        if (Cb_Hot.Checked)
                         {
                             news.Hot = 1;
                         }
-                        if (Cb_Recommend.Checked == true)
+                        if (Cb_Recommend.Checked)
                         {
                             news.Recommend = 1;
                         }
@@ -326,12 +323,12 @@ namespace raltarex.AdminInfo.NewsManager
             MNews news = new MNews();
             News newsInfo = new News();
             news.ID = id;
-            if (Cb_IfPic.Checked == true)
+            if (Cb_IfPic.Checked)
             {
                 if (Tb_NewsTitle.Text.Length > 0 && Tb_NewsTitle.Text.Length <= 30)
                 {
-                    news.NewsTitle = Tb_NewsTitle.Text.ToString();
-                    news.NewsColumn = Dd_list.SelectedValue.ToString();
+                    news.NewsTitle = Tb_NewsTitle.Text;
+                    news.NewsColumn = Dd_list.SelectedValue;
 
                     if (SessionImgSors != string.Empty)
                     {
@@ -341,7 +338,7 @@ namespace raltarex.AdminInfo.NewsManager
                             news.NewsNr = FCKeditorForNews.Value;
                             // Unlike insert, both flag states are written explicitly, so
                             // unchecking a box clears a flag saved earlier.
-                            if (Cb_Hot.Checked == true)
+                            if (Cb_Hot.Checked)
                             {
                                 news.Hot = 1;
                             }
@@ -349,7 +346,7 @@ namespace raltarex.AdminInfo.NewsManager
                             {
                                 news.Hot = 0;
                             }
-                            if (Cb_Recommend.Checked == true)
+                            if (Cb_Recommend.Checked)
                             {
                                 news.Recommend = 1;
                             }
@@ -363,7 +360,7 @@ namespace raltarex.AdminInfo.NewsManager
 
                             // Only a true return counts as success, and only then does the page
                             // redirect.
-                            if (newsInfo.UpdateInfo(news) == true)
+                            if (newsInfo.UpdateInfo(news))
                             {
                                 PIC_msg.Style.Value = "display:block;";
                                 PIC_msg_Text.InnerHtml = "<img src='/Reg/Images/ts3.gif' alt='' align='absmiddle'  />修改成功!";
@@ -403,14 +400,14 @@ namespace raltarex.AdminInfo.NewsManager
             {
                 if (Tb_NewsTitle.Text.Length > 0 && Tb_NewsTitle.Text.Length <= 30)
                 { 
-                    news.NewsTitle = Tb_NewsTitle.Text.ToString();
-                    news.NewsColumn = Dd_list.SelectedValue.ToString();
+                    news.NewsTitle = Tb_NewsTitle.Text;
+                    news.NewsColumn = Dd_list.SelectedValue;
 
                     // On this path NewsImage is left unset on the update model.
                     if (FCKeditorForNews.Value.Length > 5)
                     {
                         news.NewsNr = FCKeditorForNews.Value;
-                        if (Cb_Hot.Checked == true)
+                        if (Cb_Hot.Checked)
                         {
                             news.Hot = 1;
                         }
@@ -418,7 +415,7 @@ namespace raltarex.AdminInfo.NewsManager
                         {
                             news.Hot = 0;
                         }
-                        if (Cb_Recommend.Checked == true)
+                        if (Cb_Recommend.Checked)
                         {
                             news.Recommend = 1;
                         }
@@ -429,7 +426,7 @@ namespace raltarex.AdminInfo.NewsManager
                         news.DJ = int.TryParse(Tb_DJ.Text, out int dj) ? dj : 0;//点击数没填或不是数字时记 0
                         news.ModifyTime = DateTime.Now.ToString();
 
-                        if (newsInfo.UpdateInfo(news) == true)
+                        if (newsInfo.UpdateInfo(news))
                         {
                             PIC_msg.Style.Value = "display:block;";
                             PIC_msg_Text.InnerHtml = "<img src='/Reg/Images/ts3.gif' alt='' align='absmiddle'  />修改成功!";
@@ -490,7 +487,7 @@ namespace raltarex.AdminInfo.NewsManager
                         // The original must be on disk before ImageClass opens it from that path.
                         FileUpload_Img.SaveAs(Server.MapPath(NewsImg));
                         ImageClass ic = new ImageClass(Server.MapPath(NewsImg));  //图片缩放图片处理类
-                        if (ic.GetReducedImage(120, 120, Server.MapPath(NewsImgTumbsmall)) == true) //生成缩略图
+                        if (ic.GetReducedImage(120, 120, Server.MapPath(NewsImgTumbsmall))) //生成缩略图
                         {
                             // The thumbnail path, not the original, is what later becomes
                             // NewsImage. The session value is only set when the thumbnail was

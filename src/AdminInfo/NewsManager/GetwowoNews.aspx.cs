@@ -87,9 +87,8 @@ namespace raltarex.AdminInfo.NewsManager
         {
             if (id > 0)
             {
-                MNews model = new MNews();
                 News newsBll = new News();
-                model = newsBll.GetInfo(id);
+                MNews model = newsBll.GetInfo(id);
                 if (model != null)
                 {
                     Tb_NewsTitle.Text = model.NewsTitle;
@@ -117,7 +116,7 @@ namespace raltarex.AdminInfo.NewsManager
         //on show upload image
         protected void OnOrOffPic()
         {
-            if (Cb_IfPic.Checked == true)
+            if (Cb_IfPic.Checked)
             {
                 PanelShowUpLoad.Visible = true;
             }
@@ -130,7 +129,7 @@ namespace raltarex.AdminInfo.NewsManager
 
         protected void OnOrOffPicNews()
         {
-            if (Cb_IfNewsPic.Checked == true)
+            if (Cb_IfNewsPic.Checked)
             {
                 PanelShowUpLoadNewsInfo.Visible = true;
             }
@@ -161,13 +160,13 @@ namespace raltarex.AdminInfo.NewsManager
             MNews model = new MNews();
             News NewsBll = new News();
 
-            if (Cb_IfPic.Checked == true)
+            if (Cb_IfPic.Checked)
             {
 
                 if (Tb_NewsTitle.Text.Length > 0 && Tb_NewsTitle.Text.Length <= 30)
                 {
-                    model.NewsTitle = Tb_NewsTitle.Text.ToString();
-                    model.NewsColumn = Dd_list.SelectedValue.ToString();
+                    model.NewsTitle = Tb_NewsTitle.Text;
+                    model.NewsColumn = Dd_list.SelectedValue;
                     if (SessionImgSors != string.Empty)
                     {
                         model.NewsImage = SessionImgSors;
@@ -176,12 +175,12 @@ namespace raltarex.AdminInfo.NewsManager
                         {
                             model.NewsNr = FCKeditorForNews.Value;
 
-                            if (Cb_Hot.Checked == true)
+                            if (Cb_Hot.Checked)
                             {
                                 model.Hot = 1;
                             }
 
-                            if (Cb_Recommend.Checked == true)
+                            if (Cb_Recommend.Checked)
                             {
                                 model.Recommend = 1;
                             }
@@ -235,20 +234,20 @@ namespace raltarex.AdminInfo.NewsManager
 
                 if (Tb_NewsTitle.Text.Length > 0 && Tb_NewsTitle.Text.Length <= 30)
                 {
-                    model.NewsTitle = Tb_NewsTitle.Text.ToString();
-                    model.NewsColumn = Dd_list.SelectedValue.ToString();
+                    model.NewsTitle = Tb_NewsTitle.Text;
+                    model.NewsColumn = Dd_list.SelectedValue;
 
 
                     if (FCKeditorForNews.Value.Length > 5)
                     {
                         model.NewsNr = FCKeditorForNews.Value;
 
-                        if (Cb_Hot.Checked == true)
+                        if (Cb_Hot.Checked)
                         {
                             model.Hot = 1;
                         }
 
-                        if (Cb_Recommend.Checked == true)
+                        if (Cb_Recommend.Checked)
                         {
                             model.Recommend = 1;
                         }
@@ -304,13 +303,13 @@ namespace raltarex.AdminInfo.NewsManager
             model.ID = id;
 
 
-            if (Cb_IfPic.Checked == true)
+            if (Cb_IfPic.Checked)
             {
 
                 if (Tb_NewsTitle.Text.Length > 0 && Tb_NewsTitle.Text.Length <= 30)
                 {
-                    model.NewsTitle = Tb_NewsTitle.Text.ToString();
-                    model.NewsColumn = Dd_list.SelectedValue.ToString();
+                    model.NewsTitle = Tb_NewsTitle.Text;
+                    model.NewsColumn = Dd_list.SelectedValue;
                     if (SessionImgSors != string.Empty)
                     {
                         model.NewsImage = SessionImgSors;
@@ -319,7 +318,7 @@ namespace raltarex.AdminInfo.NewsManager
                         {
                             model.NewsNr = FCKeditorForNews.Value;
 
-                            if (Cb_Hot.Checked == true)
+                            if (Cb_Hot.Checked)
                             {
                                 model.Hot = 1;
                             }
@@ -328,7 +327,7 @@ namespace raltarex.AdminInfo.NewsManager
                                 model.Hot = 0;
                             }
 
-                            if (Cb_Recommend.Checked == true)
+                            if (Cb_Recommend.Checked)
                             {
                                 model.Recommend = 1;
                             }
@@ -386,15 +385,15 @@ namespace raltarex.AdminInfo.NewsManager
 
                 if (Tb_NewsTitle.Text.Length > 0 && Tb_NewsTitle.Text.Length <= 30)
                 {
-                    model.NewsTitle = Tb_NewsTitle.Text.ToString();
-                    model.NewsColumn = Dd_list.SelectedValue.ToString();
+                    model.NewsTitle = Tb_NewsTitle.Text;
+                    model.NewsColumn = Dd_list.SelectedValue;
 
 
                     if (FCKeditorForNews.Value.Length > 5)
                     {
                         model.NewsNr = FCKeditorForNews.Value;
 
-                        if (Cb_Hot.Checked == true)
+                        if (Cb_Hot.Checked)
                         {
                             model.Hot = 1;
                         }
@@ -403,7 +402,7 @@ namespace raltarex.AdminInfo.NewsManager
                             model.Hot = 0;
                         }
 
-                        if (Cb_Recommend.Checked == true)
+                        if (Cb_Recommend.Checked)
                         {
                             model.Recommend = 1;
                         }

@@ -137,10 +137,9 @@ namespace raltarex.AdminInfo.NewsManager
         /// <param name="e"></param>
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            RaltaRex.BaseClass.BLL.News news = new RaltaRex.BaseClass.BLL.News();
             if (this.Tb_SelectText.Text.Length > 0)
             {
-                string k = this.Tb_SelectText.Text.ToString().Replace("'", "''");
+                string k = this.Tb_SelectText.Text.Replace("'", "''");
                 BindForAllNews(this.Pager1.CurrentPageIndex, this.Pager1.PageSize, "", "NewsColumn in (6,7,8,9,10,11,12) and NewsTitle like '%" + k + "%'", "");
             }
             else
