@@ -46,7 +46,7 @@ namespace raltarex.Admin
                 pwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(pwd, "MD5").ToLower().Substring(0, 32);
                 if (validate == checkCode)
                 {
-                    if (member.Pwd == pwd)
+                    if (member.Pwd.ToString() == pwd)
                     {
                         if (member.Userlevel > 2)
                         {

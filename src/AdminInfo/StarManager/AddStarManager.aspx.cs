@@ -54,7 +54,7 @@ namespace raltarex.AdminInfo.StarManager
             if (Starid > 0)
             {
                 Star_Main star = new Star_Main();
-                Lb_StarName.Text = star.GetInfo(Starid).StarTitle;
+                Lb_StarName.Text = star.GetInfo(Starid).StarTitle.ToString();
             }
         }
 
